@@ -29,7 +29,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-5);
+                    data[2] &= unchecked((byte)-5);
                 }
                 if(tmp_u8_0x16yl3otoR > 0)
                 {
@@ -37,7 +37,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-5);
+                    data[2] &= unchecked((byte)-5);
                 }
 
                 byte tmp_u8_6zxT179oeE = data[1];
@@ -52,7 +52,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-3);
+                    data[0] &= unchecked((byte)-3);
                 }
                 if(tmp_u8_WqdMZOz7Hh0R > 0)
                 {
@@ -60,7 +60,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-17);
+                    data[0] &= unchecked((byte)-17);
                 }
 
                 data[3] = (byte)(data[3] ^ 147);
@@ -73,7 +73,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-65);
+                    data[1] &= unchecked((byte)-65);
                 }
                 if(tmp_u8_7Ek9NVtCAwR > 0)
                 {
@@ -81,7 +81,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-5);
+                    data[1] &= unchecked((byte)-5);
                 }
 
                 byte tmp_u8_gts7sru5Vy0L = (byte)(data[2] >> 6 & 1);
@@ -92,7 +92,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-9);
+                    data[2] &= unchecked((byte)-9);
                 }
                 if(tmp_u8_gts7sru5Vy0R > 0)
                 {
@@ -100,7 +100,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-65);
+                    data[2] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_eIqVMbaLWq = data[3];
@@ -123,7 +123,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-129);
+                    data[2] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_3WK3Vpm1JlR > 0)
                 {
@@ -131,7 +131,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-3);
+                    data[2] &= unchecked((byte)-3);
                 }
             }
             else if (length < 32) 
@@ -152,7 +152,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[14] &= (byte)Convert.ToUInt32(-129);
+                    data[14] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_0LxvZFoNIfR > 0)
                 {
@@ -160,7 +160,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[14] &= (byte)Convert.ToUInt32(-9);
+                    data[14] &= unchecked((byte)-9);
                 }
             }
             else
@@ -189,7 +189,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= (byte)Convert.ToUInt32(-33);
+                    data[9] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_RXkpGobZLiR > 0)
                 {
@@ -197,7 +197,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= (byte)Convert.ToUInt32(-33);
+                    data[9] &= unchecked((byte)-33);
                 }
 
                 byte tmp_u8_JdP37wdYU20 = (byte)((data[22] >> 3) & 0xff);
@@ -249,7 +249,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-9);
+                    data[2] &= unchecked((byte)-9);
                 }
                 if(tmp_u8_XFxzqpppbWR > 0)
                 {
@@ -257,7 +257,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-65);
+                    data[2] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_6EhLk9ZaIJL = (byte)(data[1] >> 2 & 1);
@@ -268,7 +268,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-65);
+                    data[1] &= unchecked((byte)-65);
                 }
                 if(tmp_u8_6EhLk9ZaIJR > 0)
                 {
@@ -276,7 +276,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-5);
+                    data[1] &= unchecked((byte)-5);
                 }
 
                 data[3] = (byte)(data[3] ^ 147);
@@ -289,7 +289,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-3);
+                    data[0] &= unchecked((byte)-3);
                 }
                 if(tmp_u8_iYbfU1byKGR > 0)
                 {
@@ -297,7 +297,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-17);
+                    data[0] &= unchecked((byte)-17);
                 }
 
                 byte tmp_u8_70Xr4nokdS = data[1];
@@ -312,7 +312,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-5);
+                    data[2] &= unchecked((byte)-5);
                 }
                 if(tmp_u8_Hd4tliXwvFR > 0)
                 {
@@ -320,7 +320,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-5);
+                    data[2] &= unchecked((byte)-5);
                 }
             }
             else if (length < 16) 
@@ -333,7 +333,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-129);
+                    data[2] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_6OJ7KzcA5VR > 0)
                 {
@@ -341,7 +341,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-3);
+                    data[2] &= unchecked((byte)-3);
                 }
 
                 byte tmp_u8_GqOTkfpIQaq = (byte)((data[5] >> 1) & 0xff);
@@ -360,7 +360,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[14] &= (byte)Convert.ToUInt32(-129);
+                    data[14] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_1sW59s46j3R > 0)
                 {
@@ -368,7 +368,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[14] &= (byte)Convert.ToUInt32(-9);
+                    data[14] &= unchecked((byte)-9);
                 }
 
                 byte tmp_u8_5szOXjNwGl = (byte)((data[12] >> 2) & 0xff);
@@ -415,7 +415,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= (byte)Convert.ToUInt32(-33);
+                    data[9] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_RVI380bUCVR > 0)
                 {
@@ -423,7 +423,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= (byte)Convert.ToUInt32(-33);
+                    data[9] &= unchecked((byte)-33);
                 }
 
                 data[21] = (byte)(data[21] ^ 150);
@@ -477,7 +477,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-33);
+                    data[0] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_RID9gV3iAQR > 0)
                 {
@@ -485,7 +485,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-65);
+                    data[0] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_EWpxUQv2SI0 = (byte)((data[1] >> 6) & 0xff);
@@ -520,7 +520,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-33);
+                    data[1] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_efvWF0N8JtR > 0)
                 {
@@ -528,7 +528,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-3);
+                    data[1] &= unchecked((byte)-3);
                 }
 
                 data[4] = (byte)(data[4] ^ 40);
@@ -541,7 +541,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= (byte)Convert.ToUInt32(-9);
+                    data[7] &= unchecked((byte)-9);
                 }
                 if(tmp_u8_QPO2EH861AR > 0)
                 {
@@ -549,7 +549,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= (byte)Convert.ToUInt32(-9);
+                    data[7] &= unchecked((byte)-9);
                 }
             }
             else if (length < 32) 
@@ -562,7 +562,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-129);
+                    data[2] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_ezY3dAH32MR > 0)
                 {
@@ -570,7 +570,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-9);
+                    data[2] &= unchecked((byte)-9);
                 }
 
                 byte tmp_u8_eS5QM1sh2FL = (byte)(data[10] >> 2 & 1);
@@ -581,7 +581,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[10] &= (byte)Convert.ToUInt32(-65);
+                    data[10] &= unchecked((byte)-65);
                 }
                 if(tmp_u8_eS5QM1sh2FR > 0)
                 {
@@ -589,7 +589,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[10] &= (byte)Convert.ToUInt32(-5);
+                    data[10] &= unchecked((byte)-5);
                 }
 
                 byte tmp_u8_4h6XiWE6xe = data[5];
@@ -614,7 +614,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= (byte)Convert.ToUInt32(-129);
+                    data[13] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_ldWEeGUD4S > 0)
                 {
@@ -622,7 +622,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= (byte)Convert.ToUInt32(-3);
+                    data[13] &= unchecked((byte)-3);
                 }
 
                 byte tmp_u8_IhB612y64EL = (byte)(data[16] >> 6 & 1);
@@ -633,7 +633,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= (byte)Convert.ToUInt32(-129);
+                    data[16] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_IhB612y64ER > 0)
                 {
@@ -641,7 +641,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= (byte)Convert.ToUInt32(-65);
+                    data[16] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_RnVokf41sG = (byte)(data[15] >> 3 & 1);
@@ -652,7 +652,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= (byte)Convert.ToUInt32(-5);
+                    data[15] &= unchecked((byte)-5);
                 }
                 if(tmp_u8_RnVokf41sR > 0)
                 {
@@ -660,7 +660,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= (byte)Convert.ToUInt32(-9);
+                    data[15] &= unchecked((byte)-9);
                 }
 
                 byte tmp_u8_bfmiuL4G110 = (byte)((data[23] >> 5) & 0xff);
@@ -723,7 +723,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-33);
+                    data[0] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_03JoqflJ2XR > 0)
                 {
@@ -731,7 +731,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= (byte)Convert.ToUInt32(-65);
+                    data[0] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_PExk8spZ7X = data[1];
@@ -748,7 +748,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= (byte)Convert.ToUInt32(-9);
+                    data[7] &= unchecked((byte)-9);
                 }
                 if(tmp_u8_1BAJSwjXr4R > 0)
                 {
@@ -756,7 +756,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= (byte)Convert.ToUInt32(-9);
+                    data[7] &= unchecked((byte)-9);
                 }
 
                 data[4] = (byte)(data[4] ^ 40);
@@ -769,7 +769,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-33);
+                    data[1] &= unchecked((byte)-33);
                 }
                 if(tmp_u8_IKKe4Je58pR > 0)
                 {
@@ -777,7 +777,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-3);
+                    data[1] &= unchecked((byte)-3);
                 }
 
                 byte tmp_u8_YhbRLYkNSk = data[1];
@@ -798,7 +798,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[10] &= (byte)Convert.ToUInt32(-65);
+                    data[10] &= unchecked((byte)-65);
                 }
                 if(tmp_u8_J2I4pY9Rj9R > 0)
                 {
@@ -806,7 +806,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[10] &= (byte)Convert.ToUInt32(-5);
+                    data[10] &= unchecked((byte)-5);
                 }
 
                 byte tmp_u8_MLeOo1OgMRL = (byte)(data[2] >> 3 & 1);
@@ -817,7 +817,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-129);
+                    data[2] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_MLeOo1OgMRR > 0)
                 {
@@ -825,7 +825,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-9);
+                    data[2] &= unchecked((byte)-9);
                 }
             }
             else
@@ -861,7 +861,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= (byte)Convert.ToUInt32(-5);
+                    data[15] &= unchecked((byte)-5);
                 }
                 if(tmp_u8_cjwqusoeZ9R > 0)
                 {
@@ -869,7 +869,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= (byte)Convert.ToUInt32(-9);
+                    data[15] &= unchecked((byte)-9);
                 }
 
                 byte tmp_u8_KV8E1I6dEaL = (byte)(data[16] >> 6 & 1);
@@ -880,7 +880,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= (byte)Convert.ToUInt32(-129);
+                    data[16] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_KV8E1I6dEaR > 0)
                 {
@@ -888,7 +888,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= (byte)Convert.ToUInt32(-65);
+                    data[16] &= unchecked((byte)-65);
                 }
 
                 byte tmp_u8_9OTT9a8w2DL = (byte)(data[13] >> 1 & 1);
@@ -899,7 +899,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= (byte)Convert.ToUInt32(-129);
+                    data[13] &= unchecked((byte)-129);
                 }
                 if(tmp_u8_9OTT9a8w2DR > 0)
                 {
@@ -907,7 +907,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= (byte)Convert.ToUInt32(-3);
+                    data[13] &= unchecked((byte)-3);
                 }
 
                 byte tmp_u8_uhhCth5cp60 = (byte)((data[5] >> 1) & 0xff);

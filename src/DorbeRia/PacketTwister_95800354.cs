@@ -31,7 +31,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(0)] &= (byte)Convert.ToUInt32(~32);
+                    data[(0)] &= unchecked((byte)~32);
                 }
                 if (__local2 > 0)
                 {
@@ -39,7 +39,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(0)] &= (byte)Convert.ToUInt32(~8);
+                    data[(0)] &= unchecked((byte)~8);
                 }
                 byte __local3 = (byte)((data[3] >> 5) & 0x1);
                 byte __local4 = (byte)((data[3] >> 7) & 0x1);
@@ -49,7 +49,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~128);
+                    data[(3)] &= unchecked((byte)~128);
                 }
                 if (__local4 > 0)
                 {
@@ -57,7 +57,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~32);
+                    data[(3)] &= unchecked((byte)~32);
                 }
                 byte __local5 = (byte)(data[0]);
                 data[(0)] = (byte)data[2];
@@ -81,7 +81,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(5)] &= (byte)Convert.ToUInt32(~2);
+                    data[(5)] &= unchecked((byte)~2);
                 }
                 if (__local8 > 0)
                 {
@@ -89,7 +89,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(5)] &= (byte)Convert.ToUInt32(~4);
+                    data[(5)] &= unchecked((byte)~4);
                 }
                 byte __local9 = (byte)((data[6] >> 6) & 0x1);
                 byte __local10 = (byte)((data[6] >> 1) & 0x1);
@@ -99,7 +99,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 if (__local10 > 0)
                 {
@@ -107,7 +107,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~64);
+                    data[(6)] &= unchecked((byte)~64);
                 }
                 data[(2)] = (byte)((data[2]) ^ 0x66);
                 byte __local11 = (byte)(data[5]);
@@ -133,7 +133,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(12)] &= (byte)Convert.ToUInt32(~2);
+                    data[(12)] &= unchecked((byte)~2);
                 }
                 if (__local15 > 0)
                 {
@@ -141,7 +141,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(12)] &= (byte)Convert.ToUInt32(~64);
+                    data[(12)] &= unchecked((byte)~64);
                 }
                 byte __local16 = (byte)(data[5]);
                 data[(5)] = (byte)data[2];
@@ -165,7 +165,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(9)] &= (byte)Convert.ToUInt32(~64);
+                    data[(9)] &= unchecked((byte)~64);
                 }
                 if (__local21 > 0)
                 {
@@ -173,7 +173,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(9)] &= (byte)Convert.ToUInt32(~8);
+                    data[(9)] &= unchecked((byte)~8);
                 }
                 byte __local22 = (byte)(data[7]);
                 data[(7)] = (byte)data[0];
@@ -195,7 +195,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(23)] &= (byte)Convert.ToUInt32(~2);
+                    data[(23)] &= unchecked((byte)~2);
                 }
                 if (__local25 > 0)
                 {
@@ -203,7 +203,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(23)] &= (byte)Convert.ToUInt32(~2);
+                    data[(23)] &= unchecked((byte)~2);
                 }
                 byte __local26 = (byte)(data[20]);
                 data[(20)] = (byte)data[20];
@@ -216,7 +216,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(14)] &= (byte)Convert.ToUInt32(~4);
+                    data[(14)] &= unchecked((byte)~4);
                 }
                 if (__local28 > 0)
                 {
@@ -224,7 +224,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(14)] &= (byte)Convert.ToUInt32(~2);
+                    data[(14)] &= unchecked((byte)~2);
                 }
                 data[(12)] = (byte)((data[12]) ^ 0x14);
                 return ;
@@ -255,7 +255,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~128);
+                    data[(3)] &= unchecked((byte)~128);
                 }
                 if (__local32 > 0)
                 {
@@ -263,7 +263,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~32);
+                    data[(3)] &= unchecked((byte)~32);
                 }
                 byte __local33 = (byte)((data[0] >> 3) & 0x1);
                 byte __local34 = (byte)((data[0] >> 5) & 0x1);
@@ -273,7 +273,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(0)] &= (byte)Convert.ToUInt32(~32);
+                    data[(0)] &= unchecked((byte)~32);
                 }
                 if (__local34 > 0)
                 {
@@ -281,7 +281,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(0)] &= (byte)Convert.ToUInt32(~8);
+                    data[(0)] &= unchecked((byte)~8);
                 }
                 byte __local35 = (byte)((data[3] >> 2) & 0xFF);
                 data[(3)] = (byte)((data[3] << 6) & 0xFF);
@@ -304,7 +304,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 if (__local38 > 0)
                 {
@@ -312,7 +312,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~64);
+                    data[(6)] &= unchecked((byte)~64);
                 }
                 byte __local39 = (byte)((data[5] >> 2) & 0x1);
                 byte __local40 = (byte)((data[5] >> 1) & 0x1);
@@ -322,7 +322,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(5)] &= (byte)Convert.ToUInt32(~2);
+                    data[(5)] &= unchecked((byte)~2);
                 }
                 if (__local40 > 0)
                 {
@@ -330,7 +330,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(5)] &= (byte)Convert.ToUInt32(~4);
+                    data[(5)] &= unchecked((byte)~4);
                 }
                 return ;
             }
@@ -350,7 +350,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(9)] &= (byte)Convert.ToUInt32(~64);
+                    data[(9)] &= unchecked((byte)~64);
                 }
                 if (__local44 > 0)
                 {
@@ -358,7 +358,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(9)] &= (byte)Convert.ToUInt32(~8);
+                    data[(9)] &= unchecked((byte)~8);
                 }
                 data[(5)] = (byte)((data[5]) ^ 0x0);
                 byte __local45 = (byte)((data[5] >> 5) & 0xFF);
@@ -382,7 +382,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(12)] &= (byte)Convert.ToUInt32(~2);
+                    data[(12)] &= unchecked((byte)~2);
                 }
                 if (__local50 > 0)
                 {
@@ -390,7 +390,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(12)] &= (byte)Convert.ToUInt32(~64);
+                    data[(12)] &= unchecked((byte)~64);
                 }
                 byte __local51 = (byte)((data[9] >> 6) & 0xFF);
                 data[(9)] = (byte)((data[9] << 2) & 0xFF);
@@ -412,7 +412,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(14)] &= (byte)Convert.ToUInt32(~4);
+                    data[(14)] &= unchecked((byte)~4);
                 }
                 if (__local54 > 0)
                 {
@@ -420,7 +420,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(14)] &= (byte)Convert.ToUInt32(~2);
+                    data[(14)] &= unchecked((byte)~2);
                 }
                 byte __local55 = (byte)(data[20]);
                 data[(20)] = (byte)data[20];
@@ -433,7 +433,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(23)] &= (byte)Convert.ToUInt32(~2);
+                    data[(23)] &= unchecked((byte)~2);
                 }
                 if (__local57 > 0)
                 {
@@ -441,7 +441,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(23)] &= (byte)Convert.ToUInt32(~2);
+                    data[(23)] &= unchecked((byte)~2);
                 }
                 data[(26)] = (byte)((data[26]) ^ 0x91);
                 return ;
@@ -472,7 +472,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(1)] &= (byte)Convert.ToUInt32(~16);
+                    data[(1)] &= unchecked((byte)~16);
                 }
                 if (__local59 > 0)
                 {
@@ -480,7 +480,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(1)] &= (byte)Convert.ToUInt32(~32);
+                    data[(1)] &= unchecked((byte)~32);
                 }
                 byte __local60 = (byte)((data[3] >> 4) & 0x1);
                 byte __local61 = (byte)((data[3] >> 6) & 0x1);
@@ -490,7 +490,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~64);
+                    data[(3)] &= unchecked((byte)~64);
                 }
                 if (__local61 > 0)
                 {
@@ -498,7 +498,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~16);
+                    data[(3)] &= unchecked((byte)~16);
                 }
                 byte __local62 = (byte)(data[2]);
                 data[(2)] = (byte)data[2];
@@ -522,7 +522,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~2);
+                    data[(3)] &= unchecked((byte)~2);
                 }
                 if (__local67 > 0)
                 {
@@ -530,7 +530,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~16);
+                    data[(3)] &= unchecked((byte)~16);
                 }
                 byte __local68 = (byte)(data[2]);
                 data[(2)] = (byte)data[0];
@@ -553,7 +553,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(2)] &= (byte)Convert.ToUInt32(~32);
+                    data[(2)] &= unchecked((byte)~32);
                 }
                 if (__local71 > 0)
                 {
@@ -561,7 +561,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(2)] &= (byte)Convert.ToUInt32(~128);
+                    data[(2)] &= unchecked((byte)~128);
                 }
                 byte __local72 = (byte)((data[7] >> 2) & 0x1);
                 byte __local73 = (byte)((data[7] >> 6) & 0x1);
@@ -571,7 +571,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(7)] &= (byte)Convert.ToUInt32(~64);
+                    data[(7)] &= unchecked((byte)~64);
                 }
                 if (__local73 > 0)
                 {
@@ -579,7 +579,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(7)] &= (byte)Convert.ToUInt32(~4);
+                    data[(7)] &= unchecked((byte)~4);
                 }
                 data[(4)] = (byte)((data[4]) ^ 0x63);
                 byte __local74 = (byte)((data[6] >> 1) & 0x1);
@@ -590,7 +590,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 if (__local75 > 0)
                 {
@@ -598,7 +598,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 return ;
             }
@@ -616,7 +616,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(13)] &= (byte)Convert.ToUInt32(~128);
+                    data[(13)] &= unchecked((byte)~128);
                 }
                 if (__local78 > 0)
                 {
@@ -624,7 +624,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(13)] &= (byte)Convert.ToUInt32(~128);
+                    data[(13)] &= unchecked((byte)~128);
                 }
                 byte __local79 = (byte)(data[11]);
                 data[(11)] = (byte)data[12];
@@ -648,7 +648,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~8);
+                    data[(6)] &= unchecked((byte)~8);
                 }
                 if (__local83 > 0)
                 {
@@ -656,7 +656,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~32);
+                    data[(6)] &= unchecked((byte)~32);
                 }
                 byte __local84 = (byte)(data[8]);
                 data[(8)] = (byte)data[0];
@@ -688,7 +688,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~2);
+                    data[(3)] &= unchecked((byte)~2);
                 }
                 if (__local88 > 0)
                 {
@@ -696,7 +696,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~16);
+                    data[(3)] &= unchecked((byte)~16);
                 }
                 byte __local89 = (byte)(data[0]);
                 data[(0)] = (byte)data[2];
@@ -720,7 +720,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~64);
+                    data[(3)] &= unchecked((byte)~64);
                 }
                 if (__local94 > 0)
                 {
@@ -728,7 +728,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(3)] &= (byte)Convert.ToUInt32(~16);
+                    data[(3)] &= unchecked((byte)~16);
                 }
                 byte __local95 = (byte)((data[1] >> 5) & 0x1);
                 byte __local96 = (byte)((data[1] >> 4) & 0x1);
@@ -738,7 +738,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(1)] &= (byte)Convert.ToUInt32(~16);
+                    data[(1)] &= unchecked((byte)~16);
                 }
                 if (__local96 > 0)
                 {
@@ -746,7 +746,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(1)] &= (byte)Convert.ToUInt32(~32);
+                    data[(1)] &= unchecked((byte)~32);
                 }
                 return ;
             }
@@ -760,7 +760,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 if (__local98 > 0)
                 {
@@ -768,7 +768,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~2);
+                    data[(6)] &= unchecked((byte)~2);
                 }
                 data[(4)] = (byte)((data[4]) ^ 0x63);
                 byte __local99 = (byte)((data[7] >> 2) & 0x1);
@@ -779,7 +779,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(7)] &= (byte)Convert.ToUInt32(~64);
+                    data[(7)] &= unchecked((byte)~64);
                 }
                 if (__local100 > 0)
                 {
@@ -787,7 +787,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(7)] &= (byte)Convert.ToUInt32(~4);
+                    data[(7)] &= unchecked((byte)~4);
                 }
                 byte __local101 = (byte)((data[2] >> 7) & 0x1);
                 byte __local102 = (byte)((data[2] >> 5) & 0x1);
@@ -797,7 +797,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(2)] &= (byte)Convert.ToUInt32(~32);
+                    data[(2)] &= unchecked((byte)~32);
                 }
                 if (__local102 > 0)
                 {
@@ -805,7 +805,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(2)] &= (byte)Convert.ToUInt32(~128);
+                    data[(2)] &= unchecked((byte)~128);
                 }
                 data[(3)] = (byte)((data[3]) ^ 0xA2);
                 return ;
@@ -823,7 +823,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(13)] &= (byte)Convert.ToUInt32(~128);
+                    data[(13)] &= unchecked((byte)~128);
                 }
                 if (__local105 > 0)
                 {
@@ -831,7 +831,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(13)] &= (byte)Convert.ToUInt32(~128);
+                    data[(13)] &= unchecked((byte)~128);
                 }
                 data[(5)] = (byte)((data[5]) ^ 0x7C);
                 byte __local106 = (byte)((data[7] >> 6) & 0xFF);
@@ -853,7 +853,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~8);
+                    data[(6)] &= unchecked((byte)~8);
                 }
                 if (__local109 > 0)
                 {
@@ -861,7 +861,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[(6)] &= (byte)Convert.ToUInt32(~32);
+                    data[(6)] &= unchecked((byte)~32);
                 }
                 byte __local110 = (byte)((data[27] >> 7) & 0xFF);
                 data[(27)] = (byte)((data[27] << 1) & 0xFF);

@@ -21,7 +21,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -5));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -5));
                     }
                     if (num3 > 0)
                     {
@@ -29,7 +29,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
                     }
                     data[0] = (byte) (data[0] ^ 0x6a);
                     byte num4 = (byte) ((data[0] >> 1) & 1);
@@ -40,7 +40,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -9));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -9));
                     }
                     if (num5 > 0)
                     {
@@ -48,7 +48,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -3));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -3));
                     }
                     byte num6 = (byte) ((data[1] >> 6) & 1);
                     byte num7 = (byte) ((data[1] >> 4) & 1);
@@ -58,7 +58,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & Convert.ToUInt32((int) -17));
+                        data[1] = (byte) (data[1] & unchecked((uint)(int) -17));
                     }
                     if (num7 > 0)
                     {
@@ -66,7 +66,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & Convert.ToUInt32((int) -65));
+                        data[1] = (byte) (data[1] & unchecked((uint)(int) -65));
                     }
                     data[2] = (byte) (data[2] ^ 0xfe);
                 }
@@ -87,7 +87,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                     if (num11 > 0)
                     {
@@ -95,7 +95,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -17));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -17));
                     }
                     byte num12 = (byte) ((data[7] >> 5) & 0xff);
                     data[7] = (byte) ((data[7] << 3) & 0xff);
@@ -114,7 +114,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -5));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -5));
                     }
                     if (num16 > 0)
                     {
@@ -122,7 +122,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -65));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -65));
                     }
                     byte num17 = (byte) ((data[0] >> 5) & 0xff);
                     data[0] = (byte) ((data[0] << 3) & 0xff);
@@ -141,7 +141,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & Convert.ToUInt32((int) -33));
+                        data[8] = (byte) (data[8] & unchecked((uint)(int) -33));
                     }
                     if (num21 > 0)
                     {
@@ -149,7 +149,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & Convert.ToUInt32((int) -3));
+                        data[8] = (byte) (data[8] & unchecked((uint)(int) -3));
                     }
                     byte num22 = (byte) ((data[14] >> 1) & 1);
                     byte num23 = (byte) ((data[14] >> 5) & 1);
@@ -159,7 +159,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & Convert.ToUInt32((int) -33));
+                        data[14] = (byte) (data[14] & unchecked((uint)(int) -33));
                     }
                     if (num23 > 0)
                     {
@@ -167,7 +167,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & Convert.ToUInt32((int) -3));
+                        data[14] = (byte) (data[14] & unchecked((uint)(int) -3));
                     }
                     byte num24 = (byte) ((data[3] >> 3) & 0xff);
                     data[3] = (byte) ((data[3] << 5) & 0xff);
@@ -180,7 +180,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -65));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -65));
                     }
                     if (num26 > 0)
                     {
@@ -188,7 +188,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -9));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -9));
                     }
                     byte num27 = (byte) ((data[6] >> 1) & 1);
                     byte num28 = (byte) ((data[6] >> 3) & 1);
@@ -198,7 +198,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
                     }
                     if (num28 > 0)
                     {
@@ -206,7 +206,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -3));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -3));
                     }
                     data[15] = (byte) (data[15] ^ 0xdf);
                     data[0] = (byte) (data[0] ^ 0xbb);
@@ -245,7 +245,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & Convert.ToUInt32((int) -17));
+                        data[1] = (byte) (data[1] & unchecked((uint)(int) -17));
                     }
                     if (num2 > 0)
                     {
@@ -253,7 +253,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & Convert.ToUInt32((int) -65));
+                        data[1] = (byte) (data[1] & unchecked((uint)(int) -65));
                     }
                     byte num3 = (byte) ((data[0] >> 1) & 1);
                     byte num4 = (byte) ((data[0] >> 3) & 1);
@@ -263,7 +263,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -9));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -9));
                     }
                     if (num4 > 0)
                     {
@@ -271,7 +271,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -3));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -3));
                     }
                     data[0] = (byte) (data[0] ^ 0x6a);
                     byte num5 = (byte) ((data[3] >> 1) & 1);
@@ -282,7 +282,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -5));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -5));
                     }
                     if (num6 > 0)
                     {
@@ -290,7 +290,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
                     }
                     byte num7 = (byte) ((data[2] >> 6) & 0xff);
                     data[2] = (byte) ((data[2] << 2) & 0xff);
@@ -309,7 +309,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -5));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -5));
                     }
                     if (num10 > 0)
                     {
@@ -317,7 +317,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & Convert.ToUInt32((int) -65));
+                        data[0] = (byte) (data[0] & unchecked((uint)(int) -65));
                     }
                     byte num11 = (byte) ((data[4] >> 4) & 0xff);
                     data[4] = (byte) ((data[4] << 4) & 0xff);
@@ -336,7 +336,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                     if (num15 > 0)
                     {
@@ -344,7 +344,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -17));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -17));
                     }
                     byte num16 = (byte) ((data[5] >> 6) & 0xff);
                     data[5] = (byte) ((data[5] << 2) & 0xff);
@@ -368,7 +368,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
                     }
                     if (num19 > 0)
                     {
@@ -376,7 +376,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -3));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -3));
                     }
                     byte num20 = (byte) ((data[2] >> 3) & 1);
                     byte num21 = (byte) ((data[2] >> 6) & 1);
@@ -386,7 +386,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -65));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -65));
                     }
                     if (num21 > 0)
                     {
@@ -394,7 +394,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -9));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -9));
                     }
                     byte num22 = (byte) ((data[3] >> 5) & 0xff);
                     data[3] = (byte) ((data[3] << 3) & 0xff);
@@ -407,7 +407,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & Convert.ToUInt32((int) -33));
+                        data[14] = (byte) (data[14] & unchecked((uint)(int) -33));
                     }
                     if (num24 > 0)
                     {
@@ -415,7 +415,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & Convert.ToUInt32((int) -3));
+                        data[14] = (byte) (data[14] & unchecked((uint)(int) -3));
                     }
                     byte num25 = (byte) ((data[8] >> 1) & 1);
                     byte num26 = (byte) ((data[8] >> 5) & 1);
@@ -425,7 +425,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & Convert.ToUInt32((int) -33));
+                        data[8] = (byte) (data[8] & unchecked((uint)(int) -33));
                     }
                     if (num26 > 0)
                     {
@@ -433,7 +433,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & Convert.ToUInt32((int) -3));
+                        data[8] = (byte) (data[8] & unchecked((uint)(int) -3));
                     }
                     byte num27 = (byte) ((data[8] >> 6) & 0xff);
                     data[8] = (byte) ((data[8] << 2) & 0xff);

@@ -21,7 +21,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
                     }
                     if (num3 > 0)
                     {
@@ -29,7 +29,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
                     }
                     byte num4 = (byte) ((data[2] >> 4) & 1);
                     byte num5 = (byte) ((data[2] >> 2) & 1);
@@ -39,7 +39,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -5));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -5));
                     }
                     if (num5 > 0)
                     {
@@ -47,7 +47,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -17));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -17));
                     }
                     data[1] = (byte) (data[1] ^ 0xd5);
                     byte num6 = (byte) ((data[3] >> 2) & 0xff);
@@ -80,7 +80,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -5));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -5));
                     }
                     if (num13 > 0)
                     {
@@ -88,7 +88,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                     data[2] = (byte) (data[2] ^ 0xca);
                     byte num14 = data[1];
@@ -112,7 +112,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & Convert.ToUInt32((int) -129));
+                        data[4] = (byte) (data[4] & unchecked((uint)(int) -129));
                     }
                     if (num19 > 0)
                     {
@@ -120,7 +120,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & Convert.ToUInt32((int) -5));
+                        data[4] = (byte) (data[4] & unchecked((uint)(int) -5));
                     }
                     byte num20 = (byte) ((data[0] >> 3) & 0xff);
                     data[0] = (byte) ((data[0] << 5) & 0xff);
@@ -140,7 +140,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -65));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -65));
                     }
                     if (num23 > 0)
                     {
@@ -148,7 +148,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
                     }
                     byte num24 = (byte) ((data[5] >> 5) & 1);
                     byte num25 = (byte) ((data[5] >> 6) & 1);
@@ -158,7 +158,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                     if (num25 > 0)
                     {
@@ -166,7 +166,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -33));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -33));
                     }
                     byte num26 = data[8];
                     data[8] = data[11];
@@ -199,7 +199,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & Convert.ToUInt32((int) -17));
+                        data[16] = (byte) (data[16] & unchecked((uint)(int) -17));
                     }
                     if (num32 > 0)
                     {
@@ -207,7 +207,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & Convert.ToUInt32((int) -5));
+                        data[16] = (byte) (data[16] & unchecked((uint)(int) -5));
                     }
                     byte num33 = (byte) ((data[5] >> 2) & 0xff);
                     data[5] = (byte) ((data[5] << 6) & 0xff);
@@ -220,7 +220,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
                     }
                     if (num35 > 0)
                     {
@@ -228,7 +228,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -17));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -17));
                     }
                     byte num36 = (byte) ((data[25] >> 7) & 0xff);
                     data[25] = (byte) ((data[25] << 1) & 0xff);
@@ -274,7 +274,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -5));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -5));
                     }
                     if (num6 > 0)
                     {
@@ -282,7 +282,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & Convert.ToUInt32((int) -17));
+                        data[2] = (byte) (data[2] & unchecked((uint)(int) -17));
                     }
                     byte num7 = (byte) ((data[3] >> 1) & 1);
                     byte num8 = (byte) ((data[3] >> 3) & 1);
@@ -292,7 +292,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
                     }
                     if (num8 > 0)
                     {
@@ -300,7 +300,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
                     }
                     byte num9 = (byte) ((data[0] >> 7) & 0xff);
                     data[0] = (byte) ((data[0] << 1) & 0xff);
@@ -319,7 +319,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & Convert.ToUInt32((int) -129));
+                        data[4] = (byte) (data[4] & unchecked((uint)(int) -129));
                     }
                     if (num12 > 0)
                     {
@@ -327,7 +327,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & Convert.ToUInt32((int) -5));
+                        data[4] = (byte) (data[4] & unchecked((uint)(int) -5));
                     }
                     byte num13 = (byte) ((data[3] >> 2) & 0xff);
                     data[3] = (byte) ((data[3] << 6) & 0xff);
@@ -357,7 +357,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -5));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -5));
                     }
                     if (num20 > 0)
                     {
@@ -365,7 +365,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                 }
                 else if (length < 0x20)
@@ -390,7 +390,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
                     }
                     if (num25 > 0)
                     {
@@ -398,7 +398,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & Convert.ToUInt32((int) -33));
+                        data[5] = (byte) (data[5] & unchecked((uint)(int) -33));
                     }
                     byte num26 = (byte) ((data[3] >> 3) & 1);
                     byte num27 = (byte) ((data[3] >> 6) & 1);
@@ -408,7 +408,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -65));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -65));
                     }
                     if (num27 > 0)
                     {
@@ -416,7 +416,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & Convert.ToUInt32((int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
                     }
                     byte num28 = data[9];
                     data[9] = data[10];
@@ -443,7 +443,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
                     }
                     if (num25 > 0)
                     {
@@ -451,7 +451,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & Convert.ToUInt32((int) -17));
+                        data[6] = (byte) (data[6] & unchecked((uint)(int) -17));
                     }
                     byte num26 = (byte) ((data[5] >> 6) & 0xff);
                     data[5] = (byte) ((data[5] << 2) & 0xff);
@@ -464,7 +464,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & Convert.ToUInt32((int) -17));
+                        data[16] = (byte) (data[16] & unchecked((uint)(int) -17));
                     }
                     if (num28 > 0)
                     {
@@ -472,7 +472,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & Convert.ToUInt32((int) -5));
+                        data[16] = (byte) (data[16] & unchecked((uint)(int) -5));
                     }
                     byte num29 = (byte) ((data[17] >> 2) & 0xff);
                     data[17] = (byte) ((data[17] << 6) & 0xff);

@@ -32,21 +32,21 @@ byte firstBit1 = (byte)((data[2] >> 6) & 0x01);
 byte secondBit1 = (byte)((data[2] >> 3) & 0x01);
 if (firstBit1 > 0) {
 data[2] |= 8;
-} else {data[2] &= Convert.ToByte(~8);
+} else {data[2] &= unchecked((byte)~8);
 }
 if (secondBit1 > 0) {
 data[2] |= 64;
-} else {data[2] &= Convert.ToByte(~64);
+} else {data[2] &= unchecked((byte)~64);
 }
 byte firstBit2 = (byte)((data[2] >> 1) & 0x01);
 byte secondBit2 = (byte)((data[2] >> 2) & 0x01);
 if (firstBit2 > 0) {
 data[2] |= 4;
-} else {data[2] &= Convert.ToByte(~4);
+} else {data[2] &= unchecked((byte)~4);
 }
 if (secondBit2 > 0) {
 data[2] |= 2;
-} else {data[2] &= Convert.ToByte(~2);
+} else {data[2] &= unchecked((byte)~2);
 }
 byte carry2 = (byte)((data[2] >> 6) & 0xFF);
 data[2] = (byte)((data[2] << 2) & 0xFF);
@@ -55,11 +55,11 @@ byte firstBit3 = (byte)((data[1] >> 4) & 0x01);
 byte secondBit3 = (byte)((data[1] >> 6) & 0x01);
 if (firstBit3 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 if (secondBit3 > 0) {
 data[1] |= 16;
-} else {data[1] &= Convert.ToByte(~16);
+} else {data[1] &= unchecked((byte)~16);
 }
 // XOR with the same constant is its own inverse, so Correct applies 122 again at the mirrored
 // point.
@@ -68,11 +68,11 @@ byte firstBit4 = (byte)((data[0] >> 1) & 0x01);
 byte secondBit4 = (byte)((data[0] >> 3) & 0x01);
 if (firstBit4 > 0) {
 data[0] |= 8;
-} else {data[0] &= Convert.ToByte(~8);
+} else {data[0] &= unchecked((byte)~8);
 }
 if (secondBit4 > 0) {
 data[0] |= 2;
-} else {data[0] &= Convert.ToByte(~2);
+} else {data[0] &= unchecked((byte)~2);
 }
 return;
 }
@@ -83,11 +83,11 @@ byte firstBit5 = (byte)((data[4] >> 4) & 0x01);
 byte secondBit5 = (byte)((data[4] >> 4) & 0x01);
 if (firstBit5 > 0) {
 data[4] |= 16;
-} else {data[4] &= Convert.ToByte(~16);
+} else {data[4] &= unchecked((byte)~16);
 }
 if (secondBit5 > 0) {
 data[4] |= 16;
-} else {data[4] &= Convert.ToByte(~16);
+} else {data[4] &= unchecked((byte)~16);
 }
 // Swaps must be undone in reverse order because index 5 is swapped with 1 here and later with 7.
 byte swap1 = data[5];
@@ -109,11 +109,11 @@ byte firstBit6 = (byte)((data[3] >> 3) & 0x01);
 byte secondBit6 = (byte)((data[3] >> 2) & 0x01);
 if (firstBit6 > 0) {
 data[3] |= 4;
-} else {data[3] &= Convert.ToByte(~4);
+} else {data[3] &= unchecked((byte)~4);
 }
 if (secondBit6 > 0) {
 data[3] |= 8;
-} else {data[3] &= Convert.ToByte(~8);
+} else {data[3] &= unchecked((byte)~8);
 }
 // Two left rotates by 2 give a total rotate of 4, so Correct's two rotates by 6 add up to 12,
 // which is 4 mod 8.
@@ -134,11 +134,11 @@ byte firstBit7 = (byte)((data[11] >> 6) & 0x01);
 byte secondBit7 = (byte)((data[11] >> 5) & 0x01);
 if (firstBit7 > 0) {
 data[11] |= 32;
-} else {data[11] &= Convert.ToByte(~32);
+} else {data[11] &= unchecked((byte)~32);
 }
 if (secondBit7 > 0) {
 data[11] |= 64;
-} else {data[11] &= Convert.ToByte(~64);
+} else {data[11] &= unchecked((byte)~64);
 }
 byte carry7 = (byte)((data[0] >> 4) & 0xFF);
 data[0] = (byte)((data[0] << 4) & 0xFF);
@@ -147,11 +147,11 @@ byte firstBit8 = (byte)((data[6] >> 6) & 0x01);
 byte secondBit8 = (byte)((data[6] >> 3) & 0x01);
 if (firstBit8 > 0) {
 data[6] |= 8;
-} else {data[6] &= Convert.ToByte(~8);
+} else {data[6] &= unchecked((byte)~8);
 }
 if (secondBit8 > 0) {
 data[6] |= 64;
-} else {data[6] &= Convert.ToByte(~64);
+} else {data[6] &= unchecked((byte)~64);
 }
 byte carry8 = (byte)((data[4] >> 5) & 0xFF);
 data[4] = (byte)((data[4] << 3) & 0xFF);
@@ -163,11 +163,11 @@ byte firstBit9 = (byte)((data[15] >> 1) & 0x01);
 byte secondBit9 = (byte)((data[15] >> 3) & 0x01);
 if (firstBit9 > 0) {
 data[15] |= 8;
-} else {data[15] &= Convert.ToByte(~8);
+} else {data[15] &= unchecked((byte)~8);
 }
 if (secondBit9 > 0) {
 data[15] |= 2;
-} else {data[15] &= Convert.ToByte(~2);
+} else {data[15] &= unchecked((byte)~2);
 }
 data[0] = (byte)(data[0] ^ 16);
 byte swap6 = data[3];
@@ -203,22 +203,22 @@ byte firstBit1 = (byte)((data[0] >> 1) & 0x01);
 byte secondBit1 = (byte)((data[0] >> 3) & 0x01);
 if (firstBit1 > 0) {
 data[0] |= 8;
-} else {data[0] &= Convert.ToByte(~8);
+} else {data[0] &= unchecked((byte)~8);
 }
 if (secondBit1 > 0) {
 data[0] |= 2;
-} else {data[0] &= Convert.ToByte(~2);
+} else {data[0] &= unchecked((byte)~2);
 }
 data[3] = (byte)(data[3] ^ 122);
 byte firstBit2 = (byte)((data[1] >> 4) & 0x01);
 byte secondBit2 = (byte)((data[1] >> 6) & 0x01);
 if (firstBit2 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 if (secondBit2 > 0) {
 data[1] |= 16;
-} else {data[1] &= Convert.ToByte(~16);
+} else {data[1] &= unchecked((byte)~16);
 }
 // Rotate left by 6, which equals rotate right by 2, undoing Twist's rotate left by 2 on data[2].
 // This must run before the bit swaps, because Twist swapped those bits before rotating.
@@ -229,21 +229,21 @@ byte firstBit3 = (byte)((data[2] >> 1) & 0x01);
 byte secondBit3 = (byte)((data[2] >> 2) & 0x01);
 if (firstBit3 > 0) {
 data[2] |= 4;
-} else {data[2] &= Convert.ToByte(~4);
+} else {data[2] &= unchecked((byte)~4);
 }
 if (secondBit3 > 0) {
 data[2] |= 2;
-} else {data[2] &= Convert.ToByte(~2);
+} else {data[2] &= unchecked((byte)~2);
 }
 byte firstBit4 = (byte)((data[2] >> 6) & 0x01);
 byte secondBit4 = (byte)((data[2] >> 3) & 0x01);
 if (firstBit4 > 0) {
 data[2] |= 8;
-} else {data[2] &= Convert.ToByte(~8);
+} else {data[2] &= unchecked((byte)~8);
 }
 if (secondBit4 > 0) {
 data[2] |= 64;
-} else {data[2] &= Convert.ToByte(~64);
+} else {data[2] &= unchecked((byte)~64);
 }
 byte carry2 = (byte)((data[3] >> 2) & 0xFF);
 data[3] = (byte)((data[3] << 6) & 0xFF);
@@ -262,11 +262,11 @@ byte firstBit5 = (byte)((data[3] >> 3) & 0x01);
 byte secondBit5 = (byte)((data[3] >> 2) & 0x01);
 if (firstBit5 > 0) {
 data[3] |= 4;
-} else {data[3] &= Convert.ToByte(~4);
+} else {data[3] &= unchecked((byte)~4);
 }
 if (secondBit5 > 0) {
 data[3] |= 8;
-} else {data[3] &= Convert.ToByte(~8);
+} else {data[3] &= unchecked((byte)~8);
 }
 byte swap1 = data[5];
 data[5] = data[7];
@@ -287,11 +287,11 @@ byte firstBit6 = (byte)((data[4] >> 4) & 0x01);
 byte secondBit6 = (byte)((data[4] >> 4) & 0x01);
 if (firstBit6 > 0) {
 data[4] |= 16;
-} else {data[4] &= Convert.ToByte(~16);
+} else {data[4] &= unchecked((byte)~16);
 }
 if (secondBit6 > 0) {
 data[4] |= 16;
-} else {data[4] &= Convert.ToByte(~16);
+} else {data[4] &= unchecked((byte)~16);
 }
 return;
 }
@@ -304,11 +304,11 @@ byte firstBit7 = (byte)((data[15] >> 1) & 0x01);
 byte secondBit7 = (byte)((data[15] >> 3) & 0x01);
 if (firstBit7 > 0) {
 data[15] |= 8;
-} else {data[15] &= Convert.ToByte(~8);
+} else {data[15] &= unchecked((byte)~8);
 }
 if (secondBit7 > 0) {
 data[15] |= 2;
-} else {data[15] &= Convert.ToByte(~2);
+} else {data[15] &= unchecked((byte)~2);
 }
 byte swap5 = data[12];
 data[12] = data[9];
@@ -320,11 +320,11 @@ byte firstBit8 = (byte)((data[6] >> 6) & 0x01);
 byte secondBit8 = (byte)((data[6] >> 3) & 0x01);
 if (firstBit8 > 0) {
 data[6] |= 8;
-} else {data[6] &= Convert.ToByte(~8);
+} else {data[6] &= unchecked((byte)~8);
 }
 if (secondBit8 > 0) {
 data[6] |= 64;
-} else {data[6] &= Convert.ToByte(~64);
+} else {data[6] &= unchecked((byte)~64);
 }
 byte carry8 = (byte)((data[0] >> 4) & 0xFF);
 data[0] = (byte)((data[0] << 4) & 0xFF);
@@ -333,11 +333,11 @@ byte firstBit9 = (byte)((data[11] >> 6) & 0x01);
 byte secondBit9 = (byte)((data[11] >> 5) & 0x01);
 if (firstBit9 > 0) {
 data[11] |= 32;
-} else {data[11] &= Convert.ToByte(~32);
+} else {data[11] &= unchecked((byte)~32);
 }
 if (secondBit9 > 0) {
 data[11] |= 64;
-} else {data[11] &= Convert.ToByte(~64);
+} else {data[11] &= unchecked((byte)~64);
 }
 byte swap6 = data[5];
 data[5] = data[13];

@@ -20,32 +20,32 @@ byte firstBit1 = (byte)((data[3] >> 1) & 0x01);
 byte secondBit1 = (byte)((data[3] >> 4) & 0x01);
 if (firstBit1 > 0) {
 data[3] |= 16;
-} else {data[3] &= Convert.ToByte(~16);
+} else {data[3] &= unchecked((byte)~16);
 }
 if (secondBit1 > 0) {
 data[3] |= 2;
-} else {data[3] &= Convert.ToByte(~2);
+} else {data[3] &= unchecked((byte)~2);
 }
 byte firstBit2 = (byte)((data[2] >> 6) & 0x01);
 byte secondBit2 = (byte)((data[2] >> 1) & 0x01);
 if (firstBit2 > 0) {
 data[2] |= 2;
-} else {data[2] &= Convert.ToByte(~2);
+} else {data[2] &= unchecked((byte)~2);
 }
 if (secondBit2 > 0) {
 data[2] |= 64;
-} else {data[2] &= Convert.ToByte(~64);
+} else {data[2] &= unchecked((byte)~64);
 }
 data[3] = (byte)(data[3] ^ 42);
 byte firstBit3 = (byte)((data[1] >> 6) & 0x01);
 byte secondBit3 = (byte)((data[1] >> 2) & 0x01);
 if (firstBit3 > 0) {
 data[1] |= 4;
-} else {data[1] &= Convert.ToByte(~4);
+} else {data[1] &= unchecked((byte)~4);
 }
 if (secondBit3 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 return;
 }
@@ -71,11 +71,11 @@ byte firstBit4 = (byte)((data[7] >> 3) & 0x01);
 byte secondBit4 = (byte)((data[7] >> 1) & 0x01);
 if (firstBit4 > 0) {
 data[7] |= 2;
-} else {data[7] &= Convert.ToByte(~2);
+} else {data[7] &= unchecked((byte)~2);
 }
 if (secondBit4 > 0) {
 data[7] |= 8;
-} else {data[7] &= Convert.ToByte(~8);
+} else {data[7] &= unchecked((byte)~8);
 }
 // data[3] is swapped with data[2] earlier and data[4] here, so after the swap the rotates and XORs
 // act on bytes that have moved; Correct must reverse the swaps in exactly the opposite order.
@@ -89,21 +89,21 @@ byte firstBit5 = (byte)((data[1] >> 4) & 0x01);
 byte secondBit5 = (byte)((data[1] >> 6) & 0x01);
 if (firstBit5 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 if (secondBit5 > 0) {
 data[1] |= 16;
-} else {data[1] &= Convert.ToByte(~16);
+} else {data[1] &= unchecked((byte)~16);
 }
 byte firstBit6 = (byte)((data[6] >> 3) & 0x01);
 byte secondBit6 = (byte)((data[6] >> 2) & 0x01);
 if (firstBit6 > 0) {
 data[6] |= 4;
-} else {data[6] &= Convert.ToByte(~4);
+} else {data[6] &= unchecked((byte)~4);
 }
 if (secondBit6 > 0) {
 data[6] |= 8;
-} else {data[6] &= Convert.ToByte(~8);
+} else {data[6] &= unchecked((byte)~8);
 }
 data[4] = (byte)(data[4] ^ 227);
 // Bits 6 and 4 of data[6] swap after bits 3 and 2 were swapped; the two pairs share no bit, but
@@ -112,11 +112,11 @@ byte firstBit7 = (byte)((data[6] >> 6) & 0x01);
 byte secondBit7 = (byte)((data[6] >> 4) & 0x01);
 if (firstBit7 > 0) {
 data[6] |= 16;
-} else {data[6] &= Convert.ToByte(~16);
+} else {data[6] &= unchecked((byte)~16);
 }
 if (secondBit7 > 0) {
 data[6] |= 64;
-} else {data[6] &= Convert.ToByte(~64);
+} else {data[6] &= unchecked((byte)~64);
 }
 return;
 }
@@ -125,11 +125,11 @@ byte firstBit8 = (byte)((data[10] >> 4) & 0x01);
 byte secondBit8 = (byte)((data[10] >> 5) & 0x01);
 if (firstBit8 > 0) {
 data[10] |= 32;
-} else {data[10] &= Convert.ToByte(~32);
+} else {data[10] &= unchecked((byte)~32);
 }
 if (secondBit8 > 0) {
 data[10] |= 16;
-} else {data[10] &= Convert.ToByte(~16);
+} else {data[10] &= unchecked((byte)~16);
 }
 byte carry4 = (byte)((data[3] >> 5) & 0xFF);
 data[3] = (byte)((data[3] << 3) & 0xFF);
@@ -169,11 +169,11 @@ byte firstBit9 = (byte)((data[6] >> 1) & 0x01);
 byte secondBit9 = (byte)((data[6] >> 2) & 0x01);
 if (firstBit9 > 0) {
 data[6] |= 4;
-} else {data[6] &= Convert.ToByte(~4);
+} else {data[6] &= unchecked((byte)~4);
 }
 if (secondBit9 > 0) {
 data[6] |= 2;
-} else {data[6] &= Convert.ToByte(~2);
+} else {data[6] &= unchecked((byte)~2);
 }
 data[24] = (byte)(data[24] ^ 44);
 }
@@ -192,32 +192,32 @@ byte firstBit1 = (byte)((data[1] >> 6) & 0x01);
 byte secondBit1 = (byte)((data[1] >> 2) & 0x01);
 if (firstBit1 > 0) {
 data[1] |= 4;
-} else {data[1] &= Convert.ToByte(~4);
+} else {data[1] &= unchecked((byte)~4);
 }
 if (secondBit1 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 data[3] = (byte)(data[3] ^ 42);
 byte firstBit2 = (byte)((data[2] >> 6) & 0x01);
 byte secondBit2 = (byte)((data[2] >> 1) & 0x01);
 if (firstBit2 > 0) {
 data[2] |= 2;
-} else {data[2] &= Convert.ToByte(~2);
+} else {data[2] &= unchecked((byte)~2);
 }
 if (secondBit2 > 0) {
 data[2] |= 64;
-} else {data[2] &= Convert.ToByte(~64);
+} else {data[2] &= unchecked((byte)~64);
 }
 byte firstBit3 = (byte)((data[3] >> 1) & 0x01);
 byte secondBit3 = (byte)((data[3] >> 4) & 0x01);
 if (firstBit3 > 0) {
 data[3] |= 16;
-} else {data[3] &= Convert.ToByte(~16);
+} else {data[3] &= unchecked((byte)~16);
 }
 if (secondBit3 > 0) {
 data[3] |= 2;
-} else {data[3] &= Convert.ToByte(~2);
+} else {data[3] &= unchecked((byte)~2);
 }
 return;
 }
@@ -226,32 +226,32 @@ byte firstBit4 = (byte)((data[6] >> 6) & 0x01);
 byte secondBit4 = (byte)((data[6] >> 4) & 0x01);
 if (firstBit4 > 0) {
 data[6] |= 16;
-} else {data[6] &= Convert.ToByte(~16);
+} else {data[6] &= unchecked((byte)~16);
 }
 if (secondBit4 > 0) {
 data[6] |= 64;
-} else {data[6] &= Convert.ToByte(~64);
+} else {data[6] &= unchecked((byte)~64);
 }
 data[4] = (byte)(data[4] ^ 227);
 byte firstBit5 = (byte)((data[6] >> 3) & 0x01);
 byte secondBit5 = (byte)((data[6] >> 2) & 0x01);
 if (firstBit5 > 0) {
 data[6] |= 4;
-} else {data[6] &= Convert.ToByte(~4);
+} else {data[6] &= unchecked((byte)~4);
 }
 if (secondBit5 > 0) {
 data[6] |= 8;
-} else {data[6] &= Convert.ToByte(~8);
+} else {data[6] &= unchecked((byte)~8);
 }
 byte firstBit6 = (byte)((data[1] >> 4) & 0x01);
 byte secondBit6 = (byte)((data[1] >> 6) & 0x01);
 if (firstBit6 > 0) {
 data[1] |= 64;
-} else {data[1] &= Convert.ToByte(~64);
+} else {data[1] &= unchecked((byte)~64);
 }
 if (secondBit6 > 0) {
 data[1] |= 16;
-} else {data[1] &= Convert.ToByte(~16);
+} else {data[1] &= unchecked((byte)~16);
 }
 byte carry1 = (byte)((data[2] >> 3) & 0xFF);
 data[2] = (byte)((data[2] << 5) & 0xFF);
@@ -263,11 +263,11 @@ byte firstBit7 = (byte)((data[7] >> 3) & 0x01);
 byte secondBit7 = (byte)((data[7] >> 1) & 0x01);
 if (firstBit7 > 0) {
 data[7] |= 2;
-} else {data[7] &= Convert.ToByte(~2);
+} else {data[7] &= unchecked((byte)~2);
 }
 if (secondBit7 > 0) {
 data[7] |= 8;
-} else {data[7] &= Convert.ToByte(~8);
+} else {data[7] &= unchecked((byte)~8);
 }
 data[0] = (byte)(data[0] ^ 226);
 byte swap2 = data[3];
@@ -317,11 +317,11 @@ byte firstBit8 = (byte)((data[10] >> 4) & 0x01);
 byte secondBit8 = (byte)((data[10] >> 5) & 0x01);
 if (firstBit8 > 0) {
 data[10] |= 32;
-} else {data[10] &= Convert.ToByte(~32);
+} else {data[10] &= unchecked((byte)~32);
 }
 if (secondBit8 > 0) {
 data[10] |= 16;
-} else {data[10] &= Convert.ToByte(~16);
+} else {data[10] &= unchecked((byte)~16);
 }
 return;
 }
@@ -331,11 +331,11 @@ byte firstBit9 = (byte)((data[6] >> 1) & 0x01);
 byte secondBit9 = (byte)((data[6] >> 2) & 0x01);
 if (firstBit9 > 0) {
 data[6] |= 4;
-} else {data[6] &= Convert.ToByte(~4);
+} else {data[6] &= unchecked((byte)~4);
 }
 if (secondBit9 > 0) {
 data[6] |= 2;
-} else {data[6] &= Convert.ToByte(~2);
+} else {data[6] &= unchecked((byte)~2);
 }
 byte swap9 = data[7];
 data[7] = data[16];

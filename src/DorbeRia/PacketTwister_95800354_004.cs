@@ -1,5 +1,4 @@
 using System;
-using Sockets.MessageProtocols;
 
 namespace DorbeRia
 {
@@ -63,12 +62,12 @@ namespace DorbeRia
 				if( get_bit_out_5_4_6 > 0 ){
 					data[5] |= (0x01 << 1);
 				}else{
-					data[5] &= System.Convert.ToByte (~(0x01 << 1));
+					data[5] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_5_1_7 > 0 ){
 					data[5] |= (0x01 << 4);
 				}else{
-					data[5] &= System.Convert.ToByte (~(0x01 << 4));
+					data[5] &= unchecked((byte)~(0x01 << 4));
 				}
 				// This is a left rotation by 5. Correct applies a left rotation by 3 after it has
 				// undone the bit 3/4 swap that follows here.
@@ -80,12 +79,12 @@ namespace DorbeRia
 				if( get_bit_out_2_3_9 > 0 ){
 					data[2] |= (0x01 << 4);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 4));
+					data[2] &= unchecked((byte)~(0x01 << 4));
 				}
 				if( get_bit_out_2_4_10 > 0 ){
 					data[2] |= (0x01 << 3);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 3));
+					data[2] &= unchecked((byte)~(0x01 << 3));
 				}
 				// Byte 7 is XORed twice with two different values, and a byte swap with byte 6
 				// happens in between. So the original byte 6 ends up as byte 7 XOR 241, and the
@@ -99,12 +98,12 @@ namespace DorbeRia
 				if( get_bit_out_3_3_11 > 0 ){
 					data[3] |= (0x01 << 2);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 2));
+					data[3] &= unchecked((byte)~(0x01 << 2));
 				}
 				if( get_bit_out_3_2_12 > 0 ){
 					data[3] |= (0x01 << 3);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 3));
+					data[3] &= unchecked((byte)~(0x01 << 3));
 				}
 				data[7] = (byte)(data[7] ^ 56);
 				Byte get_bit_out_13_4_13 = (byte)((data[13] >> 4)  & 0x1);
@@ -112,12 +111,12 @@ namespace DorbeRia
 				if( get_bit_out_13_4_13 > 0 ){
 					data[13] |= (0x01 << 2);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 2));
+					data[13] &= unchecked((byte)~(0x01 << 2));
 				}
 				if( get_bit_out_13_2_14 > 0 ){
 					data[13] |= (0x01 << 4);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 4));
+					data[13] &= unchecked((byte)~(0x01 << 4));
 				}
 				// Bytes 12 and 15 are swapped before byte 15 is XORed and then swapped with byte
 				// 9. As a result, the original byte 12 travels to index 9 and is then rotated
@@ -130,12 +129,12 @@ namespace DorbeRia
 				if( get_bit_out_13_3_16 > 0 ){
 					data[13] |= (0x01 << 7);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 7));
+					data[13] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_13_7_17 > 0 ){
 					data[13] |= (0x01 << 3);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 3));
+					data[13] &= unchecked((byte)~(0x01 << 3));
 				}
 				data[15] = (byte)(data[15] ^ 109);
 				Byte temp_15_18 = data[15];
@@ -149,12 +148,12 @@ namespace DorbeRia
 				if( get_bit_out_2_7_20 > 0 ){
 					data[2] |= (0x01 << 1);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 1));
+					data[2] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_2_1_21 > 0 ){
 					data[2] |= (0x01 << 7);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 7));
+					data[2] &= unchecked((byte)~(0x01 << 7));
 				}
 				Byte rot_out_9_22 = (byte)((data[9] >> 7)  & 0xFF);
 				data[9] = (byte)((data[9] << 1) & 0xFF);
@@ -177,12 +176,12 @@ namespace DorbeRia
 			if( get_bit_out_25_6_24 > 0 ){
 				data[25] |= (0x01 << 1);
 			}else{
-				data[25] &= System.Convert.ToByte (~(0x01 << 1));
+				data[25] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_25_1_25 > 0 ){
 				data[25] |= (0x01 << 6);
 			}else{
-				data[25] &= System.Convert.ToByte (~(0x01 << 6));
+				data[25] &= unchecked((byte)~(0x01 << 6));
 			}
 			Byte rot_out_10_26 = (byte)((data[10] >> 5)  & 0xFF);
 			data[10] = (byte)((data[10] << 3) & 0xFF);
@@ -196,12 +195,12 @@ namespace DorbeRia
 			if( get_bit_out_24_3_27 > 0 ){
 				data[24] |= (0x01 << 4);
 			}else{
-				data[24] &= System.Convert.ToByte (~(0x01 << 4));
+				data[24] &= unchecked((byte)~(0x01 << 4));
 			}
 			if( get_bit_out_24_4_28 > 0 ){
 				data[24] |= (0x01 << 3);
 			}else{
-				data[24] &= System.Convert.ToByte (~(0x01 << 3));
+				data[24] &= unchecked((byte)~(0x01 << 3));
 			}
 			Byte rot_out_30_29 = (byte)((data[30] >> 7)  & 0xFF);
 			data[30] = (byte)((data[30] << 1) & 0xFF);
@@ -211,12 +210,12 @@ namespace DorbeRia
 			if( get_bit_out_29_3_30 > 0 ){
 				data[29] |= (0x01 << 7);
 			}else{
-				data[29] &= System.Convert.ToByte (~(0x01 << 7));
+				data[29] &= unchecked((byte)~(0x01 << 7));
 			}
 			if( get_bit_out_29_7_31 > 0 ){
 				data[29] |= (0x01 << 3);
 			}else{
-				data[29] &= System.Convert.ToByte (~(0x01 << 3));
+				data[29] &= unchecked((byte)~(0x01 << 3));
 			}
 			Byte temp_2_32 = data[2];
 			data[2] = data[8];
@@ -226,12 +225,12 @@ namespace DorbeRia
 			if( get_bit_out_26_5_33 > 0 ){
 				data[26] |= (0x01 << 4);
 			}else{
-				data[26] &= System.Convert.ToByte (~(0x01 << 4));
+				data[26] &= unchecked((byte)~(0x01 << 4));
 			}
 			if( get_bit_out_26_4_34 > 0 ){
 				data[26] |= (0x01 << 5);
 			}else{
-				data[26] &= System.Convert.ToByte (~(0x01 << 5));
+				data[26] &= unchecked((byte)~(0x01 << 5));
 			}
 		}
 		
@@ -264,12 +263,12 @@ namespace DorbeRia
 				if( get_bit_out_2_3_0 > 0 ){
 					data[2] |= (0x01 << 4);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 4));
+					data[2] &= unchecked((byte)~(0x01 << 4));
 				}
 				if( get_bit_out_2_4_1 > 0 ){
 					data[2] |= (0x01 << 3);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 3));
+					data[2] &= unchecked((byte)~(0x01 << 3));
 				}
 				Byte rot_out_2_4_2 = (byte)((data[2] >> 5)  & 0xFF);
 				data[2] = (byte)((data[2] << 3) & 0xFF);
@@ -279,12 +278,12 @@ namespace DorbeRia
 				if( get_bit_out_5_4_3 > 0 ){
 					data[5] |= (0x01 << 1);
 				}else{
-					data[5] &= System.Convert.ToByte (~(0x01 << 1));
+					data[5] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_5_1_4 > 0 ){
 					data[5] |= (0x01 << 4);
 				}else{
-					data[5] &= System.Convert.ToByte (~(0x01 << 4));
+					data[5] &= unchecked((byte)~(0x01 << 4));
 				}
 				// These swaps come after the bit swap on byte 5 and before the XOR with 28. This
 				// mirrors Twist, where the swap happened between the two XORs on byte 7.
@@ -318,12 +317,12 @@ namespace DorbeRia
 				if( get_bit_out_2_7_12 > 0 ){
 					data[2] |= (0x01 << 1);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 1));
+					data[2] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_2_1_13 > 0 ){
 					data[2] |= (0x01 << 7);
 				}else{
-					data[2] &= System.Convert.ToByte (~(0x01 << 7));
+					data[2] &= unchecked((byte)~(0x01 << 7));
 				}
 				Byte rot_out_10_14 = (byte)((data[10] >> 2)  & 0xFF);
 				data[10] = (byte)((data[10] << 6) & 0xFF);
@@ -339,12 +338,12 @@ namespace DorbeRia
 				if( get_bit_out_13_3_16 > 0 ){
 					data[13] |= (0x01 << 7);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 7));
+					data[13] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_13_7_17 > 0 ){
 					data[13] |= (0x01 << 3);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 3));
+					data[13] &= unchecked((byte)~(0x01 << 3));
 				}
 				Byte temp_12_18 = data[12];
 				data[12] = data[15];
@@ -354,12 +353,12 @@ namespace DorbeRia
 				if( get_bit_out_13_4_19 > 0 ){
 					data[13] |= (0x01 << 2);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 2));
+					data[13] &= unchecked((byte)~(0x01 << 2));
 				}
 				if( get_bit_out_13_2_20 > 0 ){
 					data[13] |= (0x01 << 4);
 				}else{
-					data[13] &= System.Convert.ToByte (~(0x01 << 4));
+					data[13] &= unchecked((byte)~(0x01 << 4));
 				}
 				data[7] = (byte)(data[7] ^ 56);
 				Byte get_bit_out_3_3_21 = (byte)((data[3] >> 3)  & 0x1);
@@ -367,12 +366,12 @@ namespace DorbeRia
 				if( get_bit_out_3_3_21 > 0 ){
 					data[3] |= (0x01 << 2);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 2));
+					data[3] &= unchecked((byte)~(0x01 << 2));
 				}
 				if( get_bit_out_3_2_22 > 0 ){
 					data[3] |= (0x01 << 3);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 3));
+					data[3] &= unchecked((byte)~(0x01 << 3));
 				}
 				return;
 			}
@@ -383,12 +382,12 @@ namespace DorbeRia
 			if( get_bit_out_26_5_23 > 0 ){
 				data[26] |= (0x01 << 4);
 			}else{
-				data[26] &= System.Convert.ToByte (~(0x01 << 4));
+				data[26] &= unchecked((byte)~(0x01 << 4));
 			}
 			if( get_bit_out_26_4_24 > 0 ){
 				data[26] |= (0x01 << 5);
 			}else{
-				data[26] &= System.Convert.ToByte (~(0x01 << 5));
+				data[26] &= unchecked((byte)~(0x01 << 5));
 			}
 			Byte temp_2_25 = data[2];
 			data[2] = data[8];
@@ -398,12 +397,12 @@ namespace DorbeRia
 			if( get_bit_out_29_3_26 > 0 ){
 				data[29] |= (0x01 << 7);
 			}else{
-				data[29] &= System.Convert.ToByte (~(0x01 << 7));
+				data[29] &= unchecked((byte)~(0x01 << 7));
 			}
 			if( get_bit_out_29_7_27 > 0 ){
 				data[29] |= (0x01 << 3);
 			}else{
-				data[29] &= System.Convert.ToByte (~(0x01 << 3));
+				data[29] &= unchecked((byte)~(0x01 << 3));
 			}
 			Byte rot_out_30_28 = (byte)((data[30] >> 1)  & 0xFF);
 			data[30] = (byte)((data[30] << 7) & 0xFF);
@@ -413,12 +412,12 @@ namespace DorbeRia
 			if( get_bit_out_24_3_29 > 0 ){
 				data[24] |= (0x01 << 4);
 			}else{
-				data[24] &= System.Convert.ToByte (~(0x01 << 4));
+				data[24] &= unchecked((byte)~(0x01 << 4));
 			}
 			if( get_bit_out_24_4_30 > 0 ){
 				data[24] |= (0x01 << 3);
 			}else{
-				data[24] &= System.Convert.ToByte (~(0x01 << 3));
+				data[24] &= unchecked((byte)~(0x01 << 3));
 			}
 			data[24] = (byte)(data[24] ^ 32);
 			Byte rot_out_10_31 = (byte)((data[10] >> 3)  & 0xFF);
@@ -429,12 +428,12 @@ namespace DorbeRia
 			if( get_bit_out_25_6_32 > 0 ){
 				data[25] |= (0x01 << 1);
 			}else{
-				data[25] &= System.Convert.ToByte (~(0x01 << 1));
+				data[25] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_25_1_33 > 0 ){
 				data[25] |= (0x01 << 6);
 			}else{
-				data[25] &= System.Convert.ToByte (~(0x01 << 6));
+				data[25] &= unchecked((byte)~(0x01 << 6));
 			}
 			data[16] = (byte)(data[16] ^ 248);
 			Byte temp_11_34 = data[11];

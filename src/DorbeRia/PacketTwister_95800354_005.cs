@@ -1,5 +1,4 @@
 using System;
-using Sockets.MessageProtocols;
 
 namespace DorbeRia
 {
@@ -47,12 +46,12 @@ namespace DorbeRia
 				if( get_bit_out_0_1_3 > 0 ){
 					data[0] |= (0x01 << 1);
 				}else{
-					data[0] &= System.Convert.ToByte (~(0x01 << 1));
+					data[0] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_0_1_4 > 0 ){
 					data[0] |= (0x01 << 1);
 				}else{
-					data[0] &= System.Convert.ToByte (~(0x01 << 1));
+					data[0] &= unchecked((byte)~(0x01 << 1));
 				}
 				Byte rot_out_1_5 = (byte)((data[1] >> 4)  & 0xFF);
 				data[1] = (byte)((data[1] << 4) & 0xFF);
@@ -69,12 +68,12 @@ namespace DorbeRia
 				if( get_bit_out_3_3_6 > 0 ){
 					data[3] |= (0x01 << 1);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 1));
+					data[3] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_3_1_7 > 0 ){
 					data[3] |= (0x01 << 3);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 3));
+					data[3] &= unchecked((byte)~(0x01 << 3));
 				}
 				return;
 			}
@@ -84,12 +83,12 @@ namespace DorbeRia
 				if( get_bit_out_7_6_8 > 0 ){
 					data[7] |= (0x01 << 3);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 3));
+					data[7] &= unchecked((byte)~(0x01 << 3));
 				}
 				if( get_bit_out_7_3_9 > 0 ){
 					data[7] |= (0x01 << 6);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 6));
+					data[7] &= unchecked((byte)~(0x01 << 6));
 				}
 				// Both reads take bit 7, so this pair leaves byte 3 unchanged. Correct contains
 				// the same pair.
@@ -98,12 +97,12 @@ namespace DorbeRia
 				if( get_bit_out_3_7_10 > 0 ){
 					data[3] |= (0x01 << 7);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 7));
+					data[3] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_3_7_11 > 0 ){
 					data[3] |= (0x01 << 7);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 7));
+					data[3] &= unchecked((byte)~(0x01 << 7));
 				}
 				// This second bit swap on byte 7 comes after the swap of bits 6 and 3. Correct
 				// reverses the 5/7 swap first and the 6/3 swap after it.
@@ -112,12 +111,12 @@ namespace DorbeRia
 				if( get_bit_out_7_5_12 > 0 ){
 					data[7] |= (0x01 << 7);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 7));
+					data[7] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_7_7_13 > 0 ){
 					data[7] |= (0x01 << 5);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 5));
+					data[7] &= unchecked((byte)~(0x01 << 5));
 				}
 				data[7] = (byte)(data[7] ^ 236);
 				Byte rot_out_6_14 = (byte)((data[6] >> 6)  & 0xFF);
@@ -153,12 +152,12 @@ namespace DorbeRia
 				if( get_bit_out_3_6_20 > 0 ){
 					data[3] |= (0x01 << 2);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 2));
+					data[3] &= unchecked((byte)~(0x01 << 2));
 				}
 				if( get_bit_out_3_2_21 > 0 ){
 					data[3] |= (0x01 << 6);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 6));
+					data[3] &= unchecked((byte)~(0x01 << 6));
 				}
 				Byte rot_out_3_5_22 = (byte)((data[3] >> 3)  & 0xFF);
 				data[3] = (byte)((data[3] << 5) & 0xFF);
@@ -171,24 +170,24 @@ namespace DorbeRia
 				if( get_bit_out_14_6_24 > 0 ){
 					data[14] |= (0x01 << 1);
 				}else{
-					data[14] &= System.Convert.ToByte (~(0x01 << 1));
+					data[14] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_14_1_25 > 0 ){
 					data[14] |= (0x01 << 6);
 				}else{
-					data[14] &= System.Convert.ToByte (~(0x01 << 6));
+					data[14] &= unchecked((byte)~(0x01 << 6));
 				}
 				Byte get_bit_out_10_6_26 = (byte)((data[10] >> 6)  & 0x1);
 				Byte get_bit_out_10_5_27 = (byte)((data[10] >> 5)  & 0x1);
 				if( get_bit_out_10_6_26 > 0 ){
 					data[10] |= (0x01 << 5);
 				}else{
-					data[10] &= System.Convert.ToByte (~(0x01 << 5));
+					data[10] &= unchecked((byte)~(0x01 << 5));
 				}
 				if( get_bit_out_10_5_27 > 0 ){
 					data[10] |= (0x01 << 6);
 				}else{
-					data[10] &= System.Convert.ToByte (~(0x01 << 6));
+					data[10] &= unchecked((byte)~(0x01 << 6));
 				}
 				// This is a left rotation by 2. Correct undoes it first, with a left rotation by
 				// 6.
@@ -212,12 +211,12 @@ namespace DorbeRia
 			if( get_bit_out_20_1_31 > 0 ){
 				data[20] |= (0x01 << 1);
 			}else{
-				data[20] &= System.Convert.ToByte (~(0x01 << 1));
+				data[20] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_20_1_32 > 0 ){
 				data[20] |= (0x01 << 1);
 			}else{
-				data[20] &= System.Convert.ToByte (~(0x01 << 1));
+				data[20] &= unchecked((byte)~(0x01 << 1));
 			}
 			// Rotating a byte by 4 in either direction swaps its two nibbles, so Correct uses the
 			// same rotation by 4 for bytes 30 and 1.
@@ -233,24 +232,24 @@ namespace DorbeRia
 			if( get_bit_out_15_2_35 > 0 ){
 				data[15] |= (0x01 << 1);
 			}else{
-				data[15] &= System.Convert.ToByte (~(0x01 << 1));
+				data[15] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_15_1_36 > 0 ){
 				data[15] |= (0x01 << 2);
 			}else{
-				data[15] &= System.Convert.ToByte (~(0x01 << 2));
+				data[15] &= unchecked((byte)~(0x01 << 2));
 			}
 			Byte get_bit_out_10_2_37 = (byte)((data[10] >> 2)  & 0x1);
 			Byte get_bit_out_10_7_38 = (byte)((data[10] >> 7)  & 0x1);
 			if( get_bit_out_10_2_37 > 0 ){
 				data[10] |= (0x01 << 7);
 			}else{
-				data[10] &= System.Convert.ToByte (~(0x01 << 7));
+				data[10] &= unchecked((byte)~(0x01 << 7));
 			}
 			if( get_bit_out_10_7_38 > 0 ){
 				data[10] |= (0x01 << 2);
 			}else{
-				data[10] &= System.Convert.ToByte (~(0x01 << 2));
+				data[10] &= unchecked((byte)~(0x01 << 2));
 			}
 		}
 		
@@ -269,12 +268,12 @@ namespace DorbeRia
 				if( get_bit_out_3_3_0 > 0 ){
 					data[3] |= (0x01 << 1);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 1));
+					data[3] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_3_1_1 > 0 ){
 					data[3] |= (0x01 << 3);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 3));
+					data[3] &= unchecked((byte)~(0x01 << 3));
 				}
 				data[3] = (byte)(data[3] ^ 193);
 				data[3] = (byte)(data[3] ^ 13);
@@ -288,12 +287,12 @@ namespace DorbeRia
 				if( get_bit_out_0_1_3 > 0 ){
 					data[0] |= (0x01 << 1);
 				}else{
-					data[0] &= System.Convert.ToByte (~(0x01 << 1));
+					data[0] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_0_1_4 > 0 ){
 					data[0] |= (0x01 << 1);
 				}else{
-					data[0] &= System.Convert.ToByte (~(0x01 << 1));
+					data[0] &= unchecked((byte)~(0x01 << 1));
 				}
 				// Rotating left by 5 and then left by 2 totals 7. This undoes Twist's combined
 				// left rotation by 1 before bytes 3 and 0 are XORed back.
@@ -327,36 +326,36 @@ namespace DorbeRia
 				if( get_bit_out_7_5_11 > 0 ){
 					data[7] |= (0x01 << 7);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 7));
+					data[7] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_7_7_12 > 0 ){
 					data[7] |= (0x01 << 5);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 5));
+					data[7] &= unchecked((byte)~(0x01 << 5));
 				}
 				Byte get_bit_out_3_7_13 = (byte)((data[3] >> 7)  & 0x1);
 				Byte get_bit_out_3_7_14 = (byte)((data[3] >> 7)  & 0x1);
 				if( get_bit_out_3_7_13 > 0 ){
 					data[3] |= (0x01 << 7);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 7));
+					data[3] &= unchecked((byte)~(0x01 << 7));
 				}
 				if( get_bit_out_3_7_14 > 0 ){
 					data[3] |= (0x01 << 7);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 7));
+					data[3] &= unchecked((byte)~(0x01 << 7));
 				}
 				Byte get_bit_out_7_3_15 = (byte)((data[7] >> 3)  & 0x1);
 				Byte get_bit_out_7_6_16 = (byte)((data[7] >> 6)  & 0x1);
 				if( get_bit_out_7_3_15 > 0 ){
 					data[7] |= (0x01 << 6);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 6));
+					data[7] &= unchecked((byte)~(0x01 << 6));
 				}
 				if( get_bit_out_7_6_16 > 0 ){
 					data[7] |= (0x01 << 3);
 				}else{
-					data[7] &= System.Convert.ToByte (~(0x01 << 3));
+					data[7] &= unchecked((byte)~(0x01 << 3));
 				}
 				return;
 			}
@@ -371,24 +370,24 @@ namespace DorbeRia
 				if( get_bit_out_10_6_18 > 0 ){
 					data[10] |= (0x01 << 5);
 				}else{
-					data[10] &= System.Convert.ToByte (~(0x01 << 5));
+					data[10] &= unchecked((byte)~(0x01 << 5));
 				}
 				if( get_bit_out_10_5_19 > 0 ){
 					data[10] |= (0x01 << 6);
 				}else{
-					data[10] &= System.Convert.ToByte (~(0x01 << 6));
+					data[10] &= unchecked((byte)~(0x01 << 6));
 				}
 				Byte get_bit_out_14_6_20 = (byte)((data[14] >> 6)  & 0x1);
 				Byte get_bit_out_14_1_21 = (byte)((data[14] >> 1)  & 0x1);
 				if( get_bit_out_14_6_20 > 0 ){
 					data[14] |= (0x01 << 1);
 				}else{
-					data[14] &= System.Convert.ToByte (~(0x01 << 1));
+					data[14] &= unchecked((byte)~(0x01 << 1));
 				}
 				if( get_bit_out_14_1_21 > 0 ){
 					data[14] |= (0x01 << 6);
 				}else{
-					data[14] &= System.Convert.ToByte (~(0x01 << 6));
+					data[14] &= unchecked((byte)~(0x01 << 6));
 				}
 				Byte rot_out_12_2_22 = (byte)((data[12] >> 2)  & 0xFF);
 				data[12] = (byte)((data[12] << 6) & 0xFF);
@@ -404,12 +403,12 @@ namespace DorbeRia
 				if( get_bit_out_3_2_24 > 0 ){
 					data[3] |= (0x01 << 6);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 6));
+					data[3] &= unchecked((byte)~(0x01 << 6));
 				}
 				if( get_bit_out_3_6_25 > 0 ){
 					data[3] |= (0x01 << 2);
 				}else{
-					data[3] &= System.Convert.ToByte (~(0x01 << 2));
+					data[3] &= unchecked((byte)~(0x01 << 2));
 				}
 				Byte temp_4_26 = data[4];
 				data[4] = data[15];
@@ -427,24 +426,24 @@ namespace DorbeRia
 			if( get_bit_out_10_2_29 > 0 ){
 				data[10] |= (0x01 << 7);
 			}else{
-				data[10] &= System.Convert.ToByte (~(0x01 << 7));
+				data[10] &= unchecked((byte)~(0x01 << 7));
 			}
 			if( get_bit_out_10_7_30 > 0 ){
 				data[10] |= (0x01 << 2);
 			}else{
-				data[10] &= System.Convert.ToByte (~(0x01 << 2));
+				data[10] &= unchecked((byte)~(0x01 << 2));
 			}
 			Byte get_bit_out_15_2_31 = (byte)((data[15] >> 2)  & 0x1);
 			Byte get_bit_out_15_1_32 = (byte)((data[15] >> 1)  & 0x1);
 			if( get_bit_out_15_2_31 > 0 ){
 				data[15] |= (0x01 << 1);
 			}else{
-				data[15] &= System.Convert.ToByte (~(0x01 << 1));
+				data[15] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_15_1_32 > 0 ){
 				data[15] |= (0x01 << 2);
 			}else{
-				data[15] &= System.Convert.ToByte (~(0x01 << 2));
+				data[15] &= unchecked((byte)~(0x01 << 2));
 			}
 			data[8] = (byte)(data[8] ^ 185);
 			Byte rot_out_1_4_33 = (byte)((data[1] >> 4)  & 0xFF);
@@ -458,12 +457,12 @@ namespace DorbeRia
 			if( get_bit_out_20_1_35 > 0 ){
 				data[20] |= (0x01 << 1);
 			}else{
-				data[20] &= System.Convert.ToByte (~(0x01 << 1));
+				data[20] &= unchecked((byte)~(0x01 << 1));
 			}
 			if( get_bit_out_20_1_36 > 0 ){
 				data[20] |= (0x01 << 1);
 			}else{
-				data[20] &= System.Convert.ToByte (~(0x01 << 1));
+				data[20] &= unchecked((byte)~(0x01 << 1));
 			}
 			Byte temp_26_37 = data[26];
 			data[26] = data[24];

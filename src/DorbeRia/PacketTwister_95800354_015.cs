@@ -59,10 +59,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					// Convert.ToUInt32(-65) is a checked conversion from a negative value and
-					// throws OverflowException, so any branch that has to clear a bit this way
-					// fails at runtime.
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 
 				if (byte134 > 0)
@@ -71,7 +68,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-17);
+					data[3] &= unchecked((byte)-17);
 				}
 
 				// Byte 3 is rotated left by five twice, with the XOR of byte 1 in between. The two
@@ -96,7 +93,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 
 				if (byte139 > 0)
@@ -105,7 +102,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-9);
+					data[2] &= unchecked((byte)-9);
 				}
 
 				byte byte140 = (byte)((data[1] >> 3) & 0xFF);
@@ -135,7 +132,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-17);
+						data[5] &= unchecked((byte)-17);
 					}
 
 					if (byte144 > 0)
@@ -144,7 +141,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-5);
+						data[5] &= unchecked((byte)-5);
 					}
 
 					byte char145 = data[7];
@@ -161,7 +158,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-129);
+						data[7] &= unchecked((byte)-129);
 					}
 
 					if (byte147 > 0)
@@ -170,7 +167,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-3);
+						data[7] &= unchecked((byte)-3);
 					}
 
 					byte byte148 = (byte)((data[5] >> 6) & 0x1);
@@ -182,7 +179,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-5);
+						data[5] &= unchecked((byte)-5);
 					}
 
 					if (byte149 > 0)
@@ -191,7 +188,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-65);
+						data[5] &= unchecked((byte)-65);
 					}
 
 					byte char150 = data[3];
@@ -236,7 +233,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[27] &= (byte)Convert.ToUInt32(-33);
+						data[27] &= unchecked((byte)-33);
 					}
 
 					if (byte151 > 0)
@@ -245,7 +242,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[27] &= (byte)Convert.ToUInt32(-5);
+						data[27] &= unchecked((byte)-5);
 					}
 
 					data[15] = (byte)(data[15] ^ 184);
@@ -258,7 +255,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[22] &= (byte)Convert.ToUInt32(-129);
+						data[22] &= unchecked((byte)-129);
 					}
 
 					if (byte153 > 0)
@@ -267,7 +264,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[22] &= (byte)Convert.ToUInt32(-5);
+						data[22] &= unchecked((byte)-5);
 					}
 
 					byte byte154 = (byte)((data[23] >> 4) & 0xFF);
@@ -285,7 +282,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[25] &= (byte)Convert.ToUInt32(-5);
+						data[25] &= unchecked((byte)-5);
 					}
 
 					if (byte157 > 0)
@@ -294,7 +291,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[25] &= (byte)Convert.ToUInt32(-3);
+						data[25] &= unchecked((byte)-3);
 					}
 
 					// Byte 25 has its bits 1 and 2 exchanged and is then rotated left by three.
@@ -337,7 +334,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-65);
+						data[2] &= unchecked((byte)-65);
 					}
 
 					if (byte38 > 0)
@@ -346,7 +343,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-9);
+						data[2] &= unchecked((byte)-9);
 					}
 
 					byte char39 = data[3];
@@ -368,7 +365,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)Convert.ToUInt32(-65);
+						data[3] &= unchecked((byte)-65);
 					}
 
 					if (byte43 > 0)
@@ -377,7 +374,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)Convert.ToUInt32(-17);
+						data[3] &= unchecked((byte)-17);
 					}
 
 					byte byte44 = (byte)((data[2] >> 7) & 0xFF);
@@ -409,7 +406,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)Convert.ToUInt32(-5);
+							data[5] &= unchecked((byte)-5);
 						}
 
 						if (byte38 > 0)
@@ -418,7 +415,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)Convert.ToUInt32(-65);
+							data[5] &= unchecked((byte)-65);
 						}
 
 						byte byte39 = (byte)((data[7] >> 1) & 0x1);
@@ -430,7 +427,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[7] &= (byte)Convert.ToUInt32(-129);
+							data[7] &= unchecked((byte)-129);
 						}
 
 						if (byte40 > 0)
@@ -439,7 +436,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[7] &= (byte)Convert.ToUInt32(-3);
+							data[7] &= unchecked((byte)-3);
 						}
 
 						byte char41 = data[7];
@@ -454,7 +451,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)Convert.ToUInt32(-17);
+							data[5] &= unchecked((byte)-17);
 						}
 
 						if (byte43 > 0)
@@ -463,7 +460,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)Convert.ToUInt32(-5);
+							data[5] &= unchecked((byte)-5);
 						}
 
 						byte char44 = data[6];
@@ -512,7 +509,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[25] &= (byte)Convert.ToUInt32(-5);
+								data[25] &= unchecked((byte)-5);
 							}
 
 							if (byte40 > 0)
@@ -521,7 +518,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[25] &= (byte)Convert.ToUInt32(-3);
+								data[25] &= unchecked((byte)-3);
 							}
 
 							byte byte41 = (byte)((data[30] >> 2) & 0xFF);
@@ -539,7 +536,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[22] &= (byte)Convert.ToUInt32(-129);
+								data[22] &= unchecked((byte)-129);
 							}
 
 							if (byte44 > 0)
@@ -548,7 +545,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[22] &= (byte)Convert.ToUInt32(-5);
+								data[22] &= unchecked((byte)-5);
 							}
 
 							data[15] = (byte)(data[15] ^ 184);
@@ -561,7 +558,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[27] &= (byte)Convert.ToUInt32(-33);
+								data[27] &= unchecked((byte)-33);
 							}
 
 							if (byte46 > 0)
@@ -570,7 +567,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[27] &= (byte)Convert.ToUInt32(-5);
+								data[27] &= unchecked((byte)-5);
 							}
 
 							byte byte47 = (byte)((data[31] >> 5) & 0xFF);

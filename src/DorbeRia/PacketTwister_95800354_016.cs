@@ -56,7 +56,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 
 				if (byte65 > 0)
@@ -65,7 +65,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 			}
 			else
@@ -84,7 +84,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[1] &= (byte)Convert.ToUInt32(-9);
+						data[1] &= unchecked((byte)-9);
 					}
 
 					if (byte61 > 0)
@@ -93,7 +93,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[1] &= (byte)Convert.ToUInt32(-17);
+						data[1] &= unchecked((byte)-17);
 					}
 
 					byte char62 = data[3];
@@ -108,7 +108,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[6] &= (byte)Convert.ToUInt32(-3);
+						data[6] &= unchecked((byte)-3);
 					}
 
 					if (byte64 > 0)
@@ -117,7 +117,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[6] &= (byte)Convert.ToUInt32(-33);
+						data[6] &= unchecked((byte)-33);
 					}
 
 					byte byte65 = (byte)((data[6] >> 7) & 0xFF);
@@ -151,7 +151,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-5);
+						data[4] &= unchecked((byte)-5);
 					}
 
 					if (byte71 > 0)
@@ -160,7 +160,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-33);
+						data[4] &= unchecked((byte)-33);
 					}
 				}
 				else
@@ -182,7 +182,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[9] &= (byte)Convert.ToUInt32(-3);
+							data[9] &= unchecked((byte)-3);
 						}
 
 						if (byte61 > 0)
@@ -191,7 +191,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[9] &= (byte)Convert.ToUInt32(-33);
+							data[9] &= unchecked((byte)-33);
 						}
 
 						byte byte62 = (byte)((data[13] >> 5) & 0xFF);
@@ -208,7 +208,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[13] &= (byte)Convert.ToUInt32(-129);
+							data[13] &= unchecked((byte)-129);
 						}
 
 						if (byte64 > 0)
@@ -217,7 +217,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[13] &= (byte)Convert.ToUInt32(-33);
+							data[13] &= unchecked((byte)-33);
 						}
 					}
 					else
@@ -258,7 +258,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-9);
+						data[0] &= unchecked((byte)-9);
 					}
 
 					if (byte59 > 0)
@@ -267,7 +267,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-9);
+						data[0] &= unchecked((byte)-9);
 					}
 
 					byte orgByte = data[1];
@@ -301,7 +301,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)Convert.ToUInt32(-5);
+							data[4] &= unchecked((byte)-5);
 						}
 
 						if (byte59 > 0)
@@ -310,7 +310,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)Convert.ToUInt32(-33);
+							data[4] &= unchecked((byte)-33);
 						}
 
 						byte char60 = data[5];
@@ -340,7 +340,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[6] &= (byte)Convert.ToUInt32(-3);
+							data[6] &= unchecked((byte)-3);
 						}
 
 						if (byte66 > 0)
@@ -349,7 +349,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[6] &= (byte)Convert.ToUInt32(-33);
+							data[6] &= unchecked((byte)-33);
 						}
 
 						byte orgByte = data[3];
@@ -364,7 +364,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[1] &= (byte)Convert.ToUInt32(-9);
+							data[1] &= unchecked((byte)-9);
 						}
 
 						if (byte68 > 0)
@@ -373,7 +373,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[1] &= (byte)Convert.ToUInt32(-17);
+							data[1] &= unchecked((byte)-17);
 						}
 
 						byte byte69 = (byte)data[3];
@@ -393,7 +393,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)Convert.ToUInt32(-129);
+								data[13] &= unchecked((byte)-129);
 							}
 
 							if (byte59 > 0)
@@ -402,7 +402,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)Convert.ToUInt32(-33);
+								data[13] &= unchecked((byte)-33);
 							}
 
 							byte byte60 = (byte)((data[13] >> 3) & 0xFF);
@@ -417,7 +417,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[9] &= (byte)Convert.ToUInt32(-3);
+								data[9] &= unchecked((byte)-3);
 							}
 
 							if (byte62 > 0)
@@ -426,7 +426,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[9] &= (byte)Convert.ToUInt32(-33);
+								data[9] &= unchecked((byte)-33);
 							}
 
 							data[13] = (byte)(data[13] ^ 254);

@@ -40,7 +40,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-3));
+                    data[3] &= unchecked((byte)-3);
                 }
 
                 if (t6 > 0)
@@ -49,7 +49,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[3] &= unchecked((byte)-33);
                 }
 
                 byte t7 = (data[2]);
@@ -68,7 +68,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-9));
+                    data[3] &= unchecked((byte)-9);
                 }
 
                 if (t10 > 0)
@@ -77,7 +77,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-5));
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 byte t11 = (byte)((int)(data[2]) ^ 6);
@@ -93,7 +93,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-9));
+                    data[3] &= unchecked((byte)-9);
                 }
 
                 if (t13 > 0)
@@ -102,7 +102,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[3] &= unchecked((byte)-33);
                 }
 
                 byte t14 = (byte)((int)(data[3]) ^ 132);
@@ -123,7 +123,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[0] &= unchecked((byte)-33);
                 }
 
                 if (t18 > 0)
@@ -132,7 +132,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[0] &= unchecked((byte)-33);
                 }
 
                 // Rotates data[1] left by one bit, which undoes Twist's rotate right by one. For
@@ -188,7 +188,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= unchecked((byte)Convert.ToUInt32(-9));
+                        data[1] &= unchecked((byte)-9);
                     }
 
                     if (t29 > 0)
@@ -197,7 +197,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= unchecked((byte)Convert.ToUInt32(-65));
+                        data[1] &= unchecked((byte)-65);
                     }
                 }
                 else
@@ -216,7 +216,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= unchecked((byte)Convert.ToUInt32(-129));
+                            data[4] &= unchecked((byte)-129);
                         }
 
                         if (t31 > 0)
@@ -225,7 +225,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= unchecked((byte)Convert.ToUInt32(-33));
+                            data[4] &= unchecked((byte)-33);
                         }
 
                         byte t32 = (data[14]);
@@ -259,7 +259,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[20] &= unchecked((byte)Convert.ToUInt32(-129));
+                            data[20] &= unchecked((byte)-129);
                         }
 
                         if (t38 > 0)
@@ -268,7 +268,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[20] &= unchecked((byte)Convert.ToUInt32(-17));
+                            data[20] &= unchecked((byte)-17);
                         }
 
                         // Rotating right by 2 undoes Twist's rotate left by 2 on data[20].
@@ -284,7 +284,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[17] &= unchecked((byte)Convert.ToUInt32(-33));
+                            data[17] &= unchecked((byte)-33);
                         }
 
                         if (t41 > 0)
@@ -293,7 +293,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[17] &= unchecked((byte)Convert.ToUInt32(-65));
+                            data[17] &= unchecked((byte)-65);
                         }
 
                         byte t42 = (data[1]);
@@ -337,7 +337,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[0] &= unchecked((byte)-33);
                 }
 
                 if (t5 > 0)
@@ -346,7 +346,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[0] &= unchecked((byte)-33);
                 }
 
                 // XOR steps on the same byte commute with each other but not with swaps or moves.
@@ -369,7 +369,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-9));
+                    data[3] &= unchecked((byte)-9);
                 }
 
                 if (t10 > 0)
@@ -378,7 +378,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[3] &= unchecked((byte)-33);
                 }
 
                 byte t11 = (byte)((int)(data[2]) ^ 6);
@@ -391,7 +391,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-9));
+                    data[3] &= unchecked((byte)-9);
                 }
 
                 if (t13 > 0)
@@ -400,7 +400,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-5));
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 byte t14 = (data[0]);
@@ -419,7 +419,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-3));
+                    data[3] &= unchecked((byte)-3);
                 }
 
                 if (t17 > 0)
@@ -428,7 +428,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-33));
+                    data[3] &= unchecked((byte)-33);
                 }
 
                 byte t18 = (byte)((int)(data[3]) ^ 106);
@@ -447,7 +447,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= unchecked((byte)Convert.ToUInt32(-9));
+                        data[1] &= unchecked((byte)-9);
                     }
 
                     if (t20 > 0)
@@ -456,7 +456,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= unchecked((byte)Convert.ToUInt32(-65));
+                        data[1] &= unchecked((byte)-65);
                     }
 
                     // Rotating left by 5 is equivalent to rotating right by 3. Correct undoes it
@@ -511,7 +511,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= unchecked((byte)Convert.ToUInt32(-129));
+                            data[4] &= unchecked((byte)-129);
                         }
 
                         if (t33 > 0)
@@ -520,7 +520,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= unchecked((byte)Convert.ToUInt32(-33));
+                            data[4] &= unchecked((byte)-33);
                         }
                     }
                     else
@@ -537,7 +537,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[17] &= unchecked((byte)Convert.ToUInt32(-33));
+                            data[17] &= unchecked((byte)-33);
                         }
 
                         if (t36 > 0)
@@ -546,7 +546,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[17] &= unchecked((byte)Convert.ToUInt32(-65));
+                            data[17] &= unchecked((byte)-65);
                         }
 
                         // The rotate runs before the bit swap on data[20]. Correct must swap first
@@ -562,7 +562,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[20] &= unchecked((byte)Convert.ToUInt32(-129));
+                            data[20] &= unchecked((byte)-129);
                         }
 
                         if (t39 > 0)
@@ -571,7 +571,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[20] &= unchecked((byte)Convert.ToUInt32(-17));
+                            data[20] &= unchecked((byte)-17);
                         }
 
                         byte t40 = (data[28]);

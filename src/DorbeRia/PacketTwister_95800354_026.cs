@@ -47,7 +47,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-17));
+                    data[3] &= unchecked((byte)-17);
                 }
 
                 if (t13 > 0)
@@ -56,7 +56,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-17));
+                    data[3] &= unchecked((byte)-17);
                 }
 
                 // This swaps bits 7 and 1 of data[1]. It has to come before the XOR 144, because
@@ -69,7 +69,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= unchecked((byte)Convert.ToUInt32(-3));
+                    data[1] &= unchecked((byte)-3);
                 }
 
                 if (t15 > 0)
@@ -78,7 +78,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= unchecked((byte)Convert.ToUInt32(-129));
+                    data[1] &= unchecked((byte)-129);
                 }
 
                 // This undoes the XOR 144 applied in Twist.
@@ -114,7 +114,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] &= unchecked((byte)Convert.ToUInt32(-5));
+                        data[3] &= unchecked((byte)-5);
                     }
 
                     if (t22 > 0)
@@ -123,7 +123,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] &= unchecked((byte)Convert.ToUInt32(-65));
+                        data[3] &= unchecked((byte)-65);
                     }
 
                     // Restoring the exchange of data[1] and data[4] must come before the XOR 76.
@@ -151,7 +151,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= unchecked((byte)Convert.ToUInt32(-129));
+                        data[2] &= unchecked((byte)-129);
                     }
 
                     if (t29 > 0)
@@ -160,7 +160,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= unchecked((byte)Convert.ToUInt32(-17));
+                        data[2] &= unchecked((byte)-17);
                     }
 
                     // The exchange of data[3] and data[5] must follow the XOR 103 on data[5] and
@@ -178,7 +178,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= unchecked((byte)Convert.ToUInt32(-5));
+                        data[6] &= unchecked((byte)-5);
                     }
 
                     if (t32 > 0)
@@ -187,7 +187,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= unchecked((byte)Convert.ToUInt32(-9));
+                        data[6] &= unchecked((byte)-9);
                     }
 
                     byte t33 = (byte)((int)(data[3]) ^ 125);
@@ -219,7 +219,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[2] &= unchecked((byte)Convert.ToUInt32(-5));
+                            data[2] &= unchecked((byte)-5);
                         }
 
                         if (t39 > 0)
@@ -228,7 +228,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[2] &= unchecked((byte)Convert.ToUInt32(-9));
+                            data[2] &= unchecked((byte)-9);
                         }
 
                         byte t40 = (data[5]);
@@ -302,7 +302,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= unchecked((byte)Convert.ToUInt32(-3));
+                    data[1] &= unchecked((byte)-3);
                 }
 
                 if (t10 > 0)
@@ -311,7 +311,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= unchecked((byte)Convert.ToUInt32(-129));
+                    data[1] &= unchecked((byte)-129);
                 }
 
                 byte t11 = (byte)(Convert.ToUInt32(data[3]) >> 4 & 1);
@@ -322,7 +322,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-17));
+                    data[3] &= unchecked((byte)-17);
                 }
 
                 if (t12 > 0)
@@ -331,7 +331,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)Convert.ToUInt32(-17));
+                    data[3] &= unchecked((byte)-17);
                 }
 
                 byte t13 = (data[2]);
@@ -366,7 +366,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= unchecked((byte)Convert.ToUInt32(-5));
+                        data[6] &= unchecked((byte)-5);
                     }
 
                     if (t20 > 0)
@@ -375,7 +375,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= unchecked((byte)Convert.ToUInt32(-9));
+                        data[6] &= unchecked((byte)-9);
                     }
 
                     byte t21 = (data[5]);
@@ -389,7 +389,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= unchecked((byte)Convert.ToUInt32(-129));
+                        data[2] &= unchecked((byte)-129);
                     }
 
                     if (t23 > 0)
@@ -398,7 +398,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= unchecked((byte)Convert.ToUInt32(-17));
+                        data[2] &= unchecked((byte)-17);
                     }
 
                     byte t24 = (byte)((int)(data[5]) ^ 103);
@@ -421,7 +421,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] &= unchecked((byte)Convert.ToUInt32(-5));
+                        data[3] &= unchecked((byte)-5);
                     }
 
                     if (t30 > 0)
@@ -430,7 +430,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] &= unchecked((byte)Convert.ToUInt32(-65));
+                        data[3] &= unchecked((byte)-65);
                     }
 
                     byte t31 = (byte)((int)(data[2]) ^ 216);
@@ -451,7 +451,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[2] &= unchecked((byte)Convert.ToUInt32(-5));
+                            data[2] &= unchecked((byte)-5);
                         }
 
                         if (t34 > 0)
@@ -460,7 +460,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[2] &= unchecked((byte)Convert.ToUInt32(-9));
+                            data[2] &= unchecked((byte)-9);
                         }
 
                         byte t35 = (data[14]);

@@ -43,8 +43,8 @@ namespace DorbeRia
                 // Writing one before reading the other would copy a bit instead of swapping.
                 byte b2 = (byte)(((data[1] >> 4) & 0x01));
                 byte b3 = (byte)(((data[1] >> 1) & 0x01));
-                if (b2 > 0) data[1] |= 0x02; else data[1] &= Convert.ToByte(~0x02);
-                if (b3 > 0) data[1] |= 0x10; else data[1] &= Convert.ToByte(~0x10);
+                if (b2 > 0) data[1] |= 0x02; else data[1] &= unchecked((byte)~0x02);
+                if (b3 > 0) data[1] |= 0x10; else data[1] &= unchecked((byte)~0x10);
 
                 // Rotate right by 1. Example: 0x03 becomes 0x81. Correct undoes it with a rotate
                 // left by 1.
@@ -63,14 +63,14 @@ namespace DorbeRia
 
                 byte b6 = (byte)(((data[1] >> 2) & 0x01));
                 byte b7 = (byte)(((data[1] >> 2) & 0x01));
-                if (b6 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
-                if (b7 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
+                if (b6 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
+                if (b7 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
 
                 // Trades bits 3 and 2 of byte 1. This step is its own inverse.
                 byte b8 = (byte)(((data[1] >> 3) & 0x01));
                 byte b9 = (byte)(((data[1] >> 2) & 0x01));
-                if (b8 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
-                if (b9 > 0) data[1] |= 0x08; else data[1] &= Convert.ToByte(~0x08);
+                if (b8 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
+                if (b9 > 0) data[1] |= 0x08; else data[1] &= unchecked((byte)~0x08);
 
                 byte b10 = (byte)(((data[2] >> 6) & 0xFF));
                 data[2] = (byte)(((data[2] << 2) & 0xFF));
@@ -80,8 +80,8 @@ namespace DorbeRia
                 // undoes.
                 byte b11 = (byte)(((data[3] >> 3) & 0x01));
                 byte b12 = (byte)(((data[3] >> 4) & 0x01));
-                if (b11 > 0) data[3] |= 0x10; else data[3] &= Convert.ToByte(~0x10);
-                if (b12 > 0) data[3] |= 0x08; else data[3] &= Convert.ToByte(~0x08);
+                if (b11 > 0) data[3] |= 0x10; else data[3] &= unchecked((byte)~0x10);
+                if (b12 > 0) data[3] |= 0x08; else data[3] &= unchecked((byte)~0x08);
 
                 return;
             }
@@ -92,8 +92,8 @@ namespace DorbeRia
             {
                 byte b13 = (byte)(((data[3] >> 5) & 0x01));
                 byte b14 = (byte)(((data[3] >> 6) & 0x01));
-                if (b13 > 0) data[3] |= 0x40; else data[3] &= Convert.ToByte(~0x40);
-                if (b14 > 0) data[3] |= 0x20; else data[3] &= Convert.ToByte(~0x20);
+                if (b13 > 0) data[3] |= 0x40; else data[3] &= unchecked((byte)~0x40);
+                if (b14 > 0) data[3] |= 0x20; else data[3] &= unchecked((byte)~0x20);
 
                 // Rotate left by 1. Example: 0x80 becomes 0x01.
                 byte b15 = (byte)(((data[5] >> 7) & 0xFF));
@@ -113,8 +113,8 @@ namespace DorbeRia
 
                 byte b17 = (byte)(((data[7] >> 1) & 0x01));
                 byte b18 = (byte)(((data[7] >> 4) & 0x01));
-                if (b17 > 0) data[7] |= 0x10; else data[7] &= Convert.ToByte(~0x10);
-                if (b18 > 0) data[7] |= 0x02; else data[7] &= Convert.ToByte(~0x02);
+                if (b17 > 0) data[7] |= 0x10; else data[7] &= unchecked((byte)~0x10);
+                if (b18 > 0) data[7] |= 0x02; else data[7] &= unchecked((byte)~0x02);
 
                 byte temp2 = data[4];
                 data[4] = data[1];
@@ -145,8 +145,8 @@ namespace DorbeRia
             {
                 byte b21 = (byte)(((data[12] >> 3) & 0x01));
                 byte b22 = (byte)(((data[12] >> 2) & 0x01));
-                if (b21 > 0) data[12] |= 0x04; else data[12] &= Convert.ToByte(~0x04);
-                if (b22 > 0) data[12] |= 0x08; else data[12] &= Convert.ToByte(~0x08);
+                if (b21 > 0) data[12] |= 0x04; else data[12] &= unchecked((byte)~0x04);
+                if (b22 > 0) data[12] |= 0x08; else data[12] &= unchecked((byte)~0x08);
 
                 // A single swap is its own inverse. Only the order relative to the other steps
                 // matters.
@@ -181,13 +181,13 @@ namespace DorbeRia
 
             byte b25 = (byte)(((data[18] >> 1) & 0x01));
             byte b26 = (byte)(((data[18] >> 5) & 0x01));
-            if (b25 > 0) data[18] |= 0x20; else data[18] &= Convert.ToByte(~0x20);
-            if (b26 > 0) data[18] |= 0x02; else data[18] &= Convert.ToByte(~0x02);
+            if (b25 > 0) data[18] |= 0x20; else data[18] &= unchecked((byte)~0x20);
+            if (b26 > 0) data[18] |= 0x02; else data[18] &= unchecked((byte)~0x02);
 
             byte b27 = (byte)(((data[31] >> 6) & 0x01));
             byte b28 = (byte)(((data[31] >> 1) & 0x01));
-            if (b27 > 0) data[31] |= 0x02; else data[31] &= Convert.ToByte(~0x02);
-            if (b28 > 0) data[31] |= 0x40; else data[31] &= Convert.ToByte(~0x40);
+            if (b27 > 0) data[31] |= 0x02; else data[31] &= unchecked((byte)~0x02);
+            if (b28 > 0) data[31] |= 0x40; else data[31] &= unchecked((byte)~0x40);
 
             temp4 = data[17];
             data[17] = data[19];
@@ -211,8 +211,8 @@ namespace DorbeRia
             {
                 byte b1 = (byte)(((data[3] >> 3) & 0x01));
                 byte b2 = (byte)(((data[3] >> 4) & 0x01));
-                if (b1 > 0) data[3] |= 0x10; else data[3] &= Convert.ToByte(~0x10);
-                if (b2 > 0) data[3] |= 0x08; else data[3] &= Convert.ToByte(~0x08);
+                if (b1 > 0) data[3] |= 0x10; else data[3] &= unchecked((byte)~0x10);
+                if (b2 > 0) data[3] |= 0x08; else data[3] &= unchecked((byte)~0x08);
 
                 // Rotate right by 2, undoing Twist's final rotate left by 2 on byte 2.
                 byte b3 = (byte)(((data[2] >> 2) & 0xFF));
@@ -221,13 +221,13 @@ namespace DorbeRia
 
                 byte b4 = (byte)(((data[1] >> 3) & 0x01));
                 byte b5 = (byte)(((data[1] >> 2) & 0x01));
-                if (b4 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
-                if (b5 > 0) data[1] |= 0x08; else data[1] &= Convert.ToByte(~0x08);
+                if (b4 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
+                if (b5 > 0) data[1] |= 0x08; else data[1] &= unchecked((byte)~0x08);
 
                 byte b6 = (byte)(((data[1] >> 2) & 0x01));
                 byte b7 = (byte)(((data[1] >> 2) & 0x01));
-                if (b6 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
-                if (b7 > 0) data[1] |= 0x04; else data[1] &= Convert.ToByte(~0x04);
+                if (b6 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
+                if (b7 > 0) data[1] |= 0x04; else data[1] &= unchecked((byte)~0x04);
 
                 // Rotate left by 1 on byte 2, undoing Twist's earlier rotate right by 1.
                 byte b8 = (byte)(((data[2] >> 7) & 0xFF));
@@ -244,8 +244,8 @@ namespace DorbeRia
 
                 byte b10 = (byte)(((data[1] >> 4) & 0x01));
                 byte b11 = (byte)(((data[1] >> 1) & 0x01));
-                if (b10 > 0) data[1] |= 0x02; else data[1] &= Convert.ToByte(~0x02);
-                if (b11 > 0) data[1] |= 0x10; else data[1] &= Convert.ToByte(~0x10);
+                if (b10 > 0) data[1] |= 0x02; else data[1] &= unchecked((byte)~0x02);
+                if (b11 > 0) data[1] |= 0x10; else data[1] &= unchecked((byte)~0x10);
 
                 data[1] = (byte)((data[1] ^ 0xa6));
 
@@ -282,8 +282,8 @@ namespace DorbeRia
 
                 byte b16 = (byte)(((data[7] >> 1) & 0x01));
                 byte b17 = (byte)(((data[7] >> 4) & 0x01));
-                if (b16 > 0) data[7] |= 0x10; else data[7] &= Convert.ToByte(~0x10);
-                if (b17 > 0) data[7] |= 0x02; else data[7] &= Convert.ToByte(~0x02);
+                if (b16 > 0) data[7] |= 0x10; else data[7] &= unchecked((byte)~0x10);
+                if (b17 > 0) data[7] |= 0x02; else data[7] &= unchecked((byte)~0x02);
 
                 temp = data[7];
                 data[7] = data[5];
@@ -301,8 +301,8 @@ namespace DorbeRia
 
                 byte b20 = (byte)(((data[3] >> 5) & 0x01));
                 byte b21 = (byte)(((data[3] >> 6) & 0x01));
-                if (b20 > 0) data[3] |= 0x40; else data[3] &= Convert.ToByte(~0x40);
-                if (b21 > 0) data[3] |= 0x20; else data[3] &= Convert.ToByte(~0x20);
+                if (b20 > 0) data[3] |= 0x40; else data[3] &= unchecked((byte)~0x40);
+                if (b21 > 0) data[3] |= 0x20; else data[3] &= unchecked((byte)~0x20);
 
                 return;
             }
@@ -324,8 +324,8 @@ namespace DorbeRia
 
                 byte b24 = (byte)(((data[12] >> 3) & 0x01));
                 byte b25 = (byte)(((data[12] >> 2) & 0x01));
-                if (b24 > 0) data[12] |= 0x04; else data[12] &= Convert.ToByte(~0x04);
-                if (b25 > 0) data[12] |= 0x08; else data[12] &= Convert.ToByte(~0x08);
+                if (b24 > 0) data[12] |= 0x04; else data[12] &= unchecked((byte)~0x04);
+                if (b25 > 0) data[12] |= 0x08; else data[12] &= unchecked((byte)~0x08);
 
                 return;
             }
@@ -340,13 +340,13 @@ namespace DorbeRia
 
             byte b27 = (byte)(((data[31] >> 6) & 0x01));
             byte b28 = (byte)(((data[31] >> 1) & 0x01));
-            if (b27 > 0) data[31] |= 0x02; else data[31] &= Convert.ToByte(~0x02);
-            if (b28 > 0) data[31] |= 0x40; else data[31] &= Convert.ToByte(~0x40);
+            if (b27 > 0) data[31] |= 0x02; else data[31] &= unchecked((byte)~0x02);
+            if (b28 > 0) data[31] |= 0x40; else data[31] &= unchecked((byte)~0x40);
 
             byte b29 = (byte)(((data[18] >> 1) & 0x01));
             byte b30 = (byte)(((data[18] >> 5) & 0x01));
-            if (b29 > 0) data[18] |= 0x20; else data[18] &= Convert.ToByte(~0x20);
-            if (b30 > 0) data[18] |= 0x02; else data[18] &= Convert.ToByte(~0x02);
+            if (b29 > 0) data[18] |= 0x20; else data[18] &= unchecked((byte)~0x20);
+            if (b30 > 0) data[18] |= 0x02; else data[18] &= unchecked((byte)~0x02);
 
             temp4 = data[16];
             data[16] = data[17];

@@ -32,13 +32,13 @@ namespace DorbeRia
 
                 byte b1 = (byte)(((data[3] >> 1) & 0x01));
                 byte b2 = (byte)(((data[3] >> 1) & 0x01));
-                if (b1 > 0) data[3] |= 0x02; else data[3] &= Convert.ToByte(~0x02);
-                if (b2 > 0) data[3] |= 0x02; else data[3] &= Convert.ToByte(~0x02);
+                if (b1 > 0) data[3] |= 0x02; else data[3] &= unchecked((byte)~0x02);
+                if (b2 > 0) data[3] |= 0x02; else data[3] &= unchecked((byte)~0x02);
 
                 byte b3 = (byte)(((data[0] >> 4) & 0x01));
                 byte b4 = (byte)(((data[0] >> 3) & 0x01));
-                if (b3 > 0) data[0] |= 0x08; else data[0] &= Convert.ToByte(~0x08);
-                if (b4 > 0) data[0] |= 0x10; else data[0] &= Convert.ToByte(~0x10);
+                if (b3 > 0) data[0] |= 0x08; else data[0] &= unchecked((byte)~0x08);
+                if (b4 > 0) data[0] |= 0x10; else data[0] &= unchecked((byte)~0x10);
 
                 // Rotate right by 2. Example: 0x81 becomes 0x60.
                 byte b5 = (byte)(((data[2] >> 2) & 0xFF));
@@ -54,8 +54,8 @@ namespace DorbeRia
 
                 byte b7 = (byte)(((data[2] >> 6) & 0x01));
                 byte b8 = (byte)(((data[2] >> 1) & 0x01));
-                if (b7 > 0) data[2] |= 0x02; else data[2] &= Convert.ToByte(~0x02);
-                if (b8 > 0) data[2] |= 0x40; else data[2] &= Convert.ToByte(~0x40);
+                if (b7 > 0) data[2] |= 0x02; else data[2] &= unchecked((byte)~0x02);
+                if (b8 > 0) data[2] |= 0x40; else data[2] &= unchecked((byte)~0x40);
 
                 data[0] = (byte)((data[0] ^ 0xce));
 
@@ -85,8 +85,8 @@ namespace DorbeRia
                 // Correct applies.
                 byte b11 = (byte)(((data[2] >> 4) & 0x01));
                 byte b12 = (byte)(((data[2] >> 5) & 0x01));
-                if (b11 > 0) data[2] |= 0x20; else data[2] &= Convert.ToByte(~0x20);
-                if (b12 > 0) data[2] |= 0x10; else data[2] &= Convert.ToByte(~0x10);
+                if (b11 > 0) data[2] |= 0x20; else data[2] &= unchecked((byte)~0x20);
+                if (b12 > 0) data[2] |= 0x10; else data[2] &= unchecked((byte)~0x10);
 
                 return;
             }
@@ -108,8 +108,8 @@ namespace DorbeRia
                 // Trades bits 6 and 2 of byte 6. Both are read before either is written.
                 byte b16 = (byte)(((data[6] >> 6) & 0x01));
                 byte b17 = (byte)(((data[6] >> 2) & 0x01));
-                if (b16 > 0) data[6] |= 0x04; else data[6] &= Convert.ToByte(~0x04);
-                if (b17 > 0) data[6] |= 0x40; else data[6] &= Convert.ToByte(~0x40);
+                if (b16 > 0) data[6] |= 0x04; else data[6] &= unchecked((byte)~0x04);
+                if (b17 > 0) data[6] |= 0x40; else data[6] &= unchecked((byte)~0x40);
 
                 return;
             }
@@ -154,8 +154,8 @@ namespace DorbeRia
 
                 byte b23 = (byte)(((data[5] >> 5) & 0x01));
                 byte b24 = (byte)(((data[5] >> 3) & 0x01));
-                if (b23 > 0) data[5] |= 0x08; else data[5] &= Convert.ToByte(~0x08);
-                if (b24 > 0) data[5] |= 0x20; else data[5] &= Convert.ToByte(~0x20);
+                if (b23 > 0) data[5] |= 0x08; else data[5] &= unchecked((byte)~0x08);
+                if (b24 > 0) data[5] |= 0x20; else data[5] &= unchecked((byte)~0x20);
 
                 temp = data[10];
                 data[10] = data[9];
@@ -187,8 +187,8 @@ namespace DorbeRia
 
             byte b29 = (byte)(((data[2] >> 3) & 0x01));
             byte b30 = (byte)(((data[2] >> 2) & 0x01));
-            if (b29 > 0) data[2] |= 0x04; else data[2] &= Convert.ToByte(~0x04);
-            if (b30 > 0) data[2] |= 0x08; else data[2] &= Convert.ToByte(~0x08);
+            if (b29 > 0) data[2] |= 0x04; else data[2] &= unchecked((byte)~0x04);
+            if (b30 > 0) data[2] |= 0x08; else data[2] &= unchecked((byte)~0x08);
 
             temp4 = data[4];
             data[4] = data[1];
@@ -206,8 +206,8 @@ namespace DorbeRia
 
             byte b34 = (byte)(((data[21] >> 4) & 0x01));
             byte b35 = (byte)(((data[21] >> 1) & 0x01));
-            if (b34 > 0) data[21] |= 0x02; else data[21] &= Convert.ToByte(~0x02);
-            if (b35 > 0) data[21] |= 0x10; else data[21] &= Convert.ToByte(~0x10);
+            if (b34 > 0) data[21] |= 0x02; else data[21] &= unchecked((byte)~0x02);
+            if (b35 > 0) data[21] |= 0x10; else data[21] &= unchecked((byte)~0x10);
 
             byte b36 = (byte)(((data[29] >> 6) & 0xFF));
             data[29] = (byte)(((data[29] << 2) & 0xFF));
@@ -231,8 +231,8 @@ namespace DorbeRia
             {
                 byte b1 = (byte)(((data[2] >> 4) & 0x01));
                 byte b2 = (byte)(((data[2] >> 5) & 0x01));
-                if (b1 > 0) data[2] |= 0x20; else data[2] &= Convert.ToByte(~0x20);
-                if (b2 > 0) data[2] |= 0x10; else data[2] &= Convert.ToByte(~0x10);
+                if (b1 > 0) data[2] |= 0x20; else data[2] &= unchecked((byte)~0x20);
+                if (b2 > 0) data[2] |= 0x10; else data[2] &= unchecked((byte)~0x10);
 
                 // Reverses Twist's last swap, 3/0, before undoing the XOR on byte 3.
                 byte temp1 = data[3];
@@ -261,8 +261,8 @@ namespace DorbeRia
 
                 byte b5 = (byte)(((data[2] >> 6) & 0x01));
                 byte b6 = (byte)(((data[2] >> 1) & 0x01));
-                if (b5 > 0) data[2] |= 0x02; else data[2] &= Convert.ToByte(~0x02);
-                if (b6 > 0) data[2] |= 0x40; else data[2] &= Convert.ToByte(~0x40);
+                if (b5 > 0) data[2] |= 0x02; else data[2] &= unchecked((byte)~0x02);
+                if (b6 > 0) data[2] |= 0x40; else data[2] &= unchecked((byte)~0x40);
 
                 byte b7 = (byte)(((data[0] >> 2) & 0xFF));
                 data[0] = (byte)(((data[0] << 6) & 0xFF));
@@ -275,13 +275,13 @@ namespace DorbeRia
 
                 byte b9 = (byte)(((data[0] >> 4) & 0x01));
                 byte b10 = (byte)(((data[0] >> 3) & 0x01));
-                if (b9 > 0) data[0] |= 0x08; else data[0] &= Convert.ToByte(~0x08);
-                if (b10 > 0) data[0] |= 0x10; else data[0] &= Convert.ToByte(~0x10);
+                if (b9 > 0) data[0] |= 0x08; else data[0] &= unchecked((byte)~0x08);
+                if (b10 > 0) data[0] |= 0x10; else data[0] &= unchecked((byte)~0x10);
 
                 byte b11 = (byte)(((data[3] >> 1) & 0x01));
                 byte b12 = (byte)(((data[3] >> 1) & 0x01));
-                if (b11 > 0) data[3] |= 0x02; else data[3] &= Convert.ToByte(~0x02);
-                if (b12 > 0) data[3] |= 0x02; else data[3] &= Convert.ToByte(~0x02);
+                if (b11 > 0) data[3] |= 0x02; else data[3] &= unchecked((byte)~0x02);
+                if (b12 > 0) data[3] |= 0x02; else data[3] &= unchecked((byte)~0x02);
 
                 // This final swap reverses Twist's first step.
                 byte temp3 = data[2];
@@ -295,8 +295,8 @@ namespace DorbeRia
             {
                 byte b13 = (byte)(((data[6] >> 6) & 0x01));
                 byte b14 = (byte)(((data[6] >> 2) & 0x01));
-                if (b13 > 0) data[6] |= 0x04; else data[6] &= Convert.ToByte(~0x04);
-                if (b14 > 0) data[6] |= 0x40; else data[6] &= Convert.ToByte(~0x40);
+                if (b13 > 0) data[6] |= 0x04; else data[6] &= unchecked((byte)~0x04);
+                if (b14 > 0) data[6] |= 0x40; else data[6] &= unchecked((byte)~0x40);
 
                 // Rotate right by 1 undoes Twist's rotate left by 1 on byte 5.
                 byte b15 = (byte)(((data[5] >> 1) & 0xFF));
@@ -328,8 +328,8 @@ namespace DorbeRia
 
                 byte b2 = (byte)(((data[5] >> 5) & 0x01));
                 byte b3 = (byte)(((data[5] >> 3) & 0x01));
-                if (b2 > 0) data[5] |= 0x08; else data[5] &= Convert.ToByte(~0x08);
-                if (b3 > 0) data[5] |= 0x20; else data[5] &= Convert.ToByte(~0x20);
+                if (b2 > 0) data[5] |= 0x08; else data[5] &= unchecked((byte)~0x08);
+                if (b3 > 0) data[5] |= 0x20; else data[5] &= unchecked((byte)~0x20);
 
                 temp = data[9];
                 data[9] = data[10];
@@ -379,8 +379,8 @@ namespace DorbeRia
 
             byte b18 = (byte)(((data[21] >> 4) & 0x01));
             byte b19 = (byte)(((data[21] >> 1) & 0x01));
-            if (b18 > 0) data[21] |= 0x02; else data[21] &= Convert.ToByte(~0x02);
-            if (b19 > 0) data[21] |= 0x10; else data[21] &= Convert.ToByte(~0x10);
+            if (b18 > 0) data[21] |= 0x02; else data[21] &= unchecked((byte)~0x02);
+            if (b19 > 0) data[21] |= 0x10; else data[21] &= unchecked((byte)~0x10);
 
             data[16] = (byte)((data[16] ^ 0x0d));
 
@@ -396,8 +396,8 @@ namespace DorbeRia
 
             byte b21 = (byte)(((data[2] >> 3) & 0x01));
             byte b22 = (byte)(((data[2] >> 2) & 0x01));
-            if (b21 > 0) data[2] |= 0x04; else data[2] &= Convert.ToByte(~0x04);
-            if (b22 > 0) data[2] |= 0x08; else data[2] &= Convert.ToByte(~0x08);
+            if (b21 > 0) data[2] |= 0x04; else data[2] &= unchecked((byte)~0x04);
+            if (b22 > 0) data[2] |= 0x08; else data[2] &= unchecked((byte)~0x08);
             byte b16 = (byte)(((data[26] >> 6) & 0xFF));
             data[26] = (byte)(((data[26] << 2) & 0xFF));
             data[26] = (byte)(((data[26] | b16) & 0xFF));

@@ -27,12 +27,12 @@ namespace DorbeRia
 				if (tmp8 > 0) {
 					data [0] |= 32;
 				} else {
-					data [0] &= (byte)unchecked((uint)-33);
+					data [0] &= unchecked((byte)(uint)-33);
 				}
 				if (tmp9 > 0) {
 					data [0] |= 128;
 				} else {
-					data [0] &= (byte)unchecked((uint)-129);
+					data [0] &= unchecked((byte)(uint)-129);
 				}
 
 				byte tmp10 = (byte)((data [3]>>4) & 1);
@@ -40,12 +40,12 @@ namespace DorbeRia
 				if (tmp10 > 0) {
 					data [3] |= 16;
 				} else {
-					data [3] &= (byte)unchecked((uint)-17);
+					data [3] &= unchecked((byte)(uint)-17);
 				}
 				if (tmp11 > 0) {
 					data [3] |= 16;
 				} else {
-					data [3] &= (byte)unchecked((uint)-17);
+					data [3] &= unchecked((byte)(uint)-17);
 				}
 				int tmp12 = (Convert.ToInt32 (data [0]) >> 2) & 0xFF; data [0] = (byte)((Convert.ToInt32 (data [0]) << 6) & 0xFF); data [0] = (byte)((Convert.ToInt32 (data [0]) | tmp12) & 0xFF);
 				return;
@@ -57,24 +57,24 @@ namespace DorbeRia
 				if (tmp13 > 0) {
 					data [2] |= 64;
 				} else {
-					data [2] &= (byte)unchecked((uint)-65);
+					data [2] &= unchecked((byte)(uint)-65);
 				}
 				if (tmp14 > 0) {
 					data [2] |= 8;
 				} else {
-					data [2] &= (byte)unchecked((uint)-9);
+					data [2] &= unchecked((byte)(uint)-9);
 				}
 				byte tmp15 = (byte)((data[6]>>6) & 1);
 				byte tmp18 = (byte)((data[6]>>1) & 1);
 				if (tmp15 > 0) {
 					data [6] |= 2;
 				} else {
-					data [6] &= (byte)unchecked((uint)-3);
+					data [6] &= unchecked((byte)(uint)-3);
 				}
 				if (tmp18 > 0) {
 					data [6] |= 64;
 				} else {
-					data [6] &= (byte)unchecked((uint)-65);
+					data [6] &= unchecked((byte)(uint)-65);
 				}
 				byte tmp19 = data [4];
 				data [4] = data [2];
@@ -88,12 +88,12 @@ namespace DorbeRia
 				if (tmp23 > 0) {
 					data [3] |= 32;
 				} else {
-					data [3] &= (byte)unchecked((uint)-33);
+					data [3] &= unchecked((byte)(uint)-33);
 				}
 				if (tmp24 > 0) {
 					data [3] |= 8;
 				} else {
-					data [3] &= (byte)unchecked((uint)-9);
+					data [3] &= unchecked((byte)(uint)-9);
 				}
 				return;
 			}
@@ -105,12 +105,12 @@ namespace DorbeRia
 				if (tmp26 > 0) {
 					data [5] |= 16;
 				} else {
-					data [5] &= (byte)unchecked((uint)-17);
+					data [5] &= unchecked((byte)(uint)-17);
 				}
 				if (tmp27 > 0) {
 					data [5] |= 128;
 				} else {
-					data [5] &= (byte)unchecked((uint)-129);
+					data [5] &= unchecked((byte)(uint)-129);
 				}
 				byte tmp28 = data [12];
 				data [12] = data [5];
@@ -120,12 +120,12 @@ namespace DorbeRia
 				if (tmp29 > 0) {
 					data [10] |= 4;
 				} else {
-					data [10] &= (byte)unchecked((uint)-5);
+					data [10] &= unchecked((byte)(uint)-5);
 				}
 				if (tmp32 > 0) {
 					data [10] |= 32;
 				} else {
-					data [10] &= (byte)unchecked((uint)-33);
+					data [10] &= unchecked((byte)(uint)-33);
 				}
 				byte tmp33 = data [2];
 				data [2] = data [12];
@@ -150,24 +150,24 @@ namespace DorbeRia
 			if (tmp39 > 0) {
 				data [13] |= 8;
 			} else {
-				data [13] &= (byte)unchecked((uint)-9);
+				data [13] &= unchecked((byte)(uint)-9);
 			}
 			if (tmp40 > 0) {
 				data [13] |= 4;
 			} else {
-				data [13] &= (byte)unchecked((uint)-5);
+				data [13] &= unchecked((byte)(uint)-5);
 			}
 			byte tmp41 = (byte)((data[3]>>3) & 1);
 			byte tmp46 = (byte)((data[3]>>6) & 1);
 			if (tmp41 > 0) {
 				data [3] |= 64;
 			} else {
-				data [3] &= (byte)unchecked((uint)-65);
+				data [3] &= unchecked((byte)(uint)-65);
 			}
 			if (tmp46 > 0) {
 				data [3] |= 8;
 			} else {
-				data [3] &= (byte)unchecked((uint)-9);
+				data [3] &= unchecked((byte)(uint)-9);
 			}
 			int tmp47 = (Convert.ToInt32 (data [26]) >> 7) & 0xFF; data [26] = (byte)((Convert.ToInt32 (data [26]) << 1) & 0xFF); data [26] = (byte)((Convert.ToInt32 (data [26]) | tmp47) & 0xFF);
 			data [23] ^= 183;
@@ -191,24 +191,24 @@ namespace DorbeRia
 				if (tmp52 > 0) {
 					data [3] |= 16;
 				} else {
-					data [3] &= (byte)unchecked((uint)-17);
+					data [3] &= unchecked((byte)(uint)-17);
 				}
 				if (tmp53 > 0) {
 					data [3] |= 16;
 				} else {
-					data [3] &= (byte)unchecked((uint)-17);
+					data [3] &= unchecked((byte)(uint)-17);
 				}
 				byte tmp54 = (byte)((data[0]>>7)&1);
 				byte tmp55 = (byte)((data[0]>>5)&1);
 				if (tmp54 > 0) {
 					data [0] |= 32;
 				} else {
-					data [0] &= (byte)unchecked((uint)-33);
+					data [0] &= unchecked((byte)(uint)-33);
 				}
 				if (tmp55 > 0) {
 					data [0] |= 128;
 				} else {
-					data [0] &= (byte)unchecked((uint)-129);
+					data [0] &= unchecked((byte)(uint)-129);
 				}
 				byte tmp56 = data [0];
 				data [0] = data [2];
@@ -222,12 +222,12 @@ namespace DorbeRia
 				if (tmp57 > 0) {
 					data [3] |= 32;
 				} else {
-					data [3] &= (byte)unchecked((uint)-33);
+					data [3] &= unchecked((byte)(uint)-33);
 				}
 				if (tmp58 > 0) {
 					data [3] |= 8;
 				} else {
-					data [3] &= (byte)unchecked((uint)-9);
+					data [3] &= unchecked((byte)(uint)-9);
 				}
 				byte tmp59 = data [1];
 				data [1] = data [3];
@@ -241,24 +241,24 @@ namespace DorbeRia
 				if (tmp62 > 0) {
 					data [6] |= 2;
 				} else {
-					data [6] &= (byte)unchecked((uint)-3);
+					data [6] &= unchecked((byte)(uint)-3);
 				}
 				if (tmp63 > 0) {
 					data [6] |= 64;
 				} else {
-					data [6] &= (byte)unchecked((uint)-65);
+					data [6] &= unchecked((byte)(uint)-65);
 				}
 				byte tmp64 = (byte)((data[2]>>3)&1);
 				byte tmp65 = (byte)((data[2]>>6)&1);
 				if (tmp64 > 0) {
 					data [2] |= 64;
 				} else {
-					data [2] &= (byte)unchecked((uint)-65);
+					data [2] &= unchecked((byte)(uint)-65);
 				}
 				if (tmp65 > 0) {
 					data [2] |= 8;
 				} else {
-					data [2] &= (byte)unchecked((uint)-9);
+					data [2] &= unchecked((byte)(uint)-9);
 				}
 				return;
 			}
@@ -276,12 +276,12 @@ namespace DorbeRia
 				if (tmp68 > 0) {
 					data [10] |= 4;
 				} else {
-					data [10] &= (byte)unchecked((uint)-5);
+					data [10] &= unchecked((byte)(uint)-5);
 				}
 				if (tmp69 > 0) {
 					data [10] |= 32;
 				} else {
-					data [10] &= (byte)unchecked((uint)-33);
+					data [10] &= unchecked((byte)(uint)-33);
 				}
 				byte tmp70 = data [12];
 				data [12] = data [5];
@@ -291,12 +291,12 @@ namespace DorbeRia
 				if (tmp71 > 0) {
 					data [5] |= 16;
 				} else {
-					data [5] &= (byte)unchecked((uint)-17);
+					data [5] &= unchecked((byte)(uint)-17);
 				}
 				if (tmp72 > 0) {
 					data [5] |= 128;
 				} else {
-					data [5] &= (byte)unchecked((uint)-129);
+					data [5] &= unchecked((byte)(uint)-129);
 				}
 				int tmp73 = (Convert.ToInt32 (data [6]) >> 6) & 0xFF; data [6] = (byte)((Convert.ToInt32 (data [6]) << 2) & 0xFF); data [6] = (byte)((Convert.ToInt32 (data [6]) | tmp73) & 0xFF);
 				return;
@@ -314,24 +314,24 @@ namespace DorbeRia
 			if (tmp79 > 0) {
 				data [3] |= 64;
 			} else {
-				data [3] &= (byte)unchecked((uint)-65);
+				data [3] &= unchecked((byte)(uint)-65);
 			}
 			if (tmp80 > 0) {
 				data [3] |= 8;
 			} else {
-				data [3] &= (byte)unchecked((uint)-9);
+				data [3] &= unchecked((byte)(uint)-9);
 			}
 			byte tmp81 = (byte)((data[13]>>2)&1);
 			byte tmp82 = (byte)((data[13]>>3)&1);
 			if (tmp81 > 0) {
 				data [13] |= 8;
 			} else {
-				data [13] &= (byte)unchecked((uint)-9);
+				data [13] &= unchecked((byte)(uint)-9);
 			}
 			if (tmp82 > 0) {
 				data [13] |= 4;
 			} else {
-				data [13] &= (byte)unchecked((uint)-5);
+				data [13] &= unchecked((byte)(uint)-5);
 			}
 			byte tmp85 = data [10];
 			data [10] = data [16];

@@ -36,7 +36,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (secondBit1 > 0)
 				{
@@ -44,7 +44,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-17);
+					data[3] &= unchecked((byte)-17);
 				}
 				// The XORs run after the bit swap here, so Correct must undo them first, before it
 				// swaps the bits back.
@@ -74,7 +74,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				if (secondBit2 > 0)
 				{
@@ -82,7 +82,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-3);
+					data[6] &= unchecked((byte)-3);
 				}
 				// data[1] is swapped with data[6] here and with data[7] further down. Correct must
 				// reverse these two swaps in the opposite order, or the bytes end up in the wrong
@@ -102,7 +102,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-17);
+					data[7] &= unchecked((byte)-17);
 				}
 				if (secondBit3 > 0)
 				{
@@ -110,7 +110,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-65);
+					data[7] &= unchecked((byte)-65);
 				}
 				byte firstBit4 = (byte)(data[4] >> 1 & 1);
 				byte secondBit4 = (byte)(data[4] >> 2 & 1);
@@ -120,7 +120,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-5);
+					data[4] &= unchecked((byte)-5);
 				}
 				if (secondBit4 > 0)
 				{
@@ -128,7 +128,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-3);
+					data[4] &= unchecked((byte)-3);
 				}
 				byte temp2 = data[7];
 				data[7] = data[1];
@@ -149,7 +149,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-129);
+					data[7] &= unchecked((byte)-129);
 				}
 				if (secondBit5 > 0)
 				{
@@ -157,7 +157,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-3);
+					data[7] &= unchecked((byte)-3);
 				}
 				data[5] = (byte)(data[5] ^ 141);
 				return;
@@ -176,7 +176,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				}
 				if (secondBit6 > 0)
 				{
@@ -184,7 +184,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-65);
+					data[5] &= unchecked((byte)-65);
 				}
 				// data[15] is rotated left by 2 here and left by 5 below, a net 7. Correct applies
 				// right rotations of 3 and then 6 to undo them.
@@ -200,7 +200,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 				if (secondBit7 > 0)
 				{
@@ -208,7 +208,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-65);
+					data[10] &= unchecked((byte)-65);
 				}
 				data[11] = (byte)(data[11] ^ 17);
 				data[0] = (byte)(data[0] ^ 122);
@@ -240,7 +240,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[11] &= (byte)Convert.ToUInt32(-17);
+				data[11] &= unchecked((byte)-17);
 			}
 			if (secondBit8 > 0)
 			{
@@ -248,7 +248,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[11] &= (byte)Convert.ToUInt32(-65);
+				data[11] &= unchecked((byte)-65);
 			}
 			byte carry9 = (byte)(data[5] >> 5 & 255);
 			data[5] = (byte)(data[5] << 3 & 255);
@@ -270,7 +270,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[20] &= (byte)Convert.ToUInt32(-129);
+				data[20] &= unchecked((byte)-129);
 			}
 			if (secondBit9 > 0)
 			{
@@ -278,7 +278,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[20] &= (byte)Convert.ToUInt32(-3);
+				data[20] &= unchecked((byte)-3);
 			}
 			byte temp6 = data[25];
 			data[25] = data[8];
@@ -292,7 +292,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (secondBit10 > 0)
 			{
@@ -300,7 +300,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			byte temp7 = data[11];
 			data[11] = data[30];
@@ -330,7 +330,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (secondBit1 > 0)
 				{
@@ -338,7 +338,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-17);
+					data[3] &= unchecked((byte)-17);
 				}
 				return;
 			}
@@ -355,7 +355,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-129);
+					data[7] &= unchecked((byte)-129);
 				}
 				if (secondBit2 > 0)
 				{
@@ -363,7 +363,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-3);
+					data[7] &= unchecked((byte)-3);
 				}
 				// Left rotation by 3 undoes the left rotation by 5 that Twist applied to data[0].
 				byte carry1 = (byte)(data[0] >> 5 & 255);
@@ -381,7 +381,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-5);
+					data[4] &= unchecked((byte)-5);
 				}
 				if (secondBit3 > 0)
 				{
@@ -389,7 +389,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-3);
+					data[4] &= unchecked((byte)-3);
 				}
 				byte firstBit4 = (byte)(data[7] >> 6 & 1);
 				byte secondBit4 = (byte)(data[7] >> 4 & 1);
@@ -399,7 +399,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-17);
+					data[7] &= unchecked((byte)-17);
 				}
 				if (secondBit4 > 0)
 				{
@@ -407,7 +407,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-65);
+					data[7] &= unchecked((byte)-65);
 				}
 				byte carry2 = (byte)(data[3] >> 7 & 255);
 				data[3] = (byte)(data[3] << 1 & 255);
@@ -423,7 +423,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				if (secondBit5 > 0)
 				{
@@ -431,7 +431,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-3);
+					data[6] &= unchecked((byte)-3);
 				}
 				byte carry3 = (byte)(data[5] >> 4 & 255);
 				data[5] = (byte)(data[5] << 4 & 255);
@@ -469,7 +469,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 				if (secondBit6 > 0)
 				{
@@ -477,7 +477,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-65);
+					data[10] &= unchecked((byte)-65);
 				}
 				data[9] = (byte)(data[9] ^ 213);
 				// Rotating left by 6 here, combined with the left rotation by 3 above, undoes
@@ -493,7 +493,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				}
 				if (secondBit7 > 0)
 				{
@@ -501,7 +501,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-65);
+					data[5] &= unchecked((byte)-65);
 				}
 				byte temp4 = data[3];
 				data[3] = data[1];
@@ -519,7 +519,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (secondBit8 > 0)
 			{
@@ -527,7 +527,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			byte temp6 = data[25];
 			data[25] = data[8];
@@ -540,7 +540,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[20] &= (byte)Convert.ToUInt32(-129);
+				data[20] &= unchecked((byte)-129);
 			}
 			if (secondBit9 > 0)
 			{
@@ -548,7 +548,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[20] &= (byte)Convert.ToUInt32(-3);
+				data[20] &= unchecked((byte)-3);
 			}
 			data[15] = (byte)(data[15] ^ 204);
 			byte temp7 = data[9];
@@ -570,7 +570,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[11] &= (byte)Convert.ToUInt32(-17);
+				data[11] &= unchecked((byte)-17);
 			}
 			if (secondBit10 > 0)
 			{
@@ -578,7 +578,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[11] &= (byte)Convert.ToUInt32(-65);
+				data[11] &= unchecked((byte)-65);
 			}
 			data[19] = (byte)(data[19] ^ 118);
 			data[4] = (byte)(data[4] ^ 12);

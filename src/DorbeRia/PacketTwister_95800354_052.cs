@@ -31,7 +31,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (secondBit1 > 0)
 				{
@@ -39,7 +39,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-17);
+					data[3] &= unchecked((byte)-17);
 				}
 				// Rotates data[2] left by 3, for example 0x81 becomes 0x0C. Correct uses a left
 				// rotation by 5 to undo it.
@@ -70,7 +70,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (secondBit2 > 0)
 				{
@@ -78,7 +78,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				// Swaps bits 7 and 2 of data[3]. This runs after the bit 2/4 swap above and
 				// depends on its result.
@@ -90,7 +90,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (secondBit3 > 0)
 				{
@@ -98,7 +98,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				byte temp4 = data[0];
 				data[0] = data[2];
@@ -111,7 +111,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (secondBit4 > 0)
 				{
@@ -119,7 +119,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				// The XOR sits between two bit swaps on data[1]. Correct undoes the later swap
 				// first, then the XOR.
@@ -132,7 +132,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				if (secondBit5 > 0)
 				{
@@ -140,7 +140,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				return;
 			}
@@ -163,7 +163,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				if (secondBit6 > 0)
 				{
@@ -171,7 +171,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-9);
+					data[1] &= unchecked((byte)-9);
 				}
 				// Rotates data[4] left by 2, after data[4] was swapped with data[2]. Correct
 				// rotates left by 6 and then swaps.
@@ -189,7 +189,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				if (secondBit7 > 0)
 				{
@@ -197,7 +197,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				data[0] = (byte)(data[0] ^ 50);
 				return;
@@ -212,7 +212,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (secondBit8 > 0)
 				{
@@ -220,7 +220,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				byte temp8 = data[0];
 				data[0] = data[14];
@@ -233,7 +233,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-33);
+					data[6] &= unchecked((byte)-33);
 				}
 				if (secondBit9 > 0)
 				{
@@ -241,7 +241,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				// data[4] is XORed twice in this branch, with 141 and 188. Because XOR commutes,
 				// the separate bit swap on data[3] between them does not affect the result.
@@ -254,7 +254,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if (secondBit10 > 0)
 				{
@@ -262,7 +262,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				data[4] = (byte)(data[4] ^ 188);
 				data[6] = (byte)(data[6] ^ 63);
@@ -277,7 +277,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[4] &= (byte)Convert.ToUInt32(-129);
+				data[4] &= unchecked((byte)-129);
 			}
 			if (secondBit11 > 0)
 			{
@@ -285,7 +285,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[4] &= (byte)Convert.ToUInt32(-129);
+				data[4] &= unchecked((byte)-129);
 			}
 			// Rotates data[26] left by 1. Correct uses a right rotation by 1.
 			byte carry4 = (byte)(data[26] >> 7 & 255);
@@ -302,7 +302,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[28] &= (byte)Convert.ToUInt32(-65);
+				data[28] &= unchecked((byte)-65);
 			}
 			if (secondBit12 > 0)
 			{
@@ -310,7 +310,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[28] &= (byte)Convert.ToUInt32(-3);
+				data[28] &= unchecked((byte)-3);
 			}
 			byte firstBit13 = (byte)(data[23] >> 4 & 1);
 			byte secondBit13 = (byte)(data[23] >> 3 & 1);
@@ -320,7 +320,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[23] &= (byte)Convert.ToUInt32(-9);
+				data[23] &= unchecked((byte)-9);
 			}
 			if (secondBit13 > 0)
 			{
@@ -328,7 +328,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[23] &= (byte)Convert.ToUInt32(-17);
+				data[23] &= unchecked((byte)-17);
 			}
 		}
 
@@ -354,7 +354,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				if (secondBit1 > 0)
 				{
@@ -362,7 +362,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				data[1] = (byte)(data[1] ^ 204);
 				byte firstBit2 = (byte)(data[3] >> 6 & 1);
@@ -373,7 +373,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (secondBit2 > 0)
 				{
@@ -381,7 +381,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				byte temp1 = data[0];
 				data[0] = data[2];
@@ -394,7 +394,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (secondBit3 > 0)
 				{
@@ -402,7 +402,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				byte firstBit4 = (byte)(data[1] >> 5 & 1);
 				byte secondBit4 = (byte)(data[1] >> 2 & 1);
@@ -412,7 +412,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (secondBit4 > 0)
 				{
@@ -420,7 +420,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				byte temp2 = data[2];
 				data[2] = data[0];
@@ -448,7 +448,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (secondBit5 > 0)
 				{
@@ -456,7 +456,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-17);
+					data[3] &= unchecked((byte)-17);
 				}
 				return;
 			}
@@ -471,7 +471,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				if (secondBit6 > 0)
 				{
@@ -479,7 +479,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				byte temp5 = data[0];
 				data[0] = data[0];
@@ -497,7 +497,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				if (secondBit7 > 0)
 				{
@@ -505,7 +505,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-9);
+					data[1] &= unchecked((byte)-9);
 				}
 				data[1] = (byte)(data[1] ^ 165);
 				byte temp6 = data[3];
@@ -528,7 +528,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if (secondBit8 > 0)
 				{
@@ -536,7 +536,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				data[4] = (byte)(data[4] ^ 141);
 				byte firstBit9 = (byte)(data[6] >> 2 & 1);
@@ -547,7 +547,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-33);
+					data[6] &= unchecked((byte)-33);
 				}
 				if (secondBit9 > 0)
 				{
@@ -555,7 +555,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				byte temp8 = data[0];
 				data[0] = data[14];
@@ -568,7 +568,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (secondBit10 > 0)
 				{
@@ -576,7 +576,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				return;
 			}
@@ -588,7 +588,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[23] &= (byte)Convert.ToUInt32(-9);
+				data[23] &= unchecked((byte)-9);
 			}
 			if (secondBit11 > 0)
 			{
@@ -596,7 +596,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[23] &= (byte)Convert.ToUInt32(-17);
+				data[23] &= unchecked((byte)-17);
 			}
 			byte firstBit12 = (byte)(data[28] >> 1 & 1);
 			byte secondBit12 = (byte)(data[28] >> 6 & 1);
@@ -606,7 +606,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[28] &= (byte)Convert.ToUInt32(-65);
+				data[28] &= unchecked((byte)-65);
 			}
 			if (secondBit12 > 0)
 			{
@@ -614,7 +614,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[28] &= (byte)Convert.ToUInt32(-3);
+				data[28] &= unchecked((byte)-3);
 			}
 			data[25] = (byte)(data[25] ^ 165);
 			data[0] = (byte)(data[0] ^ 156);
@@ -630,7 +630,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[4] &= (byte)Convert.ToUInt32(-129);
+				data[4] &= unchecked((byte)-129);
 			}
 			if (secondBit13 > 0)
 			{
@@ -638,7 +638,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[4] &= (byte)Convert.ToUInt32(-129);
+				data[4] &= unchecked((byte)-129);
 			}
 		}
 	}

@@ -31,15 +31,12 @@ namespace DorbeRia {
 				if (temp0 > 0) {
 					data[0] |= (byte)0x02; //00000010
 				} else {
-					// Convert.ToUInt32 of a negative int throws OverflowException when it runs, so
-					// only the set branch is known to complete. This holds for every clear branch
-					// of this form in this file.
-					data[0] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[0] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (temp1 > 0) {
 					data[0] |= (byte)0x10; //00010000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+					data[0] &= unchecked((byte)-0x11); //-00010001
 				}
 				byte temp2 = data[0];
 				data[0] = data[2];
@@ -54,12 +51,12 @@ namespace DorbeRia {
 				if (temp4 > 0) {
 					data[2] |= (byte)0x80; //10000000
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[2] &= unchecked((byte)-0x81); //-10000001
 				}
 				if (temp5 > 0) {
 					data[2] |= (byte)0x04; //00000100
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[2] &= unchecked((byte)-0x05); //-00000101
 				}
 				return;
 			}
@@ -70,12 +67,12 @@ namespace DorbeRia {
 				if (mTemp0 > 0) {
 					data[6] |= (byte)0x04; //00000100
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[6] &= unchecked((byte)-0x05); //-00000101
 				}
 				if (mTemp1 > 0) {
 					data[6] |= (byte)0x08; //00001000
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[6] &= unchecked((byte)-0x09); //-00001001
 				}
 				byte mTemp2 = data[5];
 				data[5] = data[3];
@@ -85,36 +82,36 @@ namespace DorbeRia {
 				if (mTemp3 > 0) {
 					data[6] |= (byte)0x02; //00000010
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[6] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (mTemp4 > 0) {
 					data[6] |= (byte)0x80; //10000000
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[6] &= unchecked((byte)-0x81); //-10000001
 				}
 				byte mTemp5 = (byte)((data[4] >> 2) & 0x01);
 				byte mTemp6 = (byte)((data[4] >> 1) & 0x01);
 				if (mTemp5 > 0) {
 					data[4] |= (byte)0x02; //00000010
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[4] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (mTemp6 > 0) {
 					data[4] |= (byte)0x04; //00000100
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[4] &= unchecked((byte)-0x05); //-00000101
 				}
 				byte mTemp7 = (byte)((data[7] >> 7) & 0x01);
 				byte mTemp8 = (byte)((data[7] >> 6) & 0x01);
 				if (mTemp7 > 0) {
 					data[7] |= (byte)0x40; //01000000
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-0x41); //-01000001
+					data[7] &= unchecked((byte)-0x41); //-01000001
 				}
 				if (mTemp8 > 0) {
 					data[7] |= (byte)0x80; //10000000
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[7] &= unchecked((byte)-0x81); //-10000001
 				}
 				byte mTemp9 = data[4];
 				data[4] = data[1];
@@ -158,12 +155,12 @@ namespace DorbeRia {
 				if (tTemp2 > 0) {
 					data[15] |= (byte)0x08; //00001000
 				} else {
-					data[15] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[15] &= unchecked((byte)-0x09); //-00001001
 				}
 				if (tTemp3 > 0) {
 					data[15] |= (byte)0x08; //00001000
 				} else {
-					data[15] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[15] &= unchecked((byte)-0x09); //-00001001
 				}
 				return;
 			}
@@ -181,12 +178,12 @@ namespace DorbeRia {
 			if (fivefour_2 > 0) {
 				data[19] |= (byte)0x04; //00000100
 			} else {
-				data[19] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+				data[19] &= unchecked((byte)-0x05); //-00000101
 			}
 			if (fivefour_3 > 0) {
 				data[19] |= (byte)0x10; //00010000
 			} else {
-				data[19] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+				data[19] &= unchecked((byte)-0x11); //-00010001
 			}
 			byte fivefour_4 = data[2];
 			data[2] = data[4];
@@ -219,12 +216,12 @@ namespace DorbeRia {
 				if (temp0 > 0) {
 					data[2] |= (byte)0x80; //10000000
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[2] &= unchecked((byte)-0x81); //-10000001
 				}
 				if (temp1 > 0) {
 					data[2] |= (byte)0x04; //00000100
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[2] &= unchecked((byte)-0x05); //-00000101
 				}
 				byte temp2 = (byte)((data[0] >> 4) & 0xff);
 				data[0] = (byte)((data[0] << 4) & 0xff);
@@ -237,12 +234,12 @@ namespace DorbeRia {
 				if (temp4 > 0) {
 					data[0] |= (byte)0x02; //00000010
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[0] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (temp5 > 0) {
 					data[0] |= (byte)0x10; //00010000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+					data[0] &= unchecked((byte)-0x11); //-00010001
 				}
 				data[1] = (byte)(data[1] ^ 171); //10101011
 				return;
@@ -278,36 +275,36 @@ namespace DorbeRia {
 				if (mTemp6 > 0) {
 					data[7] |= (byte)0x40; //01000000
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-0x41); //-01000001
+					data[7] &= unchecked((byte)-0x41); //-01000001
 				}
 				if (mTemp7 > 0) {
 					data[7] |= (byte)0x80; //10000000
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[7] &= unchecked((byte)-0x81); //-10000001
 				}
 				byte mTemp8 = (byte)((data[4] >> 2) & 0x01);
 				byte mTemp9 = (byte)((data[4] >> 1) & 0x01);
 				if (mTemp8 > 0) {
 					data[4] |= (byte)0x02; //00000010
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[4] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (mTemp9 > 0) {
 					data[4] |= (byte)0x04; //00000100
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[4] &= unchecked((byte)-0x05); //-00000101
 				}
 				byte mTemp10 = (byte)((data[6] >> 7) & 0x01);
 				byte mTemp11 = (byte)((data[6] >> 1) & 0x01);
 				if (mTemp10 > 0) {
 					data[6] |= (byte)0x02; //00000010
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[6] &= unchecked((byte)-0x03); //-00000011
 				}
 				if (mTemp11 > 0) {
 					data[6] |= (byte)0x80; //10000000
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[6] &= unchecked((byte)-0x81); //-10000001
 				}
 				byte mTemp12 = data[5];
 				data[5] = data[3];
@@ -317,12 +314,12 @@ namespace DorbeRia {
 				if (mTemp13 > 0) {
 					data[6] |= (byte)0x04; //00000100
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[6] &= unchecked((byte)-0x05); //-00000101
 				}
 				if (mTemp14 > 0) {
 					data[6] |= (byte)0x08; //00001000
 				} else {
-					data[6] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[6] &= unchecked((byte)-0x09); //-00001001
 				}
 				return;
 			}
@@ -333,12 +330,12 @@ namespace DorbeRia {
 				if (tTemp0 > 0) {
 					data[15] |= (byte)0x08; //00001000
 				} else {
-					data[15] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[15] &= unchecked((byte)-0x09); //-00001001
 				}
 				if (tTemp1 > 0) {
 					data[15] |= (byte)0x08; //00001000
 				} else {
-					data[15] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[15] &= unchecked((byte)-0x09); //-00001001
 				}
 				byte tTemp2 = (byte)((data[8] >> 3) & 0xff);
 				data[8] = (byte)((data[8] << 5) & 0xff);
@@ -370,12 +367,12 @@ namespace DorbeRia {
 			if (fivefour_4 > 0) {
 				data[19] |= (byte)0x04; //00000100
 			} else {
-				data[19] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+				data[19] &= unchecked((byte)-0x05); //-00000101
 			}
 			if (fivefour_5 > 0) {
 				data[19] |= (byte)0x10; //00010000
 			} else {
-				data[19] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+				data[19] &= unchecked((byte)-0x11); //-00010001
 			}
 			byte fivefour_6 = (byte)((data[13] >> 2) & 0xff);
 			data[13] = (byte)((data[13] << 6) & 0xff);

@@ -45,20 +45,18 @@ namespace DorbeRia {
 				// 134 ^ 31 = 0x8E; Correct undoes them as a group.
 				data[3] = (byte)(data[3] ^ 23); //00010111
 				data[3] = (byte)(data[3] ^ 134); //10000110
-				// Copies bit 7 onto itself, so data[0] stays the same. The clear branch would
-				// throw from Convert.ToUInt32 on a negative value; this holds for each clear
-				// branch of this form in this file.
+				// Copies bit 7 onto itself, so data[0] stays the same.
 				byte temp6 = (byte)((data[0] >> 7) & 0x01);
 				byte temp7 = (byte)((data[0] >> 7) & 0x01);
 				if (temp6 > 0) {
 					data[0] |= (byte)0x80; //10000000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[0] &= unchecked((byte)-0x81); //-10000001
 				}
 				if (temp7 > 0) {
 					data[0] |= (byte)0x80; //10000000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[0] &= unchecked((byte)-0x81); //-10000001
 				}
 				data[3] = (byte)(data[3] ^ 31); //00011111
 				byte temp8 = data[0];
@@ -103,36 +101,36 @@ namespace DorbeRia {
 				if (mTemp7 > 0) {
 					data[4] |= (byte)0x20; //00100000
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x21); //-00100001
+					data[4] &= unchecked((byte)-0x21); //-00100001
 				}
 				if (mTemp8 > 0) {
 					data[4] |= (byte)0x10; //00010000
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+					data[4] &= unchecked((byte)-0x11); //-00010001
 				}
 				byte mTemp9 = (byte)((data[5] >> 1) & 0x01);
 				byte mTemp10 = (byte)((data[5] >> 2) & 0x01);
 				if (mTemp9 > 0) {
 					data[5] |= (byte)0x04; //00000100
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[5] &= unchecked((byte)-0x05); //-00000101
 				}
 				if (mTemp10 > 0) {
 					data[5] |= (byte)0x02; //00000010
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[5] &= unchecked((byte)-0x03); //-00000011
 				}
 				byte mTemp11 = (byte)((data[2] >> 1) & 0x01);
 				byte mTemp12 = (byte)((data[2] >> 3) & 0x01);
 				if (mTemp11 > 0) {
 					data[2] |= (byte)0x08; //00001000
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[2] &= unchecked((byte)-0x09); //-00001001
 				}
 				if (mTemp12 > 0) {
 					data[2] |= (byte)0x02; //00000010
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[2] &= unchecked((byte)-0x03); //-00000011
 				}
 				return;
 			}
@@ -194,12 +192,12 @@ namespace DorbeRia {
 			if (fivefour_7 > 0) {
 				data[31] |= (byte)0x20; //00100000
 			} else {
-				data[31] &= (byte)Convert.ToUInt32(-0x21); //-00100001
+				data[31] &= unchecked((byte)-0x21); //-00100001
 			}
 			if (fivefour_8 > 0) {
 				data[31] |= (byte)0x80; //10000000
 			} else {
-				data[31] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+				data[31] &= unchecked((byte)-0x81); //-10000001
 			}
 		}
 
@@ -228,12 +226,12 @@ namespace DorbeRia {
 				if (temp2 > 0) {
 					data[0] |= (byte)0x80; //10000000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[0] &= unchecked((byte)-0x81); //-10000001
 				}
 				if (temp3 > 0) {
 					data[0] |= (byte)0x80; //10000000
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+					data[0] &= unchecked((byte)-0x81); //-10000001
 				}
 				data[3] = (byte)(data[3] ^ 134); //10000110
 				data[3] = (byte)(data[3] ^ 23); //00010111
@@ -267,36 +265,36 @@ namespace DorbeRia {
 				if (mTemp0 > 0) {
 					data[2] |= (byte)0x08; //00001000
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x09); //-00001001
+					data[2] &= unchecked((byte)-0x09); //-00001001
 				}
 				if (mTemp1 > 0) {
 					data[2] |= (byte)0x02; //00000010
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[2] &= unchecked((byte)-0x03); //-00000011
 				}
 				byte mTemp2 = (byte)((data[5] >> 1) & 0x01);
 				byte mTemp3 = (byte)((data[5] >> 2) & 0x01);
 				if (mTemp2 > 0) {
 					data[5] |= (byte)0x04; //00000100
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-0x05); //-00000101
+					data[5] &= unchecked((byte)-0x05); //-00000101
 				}
 				if (mTemp3 > 0) {
 					data[5] |= (byte)0x02; //00000010
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-0x03); //-00000011
+					data[5] &= unchecked((byte)-0x03); //-00000011
 				}
 				byte mTemp4 = (byte)((data[4] >> 4) & 0x01);
 				byte mTemp5 = (byte)((data[4] >> 5) & 0x01);
 				if (mTemp4 > 0) {
 					data[4] |= (byte)0x20; //00100000
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x21); //-00100001
+					data[4] &= unchecked((byte)-0x21); //-00100001
 				}
 				if (mTemp5 > 0) {
 					data[4] |= (byte)0x10; //00010000
 				} else {
-					data[4] &= (byte)Convert.ToUInt32(-0x11); //-00010001
+					data[4] &= unchecked((byte)-0x11); //-00010001
 				}
 				byte mTemp6 = (byte)((data[3] >> 5) & 0xff);
 				data[3] = (byte)((data[3] << 3) & 0xff);
@@ -353,12 +351,12 @@ namespace DorbeRia {
 			if (fivefour_0 > 0) {
 				data[31] |= (byte)0x20; //00100000
 			} else {
-				data[31] &= (byte)Convert.ToUInt32(-0x21); //-00100001
+				data[31] &= unchecked((byte)-0x21); //-00100001
 			}
 			if (fivefour_1 > 0) {
 				data[31] |= (byte)0x80; //10000000
 			} else {
-				data[31] &= (byte)Convert.ToUInt32(-0x81); //-10000001
+				data[31] &= unchecked((byte)-0x81); //-10000001
 			}
 			byte fivefour_2 = data[3];
 			data[3] = data[1];

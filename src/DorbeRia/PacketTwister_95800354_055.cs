@@ -1,4 +1,3 @@
-using OFL;
 namespace DorbeRia
 {
 	/// <summary>

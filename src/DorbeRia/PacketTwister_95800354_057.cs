@@ -57,7 +57,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-65);
+                    data[1] &= unchecked((byte)-65);
                 }
                 if (bitValue2 > 0)
                 {
@@ -65,7 +65,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-5);
+                    data[1] &= unchecked((byte)-5);
                 }
 
                 shiftedValue = (byte)(data[1] >> 7 & 0xFF);
@@ -87,7 +87,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-3);
+                    data[3] &= unchecked((byte)-3);
                 }
                 if (isThree > 0)
                 {
@@ -95,7 +95,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 // An XOR with a fixed value undoes itself. Correct applies 143 again, but it must
@@ -112,7 +112,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-33);
+                    data[2] &= unchecked((byte)-33);
                 }
                 if (is16 > 0)
                 {
@@ -120,7 +120,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-17);
+                    data[2] &= unchecked((byte)-17);
                 }
             }
             else
@@ -140,7 +140,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-3);
+                        data[6] &= unchecked((byte)-3);
                     }
                     if (bitValue2 > 0)
                     {
@@ -148,7 +148,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-17);
+                        data[6] &= unchecked((byte)-17);
                     }
 
                     data[2] ^= 247;
@@ -175,7 +175,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[9] &= (byte)Convert.ToUInt32(-33);
+                            data[9] &= unchecked((byte)-33);
                         }
                         if (bitValue3 > 0)
                         {
@@ -183,7 +183,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[9] &= (byte)Convert.ToUInt32(-9);
+                            data[9] &= unchecked((byte)-9);
                         }
 
                         bitValue1 = (byte)(data[15] >> 1 & 1);
@@ -194,7 +194,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[15] &= (byte)Convert.ToUInt32(-5);
+                            data[15] &= unchecked((byte)-5);
                         }
                         if (bitValue4 > 0)
                         {
@@ -202,7 +202,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[15] &= (byte)Convert.ToUInt32(-3);
+                            data[15] &= unchecked((byte)-3);
                         }
 
                         byte shiftedValue = (byte)(data[7] >> 6 & 0xFF);
@@ -217,7 +217,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[13] &= (byte)Convert.ToUInt32(-9);
+                            data[13] &= unchecked((byte)-9);
                         }
                         if (bitValue3 > 0)
                         {
@@ -225,7 +225,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[13] &= (byte)Convert.ToUInt32(-3);
+                            data[13] &= unchecked((byte)-3);
                         }
 
                         // These XORs affect only bytes 1 and 8, which no later step in this band
@@ -242,7 +242,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[0] &= (byte)Convert.ToUInt32(-9);
+                            data[0] &= unchecked((byte)-9);
                         }
                         if (bitValue5 > 0)
                         {
@@ -250,7 +250,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[0] &= (byte)Convert.ToUInt32(-17);
+                            data[0] &= unchecked((byte)-17);
                         }
 
                         // Swap the values
@@ -299,7 +299,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[24] &= (byte)Convert.ToUInt32(-129);
+                            data[24] &= unchecked((byte)-129);
                         }
                         if (bitValue3 > 0)
                         {
@@ -307,7 +307,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[24] &= (byte)Convert.ToUInt32(-33);
+                            data[24] &= unchecked((byte)-33);
                         }
 
                         // Byte 5 was rotated earlier, and this swap moves it to index 22. Correct
@@ -344,7 +344,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-33);
+                    data[2] &= unchecked((byte)-33);
                 }
 
                 if (encryptedData > 0)
@@ -353,7 +353,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= (byte)Convert.ToUInt32(-17);
+                    data[2] &= unchecked((byte)-17);
                 }
 
                 data[0] = (byte)((int)data[0] ^ 143);
@@ -367,7 +367,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-3);
+                    data[3] &= unchecked((byte)-3);
                 }
                 if (decryption > 0)
                 {
@@ -375,7 +375,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 byte temp = data[3];
@@ -396,7 +396,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-65);
+                    data[1] &= unchecked((byte)-65);
                 }
                 if (encryptedBitValue3 > 0)
                 {
@@ -404,7 +404,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[1] &= (byte)Convert.ToUInt32(-5);
+                    data[1] &= unchecked((byte)-5);
                 }
 
                 // A right rotation by 2, reversing Twist's first rotation of byte 1.
@@ -439,7 +439,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-3);
+                        data[6] &= unchecked((byte)-3);
                     }
                     if (encryptedBitValue3 > 0)
                     {
@@ -447,7 +447,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-17);
+                        data[6] &= unchecked((byte)-17);
                     }
 
                     data[4] = (byte)((int)data[4] ^ 41);
@@ -483,7 +483,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[0] &= (byte)Convert.ToUInt32(-9);
+                            data[0] &= unchecked((byte)-9);
                         }
                         if (bitFlag2 > 0)
                         {
@@ -491,7 +491,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[0] &= (byte)Convert.ToUInt32(-17);
+                            data[0] &= unchecked((byte)-17);
                         }
 
                         data[8] = (byte)((int)data[8] ^ 42);
@@ -505,7 +505,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[13] &= (byte)Convert.ToUInt32(-9);
+                            data[13] &= unchecked((byte)-9);
                         }
                         if (bitFlag4 > 0)
                         {
@@ -513,7 +513,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[13] &= (byte)Convert.ToUInt32(-3);
+                            data[13] &= unchecked((byte)-3);
                         }
 
                         byte shiftedValue = (byte)((int)data[7] >> 2 & 0xFF);
@@ -528,7 +528,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[15] &= (byte)Convert.ToUInt32(-5);
+                            data[15] &= unchecked((byte)-5);
                         }
                         if (bitFlag6 > 0)
                         {
@@ -536,7 +536,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[15] &= (byte)Convert.ToUInt32(-3);
+                            data[15] &= unchecked((byte)-3);
                         }
 
                         byte bitFlag7 = (byte)((int)data[9] >> 3 & 1);
@@ -547,7 +547,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[9] &= (byte)Convert.ToUInt32(-33);
+                            data[9] &= unchecked((byte)-33);
                         }
                         if (bitFlag8 > 0)
                         {
@@ -555,7 +555,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[9] &= (byte)Convert.ToUInt32(-9);
+                            data[9] &= unchecked((byte)-9);
                         }
                     }
                     else
@@ -576,7 +576,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[24] &= (byte)Convert.ToUInt32(-129);
+                            data[24] &= unchecked((byte)-129);
                         }
                         if (temp3 > 0)
                         {
@@ -584,7 +584,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[24] &= (byte)Convert.ToUInt32(-33);
+                            data[24] &= unchecked((byte)-33);
                         }
 
                         byte temp4 = data[7];

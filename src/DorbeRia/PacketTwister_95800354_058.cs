@@ -68,7 +68,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
                 if (uintValue3 > 0)
                 {
@@ -76,7 +76,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 temp = data[1];
@@ -118,7 +118,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] &= (byte)Convert.ToUInt32(-17);
+                        data[4] &= unchecked((byte)-17);
                     }
                     if (uintValue4 > 0)
                     {
@@ -126,7 +126,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] &= (byte)Convert.ToUInt32(-33);
+                        data[4] &= unchecked((byte)-33);
                     }
 
                     data[3] ^= 0xA6;
@@ -140,7 +140,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[7] &= (byte)Convert.ToUInt32(-33);
+                        data[7] &= unchecked((byte)-33);
                     }
                     if (uintValue6 > 0)
                     {
@@ -148,7 +148,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[7] &= (byte)Convert.ToUInt32(-5);
+                        data[7] &= unchecked((byte)-5);
                     }
 
                     // After this swap, byte 3 holds the rotated byte 5 and byte 5 holds the XORed
@@ -175,7 +175,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-3);
+                        data[6] &= unchecked((byte)-3);
                     }
                     if (uintValue8 > 0)
                     {
@@ -183,7 +183,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-9);
+                        data[6] &= unchecked((byte)-9);
                     }
 
                     UInt32 uintValue9 = (UInt32)(data[0] >> 5 & 0xFF);
@@ -204,7 +204,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-3);
+                            data[4] &= unchecked((byte)-3);
                         }
                         if (uintValue2 > 0)
                         {
@@ -212,7 +212,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-3);
+                            data[4] &= unchecked((byte)-3);
                         }
 
                         // Swaps bits 2 and 4 of byte 4. This happens before the XOR with 0xE2
@@ -225,7 +225,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-17);
+                            data[4] &= unchecked((byte)-17);
                         }
                         if (uintValue4 > 0)
                         {
@@ -233,7 +233,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-5);
+                            data[4] &= unchecked((byte)-5);
                         }
 
                         data[1] ^= 181;
@@ -284,7 +284,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[5] &= (byte)Convert.ToUInt32(-129);
+                            data[5] &= unchecked((byte)-129);
                         }
                         if (uintValue10 > 0)
                         {
@@ -292,7 +292,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[5] &= (byte)Convert.ToUInt32(-3);
+                            data[5] &= unchecked((byte)-3);
                         }
                     }
                     else
@@ -341,7 +341,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
                 if (is88 > 0)
                 {
@@ -349,7 +349,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= (byte)Convert.ToUInt32(-5);
+                    data[3] &= unchecked((byte)-5);
                 }
 
                 byte temp4 = data[1];
@@ -392,7 +392,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-3);
+                        data[6] &= unchecked((byte)-3);
                     }
                     if (is1111 > 0)
                     {
@@ -400,7 +400,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] &= (byte)Convert.ToUInt32(-9);
+                        data[6] &= unchecked((byte)-9);
                     }
 
                     byte temp8 = data[1];
@@ -425,7 +425,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[7] &= (byte)Convert.ToUInt32(-33);
+                        data[7] &= unchecked((byte)-33);
                     }
                     if (is5555555 > 0)
                     {
@@ -433,7 +433,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[7] &= (byte)Convert.ToUInt32(-5);
+                        data[7] &= unchecked((byte)-5);
                     }
 
                     data[7] ^= 0x59;
@@ -448,7 +448,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] &= (byte)Convert.ToUInt32(-17);
+                        data[4] &= unchecked((byte)-17);
                     }
                     if (is1111111 > 0)
                     {
@@ -456,7 +456,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] &= (byte)Convert.ToUInt32(-33);
+                        data[4] &= unchecked((byte)-33);
                     }
 
                     // A left rotation by 1 reverses Twist's left rotation by 7 on byte 5. This
@@ -485,7 +485,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[5] &= (byte)Convert.ToUInt32(-129);
+                            data[5] &= unchecked((byte)-129);
                         }
                         if (bit7Of5 > 0)
                         {
@@ -493,7 +493,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[5] &= (byte)Convert.ToUInt32(-3);
+                            data[5] &= unchecked((byte)-3);
                         }
 
                         // Rotates byte 15 right by 1, reversing its left rotation by 1.
@@ -541,7 +541,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-17);
+                            data[4] &= unchecked((byte)-17);
                         }
                         if (bit4Of4 > 0)
                         {
@@ -549,7 +549,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-5);
+                            data[4] &= unchecked((byte)-5);
                         }
 
                         byte firstBit1Of4 = (byte)((int)data[4] >> 1 & 1);
@@ -560,7 +560,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-3);
+                            data[4] &= unchecked((byte)-3);
                         }
                         if (secondBit1Of4 > 0)
                         {
@@ -568,7 +568,7 @@ namespace DorbeRia
                         }
                         else
                         {
-                            data[4] &= (byte)Convert.ToUInt32(-3);
+                            data[4] &= unchecked((byte)-3);
                         }
                     }
                     else

@@ -35,7 +35,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= (byte)Convert.ToUInt32(-5);
+                        data[1] &= unchecked((byte)-5);
                     }
                     bool flag4 = b2 > 0;
                     if (flag4)
@@ -44,7 +44,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= (byte)Convert.ToUInt32(-65);
+                        data[1] &= unchecked((byte)-65);
                     }
                     byte b3 = (byte)((int)data[2] >> 4 & 1);
                     byte b4 = (byte)((int)data[2] >> 2 & 1);
@@ -55,7 +55,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= (byte)Convert.ToUInt32(-5);
+                        data[2] &= unchecked((byte)-5);
                     }
                     bool flag6 = b4 > 0;
                     if (flag6)
@@ -64,7 +64,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= (byte)Convert.ToUInt32(-17);
+                        data[2] &= unchecked((byte)-17);
                     }
                     byte shiftedValue = (byte)((int)data[1] >> 6 & 255);
                     data[1] = (byte)((int)data[1] << 2 & 255);
@@ -179,7 +179,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= (byte)Convert.ToUInt32(-5);
+                        data[2] &= unchecked((byte)-5);
                     }
                     bool flag4 = b2 > 0;
                     if (flag4)
@@ -188,7 +188,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] &= (byte)Convert.ToUInt32(-17);
+                        data[2] &= unchecked((byte)-17);
                     }
                     byte b3 = (byte)((int)data[1] >> 6 & 1);
                     byte b4 = (byte)((int)data[1] >> 2 & 1);
@@ -199,7 +199,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= (byte)Convert.ToUInt32(-5);
+                        data[1] &= unchecked((byte)-5);
                     }
                     bool flag6 = b4 > 0;
                     if (flag6)
@@ -208,7 +208,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] &= (byte)Convert.ToUInt32(-65);
+                        data[1] &= unchecked((byte)-65);
                     }
                 }
                 else

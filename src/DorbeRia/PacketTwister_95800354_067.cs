@@ -40,12 +40,12 @@ namespace DorbeRia {
 				if(_fn02 > 0) {
 					data[6] |= (byte)(8);
 				} else {
-					data[6] &= (byte)(Convert.ToUInt32(-9));
+					data[6] &= unchecked((byte)-9);
 				}
 				if(_fn03 > 0) {
 					data[6] |= (byte)(128);
 				} else {
-					data[6] &= (byte)(Convert.ToUInt32(-129));
+					data[6] &= unchecked((byte)-129);
 				}
 				var _vr9870 = (byte)(data[4]);
 				data[4] = data[7];
@@ -57,12 +57,12 @@ namespace DorbeRia {
 				if(_fn04 > 0) {
 					data[0] |= (byte)(2);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-3));
+					data[0] &= unchecked((byte)-3);
 				}
 				if(_fn05 > 0) {
 					data[0] |= (byte)(128);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-129));
+					data[0] &= unchecked((byte)-129);
 				}
 				data[3] ^= (byte)(78);
 			} else if(length < 32) {
@@ -85,24 +85,24 @@ namespace DorbeRia {
 				if(_fn07 > 0) {
 					data[26] |= (byte)(8);
 				} else {
-					data[26] &= (byte)(Convert.ToUInt32(-9));
+					data[26] &= unchecked((byte)-9);
 				}
 				if(_fn08 > 0) {
 					data[26] |= (byte)(128);
 				} else {
-					data[26] &= (byte)(Convert.ToUInt32(-129));
+					data[26] &= unchecked((byte)-129);
 				}
 				byte _fn09 = (byte)(((uint)(data[24]) >> 5) & 1);
 				byte _fn0A = (byte)(((uint)(data[24]) >> 4) & 1);
 				if(_fn09 > 0) {
 					data[24] |= (byte)(16);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-17));
+					data[24] &= unchecked((byte)-17);
 				}
 				if(_fn0A > 0) {
 					data[24] |= (byte)(32);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-33));
+					data[24] &= unchecked((byte)-33);
 				}
 				data[0] ^= (byte)(15);
 				var _vr8937 = (byte)(data[22]);
@@ -113,48 +113,48 @@ namespace DorbeRia {
 				if(_fn0B > 0) {
 					data[29] |= (byte)(4);
 				} else {
-					data[29] &= (byte)(Convert.ToUInt32(-5));
+					data[29] &= unchecked((byte)-5);
 				}
 				if(_fn0C > 0) {
 					data[29] |= (byte)(128);
 				} else {
-					data[29] &= (byte)(Convert.ToUInt32(-129));
+					data[29] &= unchecked((byte)-129);
 				}
 				byte _fn0D = (byte)(((uint)(data[27]) >> 5) & 1);
 				byte _fn0E = (byte)(((uint)(data[27]) >> 2) & 1);
 				if(_fn0D > 0) {
 					data[27] |= (byte)(4);
 				} else {
-					data[27] &= (byte)(Convert.ToUInt32(-5));
+					data[27] &= unchecked((byte)-5);
 				}
 				if(_fn0E > 0) {
 					data[27] |= (byte)(32);
 				} else {
-					data[27] &= (byte)(Convert.ToUInt32(-33));
+					data[27] &= unchecked((byte)-33);
 				}
 				byte _fn0F = (byte)(((uint)(data[16]) >> 4) & 1);
 				byte _fn10 = (byte)(((uint)(data[16]) >> 4) & 1);
 				if(_fn0F > 0) {
 					data[16] |= (byte)(16);
 				} else {
-					data[16] &= (byte)(Convert.ToUInt32(-17));
+					data[16] &= unchecked((byte)-17);
 				}
 				if(_fn10 > 0) {
 					data[16] |= (byte)(16);
 				} else {
-					data[16] &= (byte)(Convert.ToUInt32(-17));
+					data[16] &= unchecked((byte)-17);
 				}
 				byte _fn11 = (byte)(((uint)(data[24]) >> 5) & 1);
 				byte _fn12 = (byte)(((uint)(data[24]) >> 7) & 1);
 				if(_fn11 > 0) {
 					data[24] |= (byte)(128);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-129));
+					data[24] &= unchecked((byte)-129);
 				}
 				if(_fn12 > 0) {
 					data[24] |= (byte)(32);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-33));
+					data[24] &= unchecked((byte)-33);
 				}
 				data[7] ^= (byte)(239);
 				// Rotates data[4] left by 2. 0x81 becomes 0x06, and Correct's right rotation by 2
@@ -199,12 +199,12 @@ namespace DorbeRia {
 				if(_fn15 > 0) {
 					data[0] |= (byte)(2);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-3));
+					data[0] &= unchecked((byte)-3);
 				}
 				if(_fn16 > 0) {
 					data[0] |= (byte)(128);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-129));
+					data[0] &= unchecked((byte)-129);
 				}
 				var _vr7211 = (byte)(data[4]);
 				data[4] = data[7];
@@ -214,12 +214,12 @@ namespace DorbeRia {
 				if(_fn17 > 0) {
 					data[6] |= (byte)(8);
 				} else {
-					data[6] &= (byte)(Convert.ToUInt32(-9));
+					data[6] &= unchecked((byte)-9);
 				}
 				if(_fn18 > 0) {
 					data[6] |= (byte)(128);
 				} else {
-					data[6] &= (byte)(Convert.ToUInt32(-129));
+					data[6] &= unchecked((byte)-129);
 				}
 				// The nibble rotation comes last here because Twist applied it first.
 				var _fn19 = (byte)((uint)(data[0] >> 4) & 0xFF);
@@ -252,48 +252,48 @@ namespace DorbeRia {
 				if(_fn1C > 0) {
 					data[24] |= (byte)(128);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-129));
+					data[24] &= unchecked((byte)-129);
 				}
 				if(_fn1D > 0) {
 					data[24] |= (byte)(32);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-33));
+					data[24] &= unchecked((byte)-33);
 				}
 				byte _fn1E = (byte)(((uint)(data[16]) >> 4) & 1);
 				byte _fn1F = (byte)(((uint)(data[16]) >> 4) & 1);
 				if(_fn1E > 0) {
 					data[16] |= (byte)(16);
 				} else {
-					data[16] &= (byte)(Convert.ToUInt32(-17));
+					data[16] &= unchecked((byte)-17);
 				}
 				if(_fn1F > 0) {
 					data[16] |= (byte)(16);
 				} else {
-					data[16] &= (byte)(Convert.ToUInt32(-17));
+					data[16] &= unchecked((byte)-17);
 				}
 				byte _fn20 = (byte)(((uint)(data[27]) >> 5) & 1);
 				byte _fn21 = (byte)(((uint)(data[27]) >> 2) & 1);
 				if(_fn20 > 0) {
 					data[27] |= (byte)(4);
 				} else {
-					data[27] &= (byte)(Convert.ToUInt32(-5));
+					data[27] &= unchecked((byte)-5);
 				}
 				if(_fn21 > 0) {
 					data[27] |= (byte)(32);
 				} else {
-					data[27] &= (byte)(Convert.ToUInt32(-33));
+					data[27] &= unchecked((byte)-33);
 				}
 				byte _fn22 = (byte)(((uint)(data[29]) >> 7) & 1);
 				byte _fn23 = (byte)(((uint)(data[29]) >> 2) & 1);
 				if(_fn22 > 0) {
 					data[29] |= (byte)(4);
 				} else {
-					data[29] &= (byte)(Convert.ToUInt32(-5));
+					data[29] &= unchecked((byte)-5);
 				}
 				if(_fn23 > 0) {
 					data[29] |= (byte)(128);
 				} else {
-					data[29] &= (byte)(Convert.ToUInt32(-129));
+					data[29] &= unchecked((byte)-129);
 				}
 				var _vr6507 = (byte)(data[22]);
 				data[22] = data[21];
@@ -306,24 +306,24 @@ namespace DorbeRia {
 				if(_fn24 > 0) {
 					data[24] |= (byte)(16);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-17));
+					data[24] &= unchecked((byte)-17);
 				}
 				if(_fn25 > 0) {
 					data[24] |= (byte)(32);
 				} else {
-					data[24] &= (byte)(Convert.ToUInt32(-33));
+					data[24] &= unchecked((byte)-33);
 				}
 				byte _fn26 = (byte)(((uint)(data[26]) >> 7) & 1);
 				byte _fn27 = (byte)(((uint)(data[26]) >> 3) & 1);
 				if(_fn26 > 0) {
 					data[26] |= (byte)(8);
 				} else {
-					data[26] &= (byte)(Convert.ToUInt32(-9));
+					data[26] &= unchecked((byte)-9);
 				}
 				if(_fn27 > 0) {
 					data[26] |= (byte)(128);
 				} else {
-					data[26] &= (byte)(Convert.ToUInt32(-129));
+					data[26] &= unchecked((byte)-129);
 				}
 			}
 		}

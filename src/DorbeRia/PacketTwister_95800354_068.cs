@@ -17,24 +17,24 @@ namespace DorbeRia {
 				if(_fn28 > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 				if(_fn29 > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 				byte _fn2A = (byte)(((uint)(data[0]) >> 6) & 1);
 				byte _fn2B = (byte)(((uint)(data[0]) >> 6) & 1);
 				if(_fn2A > 0) {
 					data[0] |= (byte)(64);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-65));
+					data[0] &= unchecked((byte)-65);
 				}
 				if(_fn2B > 0) {
 					data[0] |= (byte)(64);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-65));
+					data[0] &= unchecked((byte)-65);
 				}
 				// Swaps bits 1 and 7 of data[3]. This happens before the XOR with 95 and the swap
 				// with data[1], so Correct undoes it after both.
@@ -43,12 +43,12 @@ namespace DorbeRia {
 				if(_fn2C > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 				if(_fn2D > 0) {
 					data[3] |= (byte)(2);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-3));
+					data[3] &= unchecked((byte)-3);
 				}
 				// Rotates data[0] left by 3 and then XORs it with 31. Correct removes the XOR
 				// first and then rotates left by 5, which equals right by 3. For example, 0x01
@@ -64,24 +64,24 @@ namespace DorbeRia {
 				if(_fn2F > 0) {
 					data[1] |= (byte)(4);
 				} else {
-					data[1] &= (byte)(Convert.ToUInt32(-5));
+					data[1] &= unchecked((byte)-5);
 				}
 				if(_fn30 > 0) {
 					data[1] |= (byte)(64);
 				} else {
-					data[1] &= (byte)(Convert.ToUInt32(-65));
+					data[1] &= unchecked((byte)-65);
 				}
 				byte _fn31 = (byte)(((uint)(data[2]) >> 1) & 1);
 				byte _fn32 = (byte)(((uint)(data[2]) >> 5) & 1);
 				if(_fn31 > 0) {
 					data[2] |= (byte)(32);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-33));
+					data[2] &= unchecked((byte)-33);
 				}
 				if(_fn32 > 0) {
 					data[2] |= (byte)(2);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-3));
+					data[2] &= unchecked((byte)-3);
 				}
 				// Rotates data[2] left by 2 after swapping its bits 1 and 5. Correct must rotate
 				// right by 2 before swapping the bits back.
@@ -112,12 +112,12 @@ namespace DorbeRia {
 				if(_fn36 > 0) {
 					data[2] |= (byte)(4);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-5));
+					data[2] &= unchecked((byte)-5);
 				}
 				if(_fn37 > 0) {
 					data[2] |= (byte)(2);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-3));
+					data[2] &= unchecked((byte)-3);
 				}
 				// data[4] is rotated left by 4 and then by 2, 6 in all. 0x01 becomes 0x40. Correct
 				// rotates right by 2 and then by 4 to get back 0x01.
@@ -135,12 +135,12 @@ namespace DorbeRia {
 				if(_fn3A > 0) {
 					data[14] |= (byte)(8);
 				} else {
-					data[14] &= (byte)(Convert.ToUInt32(-9));
+					data[14] &= unchecked((byte)-9);
 				}
 				if(_fn3B > 0) {
 					data[14] |= (byte)(128);
 				} else {
-					data[14] &= (byte)(Convert.ToUInt32(-129));
+					data[14] &= unchecked((byte)-129);
 				}
 				data[4] ^= (byte)(197);
 				data[6] ^= (byte)(0x94);
@@ -163,12 +163,12 @@ namespace DorbeRia {
 				if(_fn3D > 0) {
 					data[15] |= (byte)(8);
 				} else {
-					data[15] &= (byte)(Convert.ToUInt32(-9));
+					data[15] &= unchecked((byte)-9);
 				}
 				if(_fn3E > 0) {
 					data[15] |= (byte)(4);
 				} else {
-					data[15] &= (byte)(Convert.ToUInt32(-5));
+					data[15] &= unchecked((byte)-5);
 				}
 				// The exchange of data[16] and data[27] is its own inverse. The rotation of
 				// data[20] is undone by rotating the other way: left 3 here, left 5 in Correct.
@@ -208,24 +208,24 @@ namespace DorbeRia {
 				if(_fn42 > 0) {
 					data[2] |= (byte)(32);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-33));
+					data[2] &= unchecked((byte)-33);
 				}
 				if(_fn43 > 0) {
 					data[2] |= (byte)(2);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-3));
+					data[2] &= unchecked((byte)-3);
 				}
 				byte _fn44 = (byte)(((uint)(data[1]) >> 6) & 1);
 				byte _fn45 = (byte)(((uint)(data[1]) >> 2) & 1);
 				if(_fn44 > 0) {
 					data[1] |= (byte)(4);
 				} else {
-					data[1] &= (byte)(Convert.ToUInt32(-5));
+					data[1] &= unchecked((byte)-5);
 				}
 				if(_fn45 > 0) {
 					data[1] |= (byte)(64);
 				} else {
-					data[1] &= (byte)(Convert.ToUInt32(-65));
+					data[1] &= unchecked((byte)-65);
 				}
 				// The XOR masks are removed before data[0] is rotated left by 5, which equals
 				// right by 3. This mirrors Twist, where the rotation preceded the XOR.
@@ -239,36 +239,36 @@ namespace DorbeRia {
 				if(_fn47 > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 				if(_fn48 > 0) {
 					data[3] |= (byte)(2);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-3));
+					data[3] &= unchecked((byte)-3);
 				}
 				byte _fn49 = (byte)(((uint)(data[0]) >> 6) & 1);
 				byte _fn4A = (byte)(((uint)(data[0]) >> 6) & 1);
 				if(_fn49 > 0) {
 					data[0] |= (byte)(64);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-65));
+					data[0] &= unchecked((byte)-65);
 				}
 				if(_fn4A > 0) {
 					data[0] |= (byte)(64);
 				} else {
-					data[0] &= (byte)(Convert.ToUInt32(-65));
+					data[0] &= unchecked((byte)-65);
 				}
 				byte _fn4B = (byte)(((uint)(data[3]) >> 7) & 1);
 				byte _fn4C = (byte)(((uint)(data[3]) >> 7) & 1);
 				if(_fn4B > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 				if(_fn4C > 0) {
 					data[3] |= (byte)(128);
 				} else {
-					data[3] &= (byte)(Convert.ToUInt32(-129));
+					data[3] &= unchecked((byte)-129);
 				}
 			} else if(length < 16) {
 				// Rotates right by 2 and then by 4, reversing Twist's left rotations of 4 and 2 on
@@ -284,12 +284,12 @@ namespace DorbeRia {
 				if(_fn4F > 0) {
 					data[2] |= (byte)(4);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-5));
+					data[2] &= unchecked((byte)-5);
 				}
 				if(_fn50 > 0) {
 					data[2] |= (byte)(2);
 				} else {
-					data[2] &= (byte)(Convert.ToUInt32(-3));
+					data[2] &= unchecked((byte)-3);
 				}
 				var _fn51 = (byte)((uint)(data[5] >> 4) & 0xFF);
 				data[5] = (byte)(((uint)(data[5] << 4)) & 0xFF);
@@ -323,12 +323,12 @@ namespace DorbeRia {
 				if(_fn54 > 0) {
 					data[14] |= (byte)(8);
 				} else {
-					data[14] &= (byte)(Convert.ToUInt32(-9));
+					data[14] &= unchecked((byte)-9);
 				}
 				if(_fn55 > 0) {
 					data[14] |= (byte)(128);
 				} else {
-					data[14] &= (byte)(Convert.ToUInt32(-129));
+					data[14] &= unchecked((byte)-129);
 				}
 			} else {
 				// Rotates data[0] left by 2 to reverse Twist's right rotation by 2. This was
@@ -348,12 +348,12 @@ namespace DorbeRia {
 				if(_fn58 > 0) {
 					data[15] |= (byte)(8);
 				} else {
-					data[15] &= (byte)(Convert.ToUInt32(-9));
+					data[15] &= unchecked((byte)-9);
 				}
 				if(_fn59 > 0) {
 					data[15] |= (byte)(4);
 				} else {
-					data[15] &= (byte)(Convert.ToUInt32(-5));
+					data[15] &= unchecked((byte)-5);
 				}
 			}
 		}

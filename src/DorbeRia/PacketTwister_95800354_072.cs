@@ -83,7 +83,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[0] &= (byte)System.Convert.ToUInt32(-129);
+								data[0] &= unchecked((byte)-129);
 							}
 							bool flag6 = b10 > 0;
 							if (flag6)
@@ -92,7 +92,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[0] &= (byte)System.Convert.ToUInt32(-3);
+								data[0] &= unchecked((byte)-3);
 							}
 							data[9] ^= 81;
 							data[6] ^= 32;
@@ -128,7 +128,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-17);
+								data[4] &= unchecked((byte)-17);
 							}
 							bool flag8 = b15 > 0;
 							if (flag8)
@@ -137,7 +137,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-9);
+								data[4] &= unchecked((byte)-9);
 							}
 							byte b16 = (byte)((int)data[16] >> 2 & 1);
 							byte b17 = (byte)((int)data[16] >> 3 & 1);
@@ -148,7 +148,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[16] &= (byte)System.Convert.ToUInt32(-9);
+								data[16] &= unchecked((byte)-9);
 							}
 							bool flag10 = b17 > 0;
 							if (flag10)
@@ -157,7 +157,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[16] &= (byte)System.Convert.ToUInt32(-5);
+								data[16] &= unchecked((byte)-5);
 							}
 							byte b18 = (byte)((int)data[0] >> 4 & 255);
 							data[0] = (byte)((int)data[0] << 4 & 255);
@@ -236,7 +236,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[0] &= (byte)System.Convert.ToUInt32(-129);
+								data[0] &= unchecked((byte)-129);
 							}
 							bool flag6 = b11 > 0;
 							if (flag6)
@@ -245,7 +245,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[0] &= (byte)System.Convert.ToUInt32(-3);
+								data[0] &= unchecked((byte)-3);
 							}
 							data[8] ^= 200;
 							byte b12 = data[4];
@@ -269,7 +269,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[16] &= (byte)System.Convert.ToUInt32(-9);
+								data[16] &= unchecked((byte)-9);
 							}
 							bool flag8 = b15 > 0;
 							if (flag8)
@@ -278,7 +278,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[16] &= (byte)System.Convert.ToUInt32(-5);
+								data[16] &= unchecked((byte)-5);
 							}
 							byte b16 = (byte)((int)data[4] >> 3 & 1);
 							byte b17 = (byte)((int)data[4] >> 4 & 1);
@@ -289,7 +289,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-17);
+								data[4] &= unchecked((byte)-17);
 							}
 							bool flag10 = b17 > 0;
 							if (flag10)
@@ -298,7 +298,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-9);
+								data[4] &= unchecked((byte)-9);
 							}
 							data[28] ^= 82;
 							data[19] ^= 240;

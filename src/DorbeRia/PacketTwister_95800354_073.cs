@@ -42,7 +42,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)System.Convert.ToUInt32(-129);
+						data[2] &= unchecked((byte)-129);
 					}
 					bool flag4 = b3 > 0;
 					if (flag4)
@@ -51,7 +51,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)System.Convert.ToUInt32(-9);
+						data[2] &= unchecked((byte)-9);
 					}
 					// Rotates byte 3 left by 2, so Correct rotates it right by 2 before the 0/3
 					// swap is undone.
@@ -86,7 +86,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-65);
+							data[5] &= unchecked((byte)-65);
 						}
 						bool flag7 = b9 > 0;
 						if (flag7)
@@ -95,7 +95,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-3);
+							data[5] &= unchecked((byte)-3);
 						}
 						byte b10 = (byte)((int)data[2] >> 1 & 1);
 						byte b11 = (byte)((int)data[2] >> 1 & 1);
@@ -106,7 +106,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[2] &= (byte)System.Convert.ToUInt32(-3);
+							data[2] &= unchecked((byte)-3);
 						}
 						bool flag9 = b11 > 0;
 						if (flag9)
@@ -115,7 +115,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[2] &= (byte)System.Convert.ToUInt32(-3);
+							data[2] &= unchecked((byte)-3);
 						}
 						byte b12 = (byte)((int)data[5] >> 7 & 1);
 						byte b13 = (byte)((int)data[5] >> 7 & 1);
@@ -126,7 +126,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-129);
+							data[5] &= unchecked((byte)-129);
 						}
 						bool flag11 = b13 > 0;
 						if (flag11)
@@ -135,7 +135,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-129);
+							data[5] &= unchecked((byte)-129);
 						}
 						// Rotates byte 5 right by 2: 0x81 becomes 0x60. Because this is the final
 						// step, Correct begins with a left rotation by 2.
@@ -183,7 +183,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[21] &= (byte)System.Convert.ToUInt32(-5);
+								data[21] &= unchecked((byte)-5);
 							}
 							bool flag14 = b20 > 0;
 							if (flag14)
@@ -192,7 +192,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[21] &= (byte)System.Convert.ToUInt32(-129);
+								data[21] &= unchecked((byte)-129);
 							}
 							byte b21 = (byte)((int)data[24] >> 3 & 1);
 							byte b22 = (byte)((int)data[24] >> 6 & 1);
@@ -203,7 +203,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[24] &= (byte)System.Convert.ToUInt32(-65);
+								data[24] &= unchecked((byte)-65);
 							}
 							bool flag16 = b22 > 0;
 							if (flag16)
@@ -212,7 +212,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[24] &= (byte)System.Convert.ToUInt32(-9);
+								data[24] &= unchecked((byte)-9);
 							}
 							byte b23 = (byte)((int)data[5] >> 2 & 1);
 							byte b24 = (byte)((int)data[5] >> 6 & 1);
@@ -223,7 +223,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[5] &= (byte)System.Convert.ToUInt32(-65);
+								data[5] &= unchecked((byte)-65);
 							}
 							bool flag18 = b24 > 0;
 							if (flag18)
@@ -232,7 +232,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[5] &= (byte)System.Convert.ToUInt32(-5);
+								data[5] &= unchecked((byte)-5);
 							}
 						}
 					}
@@ -275,7 +275,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)System.Convert.ToUInt32(-129);
+						data[2] &= unchecked((byte)-129);
 					}
 					bool flag4 = b6 > 0;
 					if (flag4)
@@ -284,7 +284,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)System.Convert.ToUInt32(-9);
+						data[2] &= unchecked((byte)-9);
 					}
 					// The XOR must be undone before the rotation, because in Twist the rotation
 					// came first.
@@ -316,7 +316,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-129);
+							data[5] &= unchecked((byte)-129);
 						}
 						bool flag7 = b10 > 0;
 						if (flag7)
@@ -325,7 +325,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-129);
+							data[5] &= unchecked((byte)-129);
 						}
 						byte b11 = (byte)((int)data[2] >> 1 & 1);
 						byte b12 = (byte)((int)data[2] >> 1 & 1);
@@ -336,7 +336,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[2] &= (byte)System.Convert.ToUInt32(-3);
+							data[2] &= unchecked((byte)-3);
 						}
 						bool flag9 = b12 > 0;
 						if (flag9)
@@ -345,7 +345,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[2] &= (byte)System.Convert.ToUInt32(-3);
+							data[2] &= unchecked((byte)-3);
 						}
 						byte b13 = (byte)((int)data[5] >> 1 & 1);
 						byte b14 = (byte)((int)data[5] >> 6 & 1);
@@ -356,7 +356,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-65);
+							data[5] &= unchecked((byte)-65);
 						}
 						bool flag11 = b14 > 0;
 						if (flag11)
@@ -365,7 +365,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[5] &= (byte)System.Convert.ToUInt32(-3);
+							data[5] &= unchecked((byte)-3);
 						}
 					}
 					else
@@ -397,7 +397,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[5] &= (byte)System.Convert.ToUInt32(-65);
+								data[5] &= unchecked((byte)-65);
 							}
 							bool flag14 = b19 > 0;
 							if (flag14)
@@ -406,7 +406,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[5] &= (byte)System.Convert.ToUInt32(-5);
+								data[5] &= unchecked((byte)-5);
 							}
 							byte b20 = (byte)((int)data[24] >> 3 & 1);
 							byte b21 = (byte)((int)data[24] >> 6 & 1);
@@ -417,7 +417,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[24] &= (byte)System.Convert.ToUInt32(-65);
+								data[24] &= unchecked((byte)-65);
 							}
 							bool flag16 = b21 > 0;
 							if (flag16)
@@ -426,7 +426,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[24] &= (byte)System.Convert.ToUInt32(-9);
+								data[24] &= unchecked((byte)-9);
 							}
 							byte b22 = (byte)((int)data[21] >> 7 & 1);
 							byte b23 = (byte)((int)data[21] >> 2 & 1);
@@ -437,7 +437,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[21] &= (byte)System.Convert.ToUInt32(-5);
+								data[21] &= unchecked((byte)-5);
 							}
 							bool flag18 = b23 > 0;
 							if (flag18)
@@ -446,7 +446,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[21] &= (byte)System.Convert.ToUInt32(-129);
+								data[21] &= unchecked((byte)-129);
 							}
 							// A left shift by 7 combined with a right shift by 1 is a right
 							// rotation by 1, undoing Twist's left rotation of byte 8.

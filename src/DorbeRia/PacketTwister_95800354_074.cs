@@ -44,7 +44,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-5);
+						data[3] &= unchecked((byte)-5);
 					}
 					bool flag4 = b4 > 0;
 					if (flag4)
@@ -53,7 +53,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-65);
+						data[3] &= unchecked((byte)-65);
 					}
 					byte b5 = (byte)((int)data[3] >> 5 & 1);
 					byte b6 = (byte)((int)data[3] >> 1 & 1);
@@ -64,7 +64,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-3);
+						data[3] &= unchecked((byte)-3);
 					}
 					bool flag6 = b6 > 0;
 					if (flag6)
@@ -73,7 +73,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-33);
+						data[3] &= unchecked((byte)-33);
 					}
 					// Index 0 is XORed before it is swapped with index 2. Correct swaps back first
 					// and then XORs index 0, so the mask lands on the same value.
@@ -114,7 +114,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)System.Convert.ToUInt32(-17);
+							data[4] &= unchecked((byte)-17);
 						}
 						bool flag9 = b13 > 0;
 						if (flag9)
@@ -123,7 +123,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)System.Convert.ToUInt32(-129);
+							data[4] &= unchecked((byte)-129);
 						}
 						// Exchanges bits 3 and 1 of the current byte 0. Correct applies it only
 						// after undoing the later 0/7 swap.
@@ -136,7 +136,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[0] &= (byte)System.Convert.ToUInt32(-3);
+							data[0] &= unchecked((byte)-3);
 						}
 						bool flag11 = b15 > 0;
 						if (flag11)
@@ -145,7 +145,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[0] &= (byte)System.Convert.ToUInt32(-9);
+							data[0] &= unchecked((byte)-9);
 						}
 						byte b16 = data[0];
 						data[0] = data[7];
@@ -194,7 +194,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)System.Convert.ToUInt32(-5);
+								data[13] &= unchecked((byte)-5);
 							}
 							bool flag14 = b23 > 0;
 							if (flag14)
@@ -203,7 +203,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)System.Convert.ToUInt32(-17);
+								data[13] &= unchecked((byte)-17);
 							}
 							// Exchanges bits 6 and 5 of byte 4. This is self-inverse and touches
 							// no other index.
@@ -216,7 +216,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-33);
+								data[4] &= unchecked((byte)-33);
 							}
 							bool flag16 = b25 > 0;
 							if (flag16)
@@ -225,7 +225,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-65);
+								data[4] &= unchecked((byte)-65);
 							}
 							// Rotates byte 11 right by 2. Correct rotates it left by 2.
 							byte b26 = (byte)((int)data[11] >> 2 & 255);
@@ -268,7 +268,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-3);
+						data[3] &= unchecked((byte)-3);
 					}
 					bool flag4 = b3 > 0;
 					if (flag4)
@@ -277,7 +277,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-33);
+						data[3] &= unchecked((byte)-33);
 					}
 					byte b4 = (byte)((int)data[3] >> 6 & 1);
 					byte b5 = (byte)((int)data[3] >> 2 & 1);
@@ -288,7 +288,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-5);
+						data[3] &= unchecked((byte)-5);
 					}
 					bool flag6 = b5 > 0;
 					if (flag6)
@@ -297,7 +297,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)System.Convert.ToUInt32(-65);
+						data[3] &= unchecked((byte)-65);
 					}
 					// This swap is undone only after the bit exchanges on index 3, because in
 					// Twist the exchanges came after the swap.
@@ -331,7 +331,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[0] &= (byte)System.Convert.ToUInt32(-3);
+							data[0] &= unchecked((byte)-3);
 						}
 						bool flag9 = b11 > 0;
 						if (flag9)
@@ -340,7 +340,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[0] &= (byte)System.Convert.ToUInt32(-9);
+							data[0] &= unchecked((byte)-9);
 						}
 						byte b12 = (byte)((int)data[4] >> 7 & 1);
 						byte b13 = (byte)((int)data[4] >> 4 & 1);
@@ -351,7 +351,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)System.Convert.ToUInt32(-17);
+							data[4] &= unchecked((byte)-17);
 						}
 						bool flag11 = b13 > 0;
 						if (flag11)
@@ -360,7 +360,7 @@ namespace DorbeRia
 						}
 						else
 						{
-							data[4] &= (byte)System.Convert.ToUInt32(-129);
+							data[4] &= unchecked((byte)-129);
 						}
 						byte b14 = data[7];
 						data[7] = data[7];
@@ -415,7 +415,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-33);
+								data[4] &= unchecked((byte)-33);
 							}
 							bool flag14 = b24 > 0;
 							if (flag14)
@@ -424,7 +424,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[4] &= (byte)System.Convert.ToUInt32(-65);
+								data[4] &= unchecked((byte)-65);
 							}
 							byte b25 = (byte)((int)data[13] >> 4 & 1);
 							byte b26 = (byte)((int)data[13] >> 2 & 1);
@@ -435,7 +435,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)System.Convert.ToUInt32(-5);
+								data[13] &= unchecked((byte)-5);
 							}
 							bool flag16 = b26 > 0;
 							if (flag16)
@@ -444,7 +444,7 @@ namespace DorbeRia
 							}
 							else
 							{
-								data[13] &= (byte)System.Convert.ToUInt32(-17);
+								data[13] &= unchecked((byte)-17);
 							}
 							byte b27 = (byte)((int)data[5] >> 1 & 255);
 							data[5] = (byte)((int)data[5] << 7 & 255);

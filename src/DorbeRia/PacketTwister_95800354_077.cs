@@ -40,21 +40,21 @@ namespace DorbeRia
                 if (b1 > 0)
                     data[0] |= 1 << 7;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[0] &= unchecked((byte)~(1 << 7));
                 if (b7 > 0)
                     data[0] |= 1 << 1;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[0] &= unchecked((byte)~(1 << 1));
                 byte b6 = (byte)(data[0] >> 6 & 1);
                 byte b62 = (byte)(data[0] >> 6 & 1);
                 if (b6 > 0)
                     data[0] |= 1 << 6;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[0] &= unchecked((byte)~(1 << 6));
                 if (b62 > 0)
                     data[0] |= 1 << 6;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[0] &= unchecked((byte)~(1 << 6));
                 // Rotate left by 4, which swaps the nibbles. The compound shift on a byte keeps
                 // only the low 8 bits, so the high bits are saved first and ORed back in. For
                 // example, 0xA5 becomes 0x5A.
@@ -71,11 +71,11 @@ namespace DorbeRia
                 if (b5 > 0)
                     data[1] |= 1 << 1;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[1] &= unchecked((byte)~(1 << 1));
                 if (b12 > 0)
                     data[1] |= 1 << 5;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[1] &= unchecked((byte)~(1 << 5));
                 // This swap runs before data[2] is rotated and swapped into slot 0. Reordering the
                 // two swaps changes which original byte ends up where.
                 byte b8 = data[3];
@@ -112,11 +112,11 @@ namespace DorbeRia
                 if (b6 > 0)
                     data[0] |= 1 << 5;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[0] &= unchecked((byte)~(1 << 5));
                 if (b62 > 0)
                     data[0] |= 1 << 4;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[0] &= unchecked((byte)~(1 << 4));
                 byte b7 = (byte)(data[5] >> 7 & 255);
                 data[5] <<= 1;
                 data[5] = (byte)((data[5] | b7) & 255);
@@ -137,11 +137,11 @@ namespace DorbeRia
                 if (b32 > 0)
                     data[5] |= 1 << 5;
                 else
-                    data[5] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[5] &= unchecked((byte)~(1 << 5));
                 if (b13 > 0)
                     data[5] |= 1 << 7;
                 else
-                    data[5] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[5] &= unchecked((byte)~(1 << 7));
                 byte b52 = (byte)(data[3] >> 6 & 255);
                 data[3] <<= 2;
                 data[3] = (byte)((data[3] | b52) & 255);
@@ -156,11 +156,11 @@ namespace DorbeRia
                 if (b5 > 0)
                     data[15] |= 1 << 5;
                 else
-                    data[15] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[15] &= unchecked((byte)~(1 << 5));
                 if (b6 > 0)
                     data[15] |= 1 << 2;
                 else
-                    data[15] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[15] &= unchecked((byte)~(1 << 2));
                 byte b4 = (byte)(data[14] >> 4 & 255);
                 data[14] <<= 4;
                 data[14] = (byte)((data[14] | b4) & 255);
@@ -181,21 +181,21 @@ namespace DorbeRia
             if (b53 > 0)
                 data[4] |= 1 << 1;
             else
-                data[4] &= (byte)Convert.ToUInt32(~(1 << 1));
+                data[4] &= unchecked((byte)~(1 << 1));
             if (b52c > 0)
                 data[4] |= 1 << 6;
             else
-                data[4] &= (byte)Convert.ToUInt32(~(1 << 6));
+                data[4] &= unchecked((byte)~(1 << 6));
             byte b3 = (byte)(data[22] >> 3 & 1);
             byte b12c = (byte)(data[22] >> 4 & 1);
             if (b3 > 0)
                 data[22] |= 1 << 4;
             else
-                data[22] &= (byte)Convert.ToUInt32(~(1 << 4));
+                data[22] &= unchecked((byte)~(1 << 4));
             if (b12c > 0)
                 data[22] |= 1 << 3;
             else
-                data[22] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[22] &= unchecked((byte)~(1 << 3));
             data[8] ^= (byte)209;
         }
 
@@ -228,11 +228,11 @@ namespace DorbeRia
                 if (b62 > 0)
                     data[1] |= 1 << 1;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[1] &= unchecked((byte)~(1 << 1));
                 if (b7 > 0)
                     data[1] |= 1 << 5;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[1] &= unchecked((byte)~(1 << 5));
                 // Rotate left by 5 undoes Twist's rotate left by 3 on data[3].
                 byte b42 = (byte)(data[3] >> 3 & 255);
                 data[3] <<= 5;
@@ -245,21 +245,21 @@ namespace DorbeRia
                 if (b32b > 0)
                     data[0] |= 1 << 6;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[0] &= unchecked((byte)~(1 << 6));
                 if (b13 > 0)
                     data[0] |= 1 << 6;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[0] &= unchecked((byte)~(1 << 6));
                 byte b52 = (byte)(data[0] >> 1 & 1);
                 byte b9 = (byte)(data[0] >> 7 & 1);
                 if (b52 > 0)
                     data[0] |= 1 << 7;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[0] &= unchecked((byte)~(1 << 7));
                 if (b9 > 0)
                     data[0] |= 1 << 1;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[0] &= unchecked((byte)~(1 << 1));
                 return;
             }
             // Mirror of Twist's 8–15 branch. A rotate left by n is undone by a rotate left by 8 −
@@ -274,11 +274,11 @@ namespace DorbeRia
                 if (b9 > 0)
                     data[5] |= 1 << 5;
                 else
-                    data[5] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[5] &= unchecked((byte)~(1 << 5));
                 if (b10 > 0)
                     data[5] |= 1 << 7;
                 else
-                    data[5] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[5] &= unchecked((byte)~(1 << 7));
                 byte b11 = data[5];
                 data[5] = data[7];
                 data[7] = b11;
@@ -296,11 +296,11 @@ namespace DorbeRia
                 if (b15 > 0)
                     data[0] |= 1 << 5;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[0] &= unchecked((byte)~(1 << 5));
                 if (b16 > 0)
                     data[0] |= 1 << 4;
                 else
-                    data[0] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[0] &= unchecked((byte)~(1 << 4));
                 data[2] ^= (byte)101;
                 byte b17 = data[4];
                 data[4] = data[1];
@@ -324,11 +324,11 @@ namespace DorbeRia
                 if (b9 > 0)
                     data[15] |= 1 << 5;
                 else
-                    data[15] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[15] &= unchecked((byte)~(1 << 5));
                 if (b10 > 0)
                     data[15] |= 1 << 2;
                 else
-                    data[15] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[15] &= unchecked((byte)~(1 << 2));
                 return;
             }
             // The XOR and the bit swaps are self-inverse. Only the two rotations need
@@ -339,21 +339,21 @@ namespace DorbeRia
             if (b3 > 0)
                 data[22] |= 1 << 4;
             else
-                data[22] &= (byte)Convert.ToUInt32(~(1 << 4));
+                data[22] &= unchecked((byte)~(1 << 4));
             if (b19 > 0)
                 data[22] |= 1 << 3;
             else
-                data[22] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[22] &= unchecked((byte)~(1 << 3));
             byte b4c = (byte)(data[4] >> 6 & 1);
             byte b5c = (byte)(data[4] >> 1 & 1);
             if (b4c > 0)
                 data[4] |= 1 << 1;
             else
-                data[4] &= (byte)Convert.ToUInt32(~(1 << 1));
+                data[4] &= unchecked((byte)~(1 << 1));
             if (b5c > 0)
                 data[4] |= 1 << 6;
             else
-                data[4] &= (byte)Convert.ToUInt32(~(1 << 6));
+                data[4] &= unchecked((byte)~(1 << 6));
             byte b20 = (byte)(data[10] >> 1 & 255);
             data[10] <<= 7;
             data[10] = (byte)((data[10] | b20) & 255);

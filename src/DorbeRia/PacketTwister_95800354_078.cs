@@ -41,31 +41,31 @@ namespace DorbeRia
                 if (b7 > 0)
                     data[3] |= 1 << 1;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[3] &= unchecked((byte)~(1 << 1));
                 if (b6 > 0)
                     data[3] |= 1 << 5;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[3] &= unchecked((byte)~(1 << 5));
                 byte b62 = (byte)(data[3] >> 6 & 1);
                 byte b62b = (byte)(data[3] >> 6 & 1);
                 if (b62 > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 if (b62b > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 byte b5 = (byte)(data[3] >> 1 & 1);
                 byte b4 = (byte)(data[3] >> 4 & 1);
                 if (b5 > 0)
                     data[3] |= 1 << 4;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[3] &= unchecked((byte)~(1 << 4));
                 if (b4 > 0)
                     data[3] |= 1 << 1;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[3] &= unchecked((byte)~(1 << 1));
                 // This XOR happens while the byte is still in slot 0. After the swap further down
                 // it lives in slot 2, so Correct XORs with 133 only after swapping back.
                 data[0] ^= (byte)133;
@@ -74,11 +74,11 @@ namespace DorbeRia
                 if (b42 > 0)
                     data[1] |= 1 << 3;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 3));
+                    data[1] &= unchecked((byte)~(1 << 3));
                 if (b8 > 0)
                     data[1] |= 1 << 7;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[1] &= unchecked((byte)~(1 << 7));
                 // This XOR comes before the 4↔6 bit swap on data[2]. Correct undoes the bit swap
                 // first and then XORs with 19; applying the XOR first would flip the wrong bits.
                 data[2] ^= (byte)19;
@@ -87,11 +87,11 @@ namespace DorbeRia
                 if (b32 > 0)
                     data[2] |= 1 << 4;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[2] &= unchecked((byte)~(1 << 4));
                 if (b9 > 0)
                     data[2] |= 1 << 6;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[2] &= unchecked((byte)~(1 << 6));
                 // From here on, the byte scrambled as data[0] is handled in slot 2. The later bit
                 // swap and rotation on data[2] therefore act on that byte.
                 byte b10 = data[0];
@@ -102,21 +102,21 @@ namespace DorbeRia
                 if (b32b > 0)
                     data[3] |= 1 << 7;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[3] &= unchecked((byte)~(1 << 7));
                 if (b13 > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 byte b12 = (byte)(data[2] >> 1 & 1);
                 byte b52 = (byte)(data[2] >> 7 & 1);
                 if (b12 > 0)
                     data[2] |= 1 << 7;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[2] &= unchecked((byte)~(1 << 7));
                 if (b52 > 0)
                     data[2] |= 1 << 1;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[2] &= unchecked((byte)~(1 << 1));
                 // Rotate left by 5. For example, 0x81 becomes 0x30. Correct's first touch on
                 // data[2] is a rotate left by 3, after it restores data[1].
                 byte b52b = (byte)(data[2] >> 3 & 255);
@@ -127,11 +127,11 @@ namespace DorbeRia
                 if (b11 > 0)
                     data[1] |= 1 << 2;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[1] &= unchecked((byte)~(1 << 2));
                 if (b14 > 0)
                     data[1] |= 1 << 4;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[1] &= unchecked((byte)~(1 << 4));
                 return;
             }
             // Chained swaps: 5↔6, then a rotation on the new data[6], then 5↔4, then 2↔7. Correct
@@ -155,11 +155,11 @@ namespace DorbeRia
                 if (b52 > 0)
                     data[1] |= 1 << 6;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[1] &= unchecked((byte)~(1 << 6));
                 if (b32 > 0)
                     data[1] |= 1 << 2;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[1] &= unchecked((byte)~(1 << 2));
                 // XOR 103 hits the byte that came from slot 5 via the earlier swap. Correct XORs
                 // before swapping 4 and 5 back.
                 data[4] ^= (byte)103;
@@ -190,11 +190,11 @@ namespace DorbeRia
             if (b63 > 0)
                 data[10] |= 1 << 2;
             else
-                data[10] &= (byte)Convert.ToUInt32(~(1 << 2));
+                data[10] &= unchecked((byte)~(1 << 2));
             if (b13c > 0)
                 data[10] |= 1 << 7;
             else
-                data[10] &= (byte)Convert.ToUInt32(~(1 << 7));
+                data[10] &= unchecked((byte)~(1 << 7));
             data[8] ^= (byte)34;
             byte b72 = (byte)(data[7] >> 7 & 255);
             data[7] <<= 1;
@@ -209,31 +209,31 @@ namespace DorbeRia
             if (b92 > 0)
                 data[15] |= 1 << 5;
             else
-                data[15] &= (byte)Convert.ToUInt32(~(1 << 5));
+                data[15] &= unchecked((byte)~(1 << 5));
             if (b102 > 0)
                 data[15] |= 1 << 6;
             else
-                data[15] &= (byte)Convert.ToUInt32(~(1 << 6));
+                data[15] &= unchecked((byte)~(1 << 6));
             byte b112 = (byte)(data[26] >> 3 & 1);
             byte b122 = (byte)(data[26] >> 5 & 1);
             if (b112 > 0)
                 data[26] |= 1 << 5;
             else
-                data[26] &= (byte)Convert.ToUInt32(~(1 << 5));
+                data[26] &= unchecked((byte)~(1 << 5));
             if (b122 > 0)
                 data[26] |= 1 << 3;
             else
-                data[26] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[26] &= unchecked((byte)~(1 << 3));
             byte b14c = (byte)(data[31] >> 3 & 1);
             byte b15 = (byte)(data[31] >> 2 & 1);
             if (b14c > 0)
                 data[31] |= 1 << 2;
             else
-                data[31] &= (byte)Convert.ToUInt32(~(1 << 2));
+                data[31] &= unchecked((byte)~(1 << 2));
             if (b15 > 0)
                 data[31] |= 1 << 3;
             else
-                data[31] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[31] &= unchecked((byte)~(1 << 3));
             byte b16 = (byte)(data[16] >> 6 & 255);
             data[16] <<= 2;
             data[16] = (byte)((data[16] | b16) & 255);
@@ -265,11 +265,11 @@ namespace DorbeRia
                 if (b5 > 0)
                     data[1] |= 1 << 2;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[1] &= unchecked((byte)~(1 << 2));
                 if (b6 > 0)
                     data[1] |= 1 << 4;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[1] &= unchecked((byte)~(1 << 4));
                 // Rotate left by 3 undoes Twist's rotate left by 5 on data[2].
                 byte b62 = (byte)(data[2] >> 5 & 255);
                 data[2] <<= 3;
@@ -279,21 +279,21 @@ namespace DorbeRia
                 if (b4 > 0)
                     data[2] |= 1 << 7;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[2] &= unchecked((byte)~(1 << 7));
                 if (b42 > 0)
                     data[2] |= 1 << 1;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[2] &= unchecked((byte)~(1 << 1));
                 byte b7 = (byte)(data[3] >> 6 & 1);
                 byte b8 = (byte)(data[3] >> 7 & 1);
                 if (b7 > 0)
                     data[3] |= 1 << 7;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[3] &= unchecked((byte)~(1 << 7));
                 if (b8 > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 // Swaps slots 0 and 2 back before the XORs, so 19 and 133 hit the same bytes they
                 // hit in Twist.
                 byte b32 = data[0];
@@ -304,43 +304,43 @@ namespace DorbeRia
                 if (b32b > 0)
                     data[2] |= 1 << 4;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[2] &= unchecked((byte)~(1 << 4));
                 if (b9 > 0)
                     data[2] |= 1 << 6;
                 else
-                    data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[2] &= unchecked((byte)~(1 << 6));
                 data[2] ^= (byte)19;
                 byte b10 = (byte)(data[1] >> 7 & 1);
                 byte b13 = (byte)(data[1] >> 3 & 1);
                 if (b10 > 0)
                     data[1] |= 1 << 3;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 3));
+                    data[1] &= unchecked((byte)~(1 << 3));
                 if (b13 > 0)
                     data[1] |= 1 << 7;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 7));
+                    data[1] &= unchecked((byte)~(1 << 7));
                 data[0] ^= (byte)133;
                 byte b12 = (byte)(data[3] >> 1 & 1);
                 byte b52 = (byte)(data[3] >> 4 & 1);
                 if (b12 > 0)
                     data[3] |= 1 << 4;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+                    data[3] &= unchecked((byte)~(1 << 4));
                 if (b52 > 0)
                     data[3] |= 1 << 1;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[3] &= unchecked((byte)~(1 << 1));
                 byte b52b = (byte)(data[3] >> 6 & 1);
                 byte b11 = (byte)(data[3] >> 6 & 1);
                 if (b52b > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 if (b11 > 0)
                     data[3] |= 1 << 6;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[3] &= unchecked((byte)~(1 << 6));
                 // The 1↔5 swap is undone last because Twist applied it first on data[3]. Swapping
                 // this order with the 1↔4 undo scrambles bits 1, 4 and 5.
                 byte b14 = (byte)(data[3] >> 5 & 1);
@@ -348,11 +348,11 @@ namespace DorbeRia
                 if (b14 > 0)
                     data[3] |= 1 << 1;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+                    data[3] &= unchecked((byte)~(1 << 1));
                 if (b15 > 0)
                     data[3] |= 1 << 5;
                 else
-                    data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+                    data[3] &= unchecked((byte)~(1 << 5));
                 // Rotate left by 7 undoes Twist's initial rotate left by 1 on data[2]. For
                 // example, 0x03 goes back to 0x81.
                 byte b16 = (byte)(data[2] >> 1 & 255);
@@ -373,11 +373,11 @@ namespace DorbeRia
                 if (b9 > 0)
                     data[1] |= 1 << 6;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 6));
+                    data[1] &= unchecked((byte)~(1 << 6));
                 if (b10 > 0)
                     data[1] |= 1 << 2;
                 else
-                    data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+                    data[1] &= unchecked((byte)~(1 << 2));
                 byte b17 = data[2];
                 data[2] = data[7];
                 data[7] = b17;
@@ -428,31 +428,31 @@ namespace DorbeRia
             if (b15c > 0)
                 data[31] |= 1 << 2;
             else
-                data[31] &= (byte)Convert.ToUInt32(~(1 << 2));
+                data[31] &= unchecked((byte)~(1 << 2));
             if (b16c > 0)
                 data[31] |= 1 << 3;
             else
-                data[31] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[31] &= unchecked((byte)~(1 << 3));
             byte b17c = (byte)(data[26] >> 3 & 1);
             byte b19 = (byte)(data[26] >> 5 & 1);
             if (b17c > 0)
                 data[26] |= 1 << 5;
             else
-                data[26] &= (byte)Convert.ToUInt32(~(1 << 5));
+                data[26] &= unchecked((byte)~(1 << 5));
             if (b19 > 0)
                 data[26] |= 1 << 3;
             else
-                data[26] &= (byte)Convert.ToUInt32(~(1 << 3));
+                data[26] &= unchecked((byte)~(1 << 3));
             byte b18c = (byte)(data[15] >> 6 & 1);
             byte b110 = (byte)(data[15] >> 5 & 1);
             if (b18c > 0)
                 data[15] |= 1 << 5;
             else
-                data[15] &= (byte)Convert.ToUInt32(~(1 << 5));
+                data[15] &= unchecked((byte)~(1 << 5));
             if (b110 > 0)
                 data[15] |= 1 << 6;
             else
-                data[15] &= (byte)Convert.ToUInt32(~(1 << 6));
+                data[15] &= unchecked((byte)~(1 << 6));
             byte b19b = data[30];
             data[30] = data[13];
             data[13] = b19b;
@@ -466,11 +466,11 @@ namespace DorbeRia
             if (b32c > 0)
                 data[10] |= 1 << 2;
             else
-                data[10] &= (byte)Convert.ToUInt32(~(1 << 2));
+                data[10] &= unchecked((byte)~(1 << 2));
             if (b13b > 0)
                 data[10] |= 1 << 7;
             else
-                data[10] &= (byte)Convert.ToUInt32(~(1 << 7));
+                data[10] &= unchecked((byte)~(1 << 7));
         }
 
     }

@@ -36,7 +36,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-65);
+          data[3] &= unchecked((byte)-65);
         }
         if((int)bitB1 > 0)
         {
@@ -44,7 +44,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-17);
+          data[3] &= unchecked((byte)-17);
         }
         byte temp3 = data[0];
         data[0] = data[0];
@@ -57,7 +57,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-5);
+          data[2] &= unchecked((byte)-5);
         }
         if((int)bitB2 > 0)
         {
@@ -65,7 +65,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-129);
+          data[2] &= unchecked((byte)-129);
         }
         byte carry1 = (byte)((int)data[3] >> 3 & 255);
         data[3] = (byte)((int)data[3] << 5 & 255);
@@ -83,7 +83,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-3);
+          data[2] &= unchecked((byte)-3);
         }
         if((int)bitB3 > 0)
         {
@@ -91,7 +91,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-3);
+          data[2] &= unchecked((byte)-3);
         }
       }
       else if(length < 16)
@@ -104,7 +104,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-17);
+          data[1] &= unchecked((byte)-17);
         }
         if((int)bitB1 > 0)
         {
@@ -112,7 +112,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-3);
+          data[1] &= unchecked((byte)-3);
         }
         data[3] = (byte)((int)data[3] ^ 200);
         data[6] = (byte)((int)data[6] ^ 218);
@@ -124,7 +124,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         if((int)bitB2 > 0)
         {
@@ -132,7 +132,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-5);
+          data[0] &= unchecked((byte)-5);
         }
         byte carry1 = (byte)((int)data[0] >> 6 & 255);
         data[0] = (byte)((int)data[0] << 2 & 255);
@@ -149,7 +149,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-65);
+          data[8] &= unchecked((byte)-65);
         }
         if((int)bitB1 > 0)
         {
@@ -157,7 +157,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-3);
+          data[8] &= unchecked((byte)-3);
         }
         byte bitA2 = (byte)((int)data[7] >> 3 & 1);
         byte bitB2 = (byte)((int)data[7] >> 6 & 1);
@@ -167,7 +167,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-65);
+          data[7] &= unchecked((byte)-65);
         }
         if((int)bitB2 > 0)
         {
@@ -175,7 +175,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-9);
+          data[7] &= unchecked((byte)-9);
         }
         byte bitA3 = (byte)((int)data[12] >> 3 & 1);
         byte bitB3 = (byte)((int)data[12] >> 2 & 1);
@@ -185,7 +185,7 @@ namespace DorbeRia
         }
         else
         {
-          data[12] &= (byte)Convert.ToUInt32(-5);
+          data[12] &= unchecked((byte)-5);
         }
         if((int)bitB3 > 0)
         {
@@ -193,7 +193,7 @@ namespace DorbeRia
         }
         else
         {
-          data[12] &= (byte)Convert.ToUInt32(-9);
+          data[12] &= unchecked((byte)-9);
         }
         byte carry1 = (byte)((int)data[4] >> 4 & 255);
         data[4] = (byte)((int)data[4] << 4 & 255);
@@ -220,7 +220,7 @@ namespace DorbeRia
         }
         else
         {
-          data[26] &= (byte)Convert.ToUInt32(-129);
+          data[26] &= unchecked((byte)-129);
         }
         if((int)bitB1 > 0)
         {
@@ -228,7 +228,7 @@ namespace DorbeRia
         }
         else
         {
-          data[26] &= (byte)Convert.ToUInt32(-33);
+          data[26] &= unchecked((byte)-33);
         }
       }
     }
@@ -249,7 +249,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-3);
+          data[2] &= unchecked((byte)-3);
         }
         if((int)bitB1 > 0)
         {
@@ -257,7 +257,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-3);
+          data[2] &= unchecked((byte)-3);
         }
         data[2] = (byte)((int)data[2] ^ 23);
         byte temp1 = data[3];
@@ -275,7 +275,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-5);
+          data[2] &= unchecked((byte)-5);
         }
         if((int)bitB2 > 0)
         {
@@ -283,7 +283,7 @@ namespace DorbeRia
         }
         else
         {
-          data[2] &= (byte)Convert.ToUInt32(-129);
+          data[2] &= unchecked((byte)-129);
         }
         byte temp2 = data[0];
         data[0] = data[0];
@@ -296,7 +296,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-65);
+          data[3] &= unchecked((byte)-65);
         }
         if((int)bitB3 > 0)
         {
@@ -304,7 +304,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-17);
+          data[3] &= unchecked((byte)-17);
         }
         byte temp3 = data[3];
         data[3] = data[2];
@@ -329,7 +329,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         if((int)bitB1 > 0)
         {
@@ -337,7 +337,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-5);
+          data[0] &= unchecked((byte)-5);
         }
         data[6] = (byte)((int)data[6] ^ 218);
         data[3] = (byte)((int)data[3] ^ 200);
@@ -349,7 +349,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-17);
+          data[1] &= unchecked((byte)-17);
         }
         if((int)bitB2 > 0)
         {
@@ -357,7 +357,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-3);
+          data[1] &= unchecked((byte)-3);
         }
       }
       else if(length < 32)
@@ -380,7 +380,7 @@ namespace DorbeRia
         }
         else
         {
-          data[12] &= (byte)Convert.ToUInt32(-5);
+          data[12] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -388,7 +388,7 @@ namespace DorbeRia
         }
         else
         {
-          data[12] &= (byte)Convert.ToUInt32(-9);
+          data[12] &= unchecked((byte)-9);
         }
         byte bitA2 = (byte)((int)data[7] >> 3 & 1);
         byte bitB2 = (byte)((int)data[7] >> 6 & 1);
@@ -398,7 +398,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-65);
+          data[7] &= unchecked((byte)-65);
         }
         if((int)bitB2 > 0)
         {
@@ -406,7 +406,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-9);
+          data[7] &= unchecked((byte)-9);
         }
         byte bitA3 = (byte)((int)data[8] >> 1 & 1);
         byte bitB3 = (byte)((int)data[8] >> 6 & 1);
@@ -416,7 +416,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-65);
+          data[8] &= unchecked((byte)-65);
         }
         if((int)bitB3 > 0)
         {
@@ -424,7 +424,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-3);
+          data[8] &= unchecked((byte)-3);
         }
         data[2] = (byte)((int)data[2] ^ 245);
       }
@@ -438,7 +438,7 @@ namespace DorbeRia
         }
         else
         {
-          data[26] &= (byte)Convert.ToUInt32(-129);
+          data[26] &= unchecked((byte)-129);
         }
         if((int)bitB1 > 0)
         {
@@ -446,7 +446,7 @@ namespace DorbeRia
         }
         else
         {
-          data[26] &= (byte)Convert.ToUInt32(-33);
+          data[26] &= unchecked((byte)-33);
         }
         data[12] = (byte)((int)data[12] ^ 181);
         byte temp1 = data[3];

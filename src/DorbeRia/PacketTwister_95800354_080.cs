@@ -27,7 +27,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-5);
+          data[3] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -35,7 +35,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-33);
+          data[3] &= unchecked((byte)-33);
         }
         byte temp1 = data[0];
         data[0] = data[1];
@@ -75,7 +75,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-5);
+          data[5] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -83,7 +83,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-17);
+          data[5] &= unchecked((byte)-17);
         }
         byte temp1 = data[13];
         data[13] = data[13];
@@ -96,7 +96,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-9);
+          data[5] &= unchecked((byte)-9);
         }
         if((int)bitB2 > 0)
         {
@@ -104,7 +104,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-3);
+          data[5] &= unchecked((byte)-3);
         }
         byte bitA3 = (byte)((int)data[0] >> 1 & 1);
         byte bitB3 = (byte)((int)data[0] >> 4 & 1);
@@ -114,7 +114,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-17);
+          data[0] &= unchecked((byte)-17);
         }
         if((int)bitB3 > 0)
         {
@@ -122,7 +122,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         byte bitA4 = (byte)((int)data[14] >> 5 & 1);
         byte bitB4 = (byte)((int)data[14] >> 3 & 1);
@@ -132,7 +132,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-9);
+          data[14] &= unchecked((byte)-9);
         }
         if((int)bitB4 > 0)
         {
@@ -140,7 +140,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-33);
+          data[14] &= unchecked((byte)-33);
         }
         byte temp2 = data[15];
         data[15] = data[5];
@@ -153,7 +153,7 @@ namespace DorbeRia
         }
         else
         {
-          data[11] &= (byte)Convert.ToUInt32(-5);
+          data[11] &= unchecked((byte)-5);
         }
         if((int)bitB5 > 0)
         {
@@ -161,7 +161,7 @@ namespace DorbeRia
         }
         else
         {
-          data[11] &= (byte)Convert.ToUInt32(-65);
+          data[11] &= unchecked((byte)-65);
         }
         byte temp3 = data[15];
         data[15] = data[13];
@@ -184,7 +184,7 @@ namespace DorbeRia
         }
         else
         {
-          data[22] &= (byte)Convert.ToUInt32(-9);
+          data[22] &= unchecked((byte)-9);
         }
         if((int)bitB1 > 0)
         {
@@ -192,7 +192,7 @@ namespace DorbeRia
         }
         else
         {
-          data[22] &= (byte)Convert.ToUInt32(-3);
+          data[22] &= unchecked((byte)-3);
         }
         byte bitA2 = (byte)((int)data[30] >> 2 & 1);
         byte bitB2 = (byte)((int)data[30] >> 2 & 1);
@@ -202,7 +202,7 @@ namespace DorbeRia
         }
         else
         {
-          data[30] &= (byte)Convert.ToUInt32(-5);
+          data[30] &= unchecked((byte)-5);
         }
         if((int)bitB2 > 0)
         {
@@ -210,7 +210,7 @@ namespace DorbeRia
         }
         else
         {
-          data[30] &= (byte)Convert.ToUInt32(-5);
+          data[30] &= unchecked((byte)-5);
         }
         byte temp2 = data[2];
         data[2] = data[15];
@@ -226,7 +226,7 @@ namespace DorbeRia
         }
         else
         {
-          data[20] &= (byte)Convert.ToUInt32(-33);
+          data[20] &= unchecked((byte)-33);
         }
         if((int)bitB3 > 0)
         {
@@ -234,7 +234,7 @@ namespace DorbeRia
         }
         else
         {
-          data[20] &= (byte)Convert.ToUInt32(-33);
+          data[20] &= unchecked((byte)-33);
         }
       }
     }
@@ -272,7 +272,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-5);
+          data[3] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -280,7 +280,7 @@ namespace DorbeRia
         }
         else
         {
-          data[3] &= (byte)Convert.ToUInt32(-33);
+          data[3] &= unchecked((byte)-33);
         }
       }
       else if(length < 16)
@@ -306,7 +306,7 @@ namespace DorbeRia
         }
         else
         {
-          data[11] &= (byte)Convert.ToUInt32(-5);
+          data[11] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -314,7 +314,7 @@ namespace DorbeRia
         }
         else
         {
-          data[11] &= (byte)Convert.ToUInt32(-65);
+          data[11] &= unchecked((byte)-65);
         }
         byte temp2 = data[15];
         data[15] = data[5];
@@ -327,7 +327,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-9);
+          data[14] &= unchecked((byte)-9);
         }
         if((int)bitB2 > 0)
         {
@@ -335,7 +335,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-33);
+          data[14] &= unchecked((byte)-33);
         }
         byte bitA3 = (byte)((int)data[0] >> 1 & 1);
         byte bitB3 = (byte)((int)data[0] >> 4 & 1);
@@ -345,7 +345,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-17);
+          data[0] &= unchecked((byte)-17);
         }
         if((int)bitB3 > 0)
         {
@@ -353,7 +353,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         byte bitA4 = (byte)((int)data[5] >> 1 & 1);
         byte bitB4 = (byte)((int)data[5] >> 3 & 1);
@@ -363,7 +363,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-9);
+          data[5] &= unchecked((byte)-9);
         }
         if((int)bitB4 > 0)
         {
@@ -371,7 +371,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-3);
+          data[5] &= unchecked((byte)-3);
         }
         byte temp3 = data[13];
         data[13] = data[13];
@@ -384,7 +384,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-5);
+          data[5] &= unchecked((byte)-5);
         }
         if((int)bitB5 > 0)
         {
@@ -392,7 +392,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-17);
+          data[5] &= unchecked((byte)-17);
         }
       }
       else
@@ -405,7 +405,7 @@ namespace DorbeRia
         }
         else
         {
-          data[20] &= (byte)Convert.ToUInt32(-33);
+          data[20] &= unchecked((byte)-33);
         }
         if((int)bitB1 > 0)
         {
@@ -413,7 +413,7 @@ namespace DorbeRia
         }
         else
         {
-          data[20] &= (byte)Convert.ToUInt32(-33);
+          data[20] &= unchecked((byte)-33);
         }
         byte temp1 = data[21];
         data[21] = data[10];
@@ -429,7 +429,7 @@ namespace DorbeRia
         }
         else
         {
-          data[30] &= (byte)Convert.ToUInt32(-5);
+          data[30] &= unchecked((byte)-5);
         }
         if((int)bitB2 > 0)
         {
@@ -437,7 +437,7 @@ namespace DorbeRia
         }
         else
         {
-          data[30] &= (byte)Convert.ToUInt32(-5);
+          data[30] &= unchecked((byte)-5);
         }
         byte bitA3 = (byte)((int)data[22] >> 1 & 1);
         byte bitB3 = (byte)((int)data[22] >> 3 & 1);
@@ -447,7 +447,7 @@ namespace DorbeRia
         }
         else
         {
-          data[22] &= (byte)Convert.ToUInt32(-9);
+          data[22] &= unchecked((byte)-9);
         }
         if((int)bitB3 > 0)
         {
@@ -455,7 +455,7 @@ namespace DorbeRia
         }
         else
         {
-          data[22] &= (byte)Convert.ToUInt32(-3);
+          data[22] &= unchecked((byte)-3);
         }
         byte carry1 = (byte)((int)data[11] >> 6 & 255);
         data[11] = (byte)((int)data[11] << 2 & 255);

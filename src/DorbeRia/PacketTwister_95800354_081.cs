@@ -30,7 +30,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-5);
+          data[0] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -38,7 +38,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         data[0] = (byte)((int)data[0] ^ 223);
         byte temp1 = data[2];
@@ -77,7 +77,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-9);
+          data[7] &= unchecked((byte)-9);
         }
         if((int)bitB1 > 0)
         {
@@ -85,7 +85,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-65);
+          data[7] &= unchecked((byte)-65);
         }
         byte bitA2 = (byte)((int)data[1] >> 5 & 1);
         byte bitB2 = (byte)((int)data[1] >> 2 & 1);
@@ -95,7 +95,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-5);
+          data[1] &= unchecked((byte)-5);
         }
         if((int)bitB2 > 0)
         {
@@ -103,7 +103,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-33);
+          data[1] &= unchecked((byte)-33);
         }
         data[6] = (byte)((int)data[6] ^ 94);
         byte temp2 = data[0];
@@ -131,7 +131,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-5);
+          data[14] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -139,7 +139,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-33);
+          data[14] &= unchecked((byte)-33);
         }
         byte bitA2 = (byte)((int)data[5] >> 7 & 1);
         byte bitB2 = (byte)((int)data[5] >> 7 & 1);
@@ -149,7 +149,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-129);
+          data[5] &= unchecked((byte)-129);
         }
         if((int)bitB2 > 0)
         {
@@ -157,7 +157,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-129);
+          data[5] &= unchecked((byte)-129);
         }
         byte bitA3 = (byte)((int)data[8] >> 5 & 1);
         byte bitB3 = (byte)((int)data[8] >> 6 & 1);
@@ -167,7 +167,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-65);
+          data[8] &= unchecked((byte)-65);
         }
         if((int)bitB3 > 0)
         {
@@ -175,7 +175,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-33);
+          data[8] &= unchecked((byte)-33);
         }
         data[6] = (byte)((int)data[6] ^ 1);
         byte carry1 = (byte)((int)data[25] >> 1 & 255);
@@ -215,7 +215,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-5);
+          data[0] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -223,7 +223,7 @@ namespace DorbeRia
         }
         else
         {
-          data[0] &= (byte)Convert.ToUInt32(-3);
+          data[0] &= unchecked((byte)-3);
         }
         byte carry2 = (byte)((int)data[0] >> 5 & 255);
         data[0] = (byte)((int)data[0] << 3 & 255);
@@ -267,7 +267,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-5);
+          data[1] &= unchecked((byte)-5);
         }
         if((int)bitB1 > 0)
         {
@@ -275,7 +275,7 @@ namespace DorbeRia
         }
         else
         {
-          data[1] &= (byte)Convert.ToUInt32(-33);
+          data[1] &= unchecked((byte)-33);
         }
         byte bitA2 = (byte)((int)data[7] >> 6 & 1);
         byte bitB2 = (byte)((int)data[7] >> 3 & 1);
@@ -285,7 +285,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-9);
+          data[7] &= unchecked((byte)-9);
         }
         if((int)bitB2 > 0)
         {
@@ -293,7 +293,7 @@ namespace DorbeRia
         }
         else
         {
-          data[7] &= (byte)Convert.ToUInt32(-65);
+          data[7] &= unchecked((byte)-65);
         }
         byte temp3 = data[6];
         data[6] = data[1];
@@ -318,7 +318,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-65);
+          data[8] &= unchecked((byte)-65);
         }
         if((int)bitB1 > 0)
         {
@@ -326,7 +326,7 @@ namespace DorbeRia
         }
         else
         {
-          data[8] &= (byte)Convert.ToUInt32(-33);
+          data[8] &= unchecked((byte)-33);
         }
         byte bitA2 = (byte)((int)data[5] >> 7 & 1);
         byte bitB2 = (byte)((int)data[5] >> 7 & 1);
@@ -336,7 +336,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-129);
+          data[5] &= unchecked((byte)-129);
         }
         if((int)bitB2 > 0)
         {
@@ -344,7 +344,7 @@ namespace DorbeRia
         }
         else
         {
-          data[5] &= (byte)Convert.ToUInt32(-129);
+          data[5] &= unchecked((byte)-129);
         }
         byte bitA3 = (byte)((int)data[14] >> 5 & 1);
         byte bitB3 = (byte)((int)data[14] >> 2 & 1);
@@ -354,7 +354,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-5);
+          data[14] &= unchecked((byte)-5);
         }
         if((int)bitB3 > 0)
         {
@@ -362,7 +362,7 @@ namespace DorbeRia
         }
         else
         {
-          data[14] &= (byte)Convert.ToUInt32(-33);
+          data[14] &= unchecked((byte)-33);
         }
       }
     }

@@ -31,7 +31,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				}
 				if (b5 > 0)
 				{
@@ -39,7 +39,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 				byte b6 = (byte)(data[3] >> 6 & 0xFF);
 				data[3] = (byte)(data[3] << 2 & 0xFF);
@@ -52,7 +52,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (b8 > 0)
 				{
@@ -60,7 +60,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				data[3] = (byte)(data[3] ^ 0x39);
 				byte b9 = data[2];
@@ -74,7 +74,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				}
 				if (b11 > 0)
 				{
@@ -82,7 +82,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				data[1] = (byte)(data[1] ^ 1);
 				byte b12 = (byte)(data[3] >> 6 & 0xFF);
@@ -96,7 +96,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b14 > 0)
 				{
@@ -104,7 +104,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 			}
 			else if (length < 16)
@@ -143,7 +143,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[14] &= (byte)Convert.ToUInt32(-65);
+					data[14] &= unchecked((byte)-65);
 				}
 				if (b22 > 0)
 				{
@@ -151,7 +151,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[14] &= (byte)Convert.ToUInt32(-3);
+					data[14] &= unchecked((byte)-3);
 				}
 				data[4] = (byte)(data[4] ^ 0x74);
 				byte b23 = (byte)(data[2] >> 1 & 1);
@@ -162,7 +162,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				if (b24 > 0)
 				{
@@ -170,7 +170,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				byte b25 = data[7];
 				data[7] = data[1];
@@ -183,7 +183,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[11] &= (byte)Convert.ToUInt32(-9);
+					data[11] &= unchecked((byte)-9);
 				}
 				if (b27 > 0)
 				{
@@ -191,7 +191,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[11] &= (byte)Convert.ToUInt32(-33);
+					data[11] &= unchecked((byte)-33);
 				}
 				byte b28 = (byte)(data[0] >> 5 & 1);
 				byte b29 = (byte)(data[0] >> 2 & 1);
@@ -201,7 +201,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b29 > 0)
 				{
@@ -209,7 +209,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-33);
+					data[0] &= unchecked((byte)-33);
 				}
 				byte b30 = data[9];
 				data[9] = data[14];
@@ -253,7 +253,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b2 > 0)
 				{
@@ -261,7 +261,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				byte b3 = (byte)(data[3] >> 2 & 0xFF);
 				data[3] = (byte)(data[3] << 6 & 0xFF);
@@ -275,7 +275,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				}
 				if (b5 > 0)
 				{
@@ -283,7 +283,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				byte b6 = data[2];
 				data[2] = data[3];
@@ -297,7 +297,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (b8 > 0)
 				{
@@ -305,7 +305,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				byte b9 = (byte)(data[3] >> 2 & 0xFF);
 				data[3] = (byte)(data[3] << 6 & 0xFF);
@@ -318,7 +318,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				}
 				if (b11 > 0)
 				{
@@ -326,7 +326,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 				data[2] = (byte)(data[2] ^ 0xC3);
 				byte b12 = (byte)(data[1] >> 5 & 0xFF);
@@ -384,7 +384,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b25 > 0)
 				{
@@ -392,7 +392,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-33);
+					data[0] &= unchecked((byte)-33);
 				}
 				byte b26 = (byte)(data[11] >> 5 & 1);
 				byte b27 = (byte)(data[11] >> 3 & 1);
@@ -402,7 +402,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[11] &= (byte)Convert.ToUInt32(-9);
+					data[11] &= unchecked((byte)-9);
 				}
 				if (b27 > 0)
 				{
@@ -410,7 +410,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[11] &= (byte)Convert.ToUInt32(-33);
+					data[11] &= unchecked((byte)-33);
 				}
 				byte b28 = data[7];
 				data[7] = data[1];
@@ -423,7 +423,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				if (b30 > 0)
 				{
@@ -431,7 +431,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				data[4] = (byte)(data[4] ^ 0x74);
 				byte b31 = (byte)(data[14] >> 1 & 1);
@@ -442,7 +442,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[14] &= (byte)Convert.ToUInt32(-65);
+					data[14] &= unchecked((byte)-65);
 				}
 				if (b32 > 0)
 				{
@@ -450,7 +450,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[14] &= (byte)Convert.ToUInt32(-3);
+					data[14] &= unchecked((byte)-3);
 				}
 				data[9] = (byte)(data[9] ^ 0xDD);
 				byte b33 = (byte)(data[0] >> 7 & 0xFF);

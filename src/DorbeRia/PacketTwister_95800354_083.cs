@@ -21,7 +21,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b2 > 0)
 				{
@@ -29,7 +29,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				data[1] = (byte)(data[1] ^ 0x85);
 				byte b3 = (byte)(data[2] >> 4 & 0xFF);
@@ -44,7 +44,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				if (b5 > 0)
 				{
@@ -52,7 +52,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 			}
 			else if (length < 16)
@@ -74,7 +74,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[15] &= (byte)Convert.ToUInt32(-9);
+					data[15] &= unchecked((byte)-9);
 				}
 				if (b8 > 0)
 				{
@@ -82,7 +82,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[15] &= (byte)Convert.ToUInt32(-129);
+					data[15] &= unchecked((byte)-129);
 				}
 				byte b9 = data[4];
 				data[4] = data[3];
@@ -101,7 +101,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-129);
+					data[13] &= unchecked((byte)-129);
 				}
 				if (b13 > 0)
 				{
@@ -109,7 +109,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-3);
+					data[13] &= unchecked((byte)-3);
 				}
 				byte b14 = data[8];
 				data[8] = data[11];
@@ -138,7 +138,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[20] &= (byte)Convert.ToUInt32(-5);
+					data[20] &= unchecked((byte)-5);
 				}
 				if (b20 > 0)
 				{
@@ -146,7 +146,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[20] &= (byte)Convert.ToUInt32(-17);
+					data[20] &= unchecked((byte)-17);
 				}
 				byte b21 = data[24];
 				data[24] = data[28];
@@ -170,7 +170,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				if (b2 > 0)
 				{
@@ -178,7 +178,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				data[0] = (byte)(data[0] ^ 0xAE);
 				byte b3 = (byte)(data[2] >> 4 & 0xFF);
@@ -193,7 +193,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b5 > 0)
 				{
@@ -201,7 +201,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 			}
 			else if (length < 16)
@@ -232,7 +232,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-129);
+					data[13] &= unchecked((byte)-129);
 				}
 				if (b11 > 0)
 				{
@@ -240,7 +240,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-3);
+					data[13] &= unchecked((byte)-3);
 				}
 				byte b12 = (byte)(data[11] >> 4 & 0xFF);
 				data[11] = (byte)(data[11] << 4 & 0xFF);
@@ -259,7 +259,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[15] &= (byte)Convert.ToUInt32(-9);
+					data[15] &= unchecked((byte)-9);
 				}
 				if (b16 > 0)
 				{
@@ -267,7 +267,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[15] &= (byte)Convert.ToUInt32(-129);
+					data[15] &= unchecked((byte)-129);
 				}
 			}
 			else
@@ -283,7 +283,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[20] &= (byte)Convert.ToUInt32(-5);
+					data[20] &= unchecked((byte)-5);
 				}
 				if (b19 > 0)
 				{
@@ -291,7 +291,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[20] &= (byte)Convert.ToUInt32(-17);
+					data[20] &= unchecked((byte)-17);
 				}
 				data[17] = (byte)(data[17] ^ 0xDE);
 				byte b20 = (byte)(data[6] >> 2 & 0xFF);

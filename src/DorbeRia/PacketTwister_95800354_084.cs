@@ -21,7 +21,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-9);
+					data[1] &= unchecked((byte)-9);
 				}
 				if (b2 > 0)
 				{
@@ -29,7 +29,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				byte b3 = (byte)(data[0] >> 6 & 1);
 				byte b4 = (byte)(data[0] >> 7 & 1);
@@ -39,7 +39,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				if (b4 > 0)
 				{
@@ -47,7 +47,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				byte b5 = (byte)(data[3] >> 3 & 0xFF);
 				data[3] = (byte)(data[3] << 5 & 0xFF);
@@ -63,7 +63,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-3);
+					data[4] &= unchecked((byte)-3);
 				}
 				if (b7 > 0)
 				{
@@ -71,7 +71,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-65);
+					data[4] &= unchecked((byte)-65);
 				}
 				data[7] = (byte)(data[7] ^ 0x91);
 				byte b8 = (byte)(data[0] >> 6 & 0xFF);
@@ -144,7 +144,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				if (b3 > 0)
 				{
@@ -152,7 +152,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				byte b4 = (byte)(data[1] >> 6 & 1);
 				byte b5 = (byte)(data[1] >> 3 & 1);
@@ -162,7 +162,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-9);
+					data[1] &= unchecked((byte)-9);
 				}
 				if (b5 > 0)
 				{
@@ -170,7 +170,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 			}
 			else if (length < 16)
@@ -187,7 +187,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-3);
+					data[4] &= unchecked((byte)-3);
 				}
 				if (b8 > 0)
 				{
@@ -195,7 +195,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-65);
+					data[4] &= unchecked((byte)-65);
 				}
 			}
 			else if (length < 32)

@@ -23,14 +23,14 @@ namespace DorbeRia {
 				if((bitA1 > 0) == true) {
 					data[3] |= 8;
 				} else {
-					// Convert.ToUInt32(-9) wraps to 0xFFFFFFF7, and its low byte 0xF7 clears only
+					// The mask -9 is 0xF7 as an unchecked byte, which clears only
 					// bit 3.
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if((bitB1 > 0) == true) {
 					data[3] |= 32;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-33);
+					data[3] &= unchecked((byte)-33);
 				}
 				data[1] = (byte)((data[1] ^ 16) & 0xFF);
 				// The bytes at 0 and 2 trade places after byte 0 has been XORed, so Correct has to
@@ -43,12 +43,12 @@ namespace DorbeRia {
 				if((bitA2 > 0) == true) {
 					data[2] |= 16;
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				if((bitB2 > 0) == true) {
 					data[2] |= 32;
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				}
 			} else if((length < 16) == true) {
 				// The carry and shift pair is a left rotation by 2; for example 0xC1 becomes 0x07.
@@ -76,12 +76,12 @@ namespace DorbeRia {
 				if((bitA3 > 0) == true) {
 					data[5] |= 16;
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-17);
+					data[5] &= unchecked((byte)-17);
 				}
 				if((bitB3 > 0) == true) {
 					data[5] |= 16;
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-17);
+					data[5] &= unchecked((byte)-17);
 				}
 			} else if((length < 32) == true) {
 				// Rotating left by 5 is undone in Correct by rotating left by 3, since 5 + 3 = 8.
@@ -116,12 +116,12 @@ namespace DorbeRia {
 				if((bitA4 > 0) == true) {
 					data[12] |= 64;
 				} else {
-					data[12] &= (byte)Convert.ToUInt32(-65);
+					data[12] &= unchecked((byte)-65);
 				}
 				if((bitB4 > 0) == true) {
 					data[12] |= 2;
 				} else {
-					data[12] &= (byte)Convert.ToUInt32(-3);
+					data[12] &= unchecked((byte)-3);
 				}
 				var temp7 = data[14];
 				data[14] = data[6];
@@ -147,12 +147,12 @@ namespace DorbeRia {
 				if((bitA5 > 0) == true) {
 					data[26] |= 16;
 				} else {
-					data[26] &= (byte)Convert.ToUInt32(-17);
+					data[26] &= unchecked((byte)-17);
 				}
 				if((bitB5 > 0) == true) {
 					data[26] |= 64;
 				} else {
-					data[26] &= (byte)Convert.ToUInt32(-65);
+					data[26] &= unchecked((byte)-65);
 				}
 				var carry12 = (byte)(((data[14] >> 5) & 255) & 0xFF);
 				data[14] = (byte)(((data[14] << 3) & 255) & 0xFF);
@@ -179,12 +179,12 @@ namespace DorbeRia {
 				if((bitA1 > 0) == true) {
 					data[2] |= 16;
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				if((bitB1 > 0) == true) {
 					data[2] |= 32;
 				} else {
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				}
 				var temp1 = data[2];
 				data[2] = data[0];
@@ -195,12 +195,12 @@ namespace DorbeRia {
 				if((bitA2 > 0) == true) {
 					data[3] |= 8;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if((bitB2 > 0) == true) {
 					data[3] |= 32;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-33);
+					data[3] &= unchecked((byte)-33);
 				}
 				data[0] = (byte)((data[0] ^ 224) & 0xFF);
 			} else if((length < 16) == true) {
@@ -209,12 +209,12 @@ namespace DorbeRia {
 				if((bitA3 > 0) == true) {
 					data[5] |= 16;
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-17);
+					data[5] &= unchecked((byte)-17);
 				}
 				if((bitB3 > 0) == true) {
 					data[5] |= 16;
 				} else {
-					data[5] &= (byte)Convert.ToUInt32(-17);
+					data[5] &= unchecked((byte)-17);
 				}
 				var temp2 = data[5];
 				data[5] = data[6];
@@ -243,12 +243,12 @@ namespace DorbeRia {
 				if((bitA4 > 0) == true) {
 					data[12] |= 64;
 				} else {
-					data[12] &= (byte)Convert.ToUInt32(-65);
+					data[12] &= unchecked((byte)-65);
 				}
 				if((bitB4 > 0) == true) {
 					data[12] |= 2;
 				} else {
-					data[12] &= (byte)Convert.ToUInt32(-3);
+					data[12] &= unchecked((byte)-3);
 				}
 				var carry5 = (byte)(((data[2] >> 4) & 255) & 0xFF);
 				data[2] = (byte)(((data[2] << 4) & 255) & 0xFF);
@@ -288,12 +288,12 @@ namespace DorbeRia {
 				if((bitA5 > 0) == true) {
 					data[26] |= 16;
 				} else {
-					data[26] &= (byte)Convert.ToUInt32(-17);
+					data[26] &= unchecked((byte)-17);
 				}
 				if((bitB5 > 0) == true) {
 					data[26] |= 64;
 				} else {
-					data[26] &= (byte)Convert.ToUInt32(-65);
+					data[26] &= unchecked((byte)-65);
 				}
 				var carry11 = (byte)(((data[25] >> 2) & 255) & 0xFF);
 				data[25] = (byte)(((data[25] << 6) & 255) & 0xFF);

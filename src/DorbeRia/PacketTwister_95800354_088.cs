@@ -21,12 +21,12 @@ namespace DorbeRia {
 				if((bitA1 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB1 > 0) == true) {
 					data[1] |= 64;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				// This swap of bytes 3 and 2 is the last step here, so it is the first thing
 				// Correct undoes.
@@ -39,24 +39,24 @@ namespace DorbeRia {
 				if((bitA2 > 0) == true) {
 					data[0] |= 64;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if((bitB2 > 0) == true) {
 					data[0] |= 4;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				var bitA3 = (byte)(((data[1] >> 5) & 1) & 0xFF);
 				var bitB3 = (byte)(((data[1] >> 1) & 1) & 0xFF);
 				if((bitA3 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB3 > 0) == true) {
 					data[1] |= 32;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				// The same bit 4 sits on both sides of this swap, so byte 7 does not change.
 				var bitA4 = (byte)(((data[7] >> 2) & 1) & 0xFF);
@@ -64,12 +64,12 @@ namespace DorbeRia {
 				if((bitA4 > 0) == true) {
 					data[7] |= 4;
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				}
 				if((bitB4 > 0) == true) {
 					data[7] |= 4;
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				}
 				// Byte 1 was already part of a bit swap above, so this second swap has to be
 				// reversed first in Correct.
@@ -78,12 +78,12 @@ namespace DorbeRia {
 				if((bitA5 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB5 > 0) == true) {
 					data[1] |= 128;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				}
 				// A left rotation by 1 carries the top bit into bit 0; for example 0x81 becomes
 				// 0x03.
@@ -98,12 +98,12 @@ namespace DorbeRia {
 				if((bitA6 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				if((bitB6 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				data[7] = (byte)((data[7] ^ 175) & 0xFF);
 			} else if((length < 32) == true) {
@@ -112,12 +112,12 @@ namespace DorbeRia {
 				if((bitA7 > 0) == true) {
 					data[10] |= 4;
 				} else {
-					data[10] &= (byte)Convert.ToUInt32(-5);
+					data[10] &= unchecked((byte)-5);
 				}
 				if((bitB7 > 0) == true) {
 					data[10] |= 128;
 				} else {
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 				data[1] = (byte)((data[1] ^ 251) & 0xFF);
 				var bitA8 = (byte)(((data[0] >> 1) & 1) & 0xFF);
@@ -125,12 +125,12 @@ namespace DorbeRia {
 				if((bitA8 > 0) == true) {
 					data[0] |= 64;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if((bitB8 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				// Byte 7 is rotated left by 4 here and by 2 further down, so Correct undoes the 2
 				// before the 4.
@@ -142,12 +142,12 @@ namespace DorbeRia {
 				if((bitA9 > 0) == true) {
 					data[3] |= 128;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if((bitB9 > 0) == true) {
 					data[3] |= 4;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				// The bit swap on byte 3 happens before the bytes at 1 and 3 trade places, so
 				// Correct swaps them back first and then redoes the bit swap on byte 3.
@@ -192,12 +192,12 @@ namespace DorbeRia {
 				if((bitA1 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB1 > 0) == true) {
 					data[1] |= 64;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				// The XOR is undone after the bit swap on byte 1, which reverses the order the two
 				// were applied in Twist.
@@ -212,12 +212,12 @@ namespace DorbeRia {
 				if((bitA2 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				if((bitB2 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				var temp3 = data[2];
 				data[2] = data[5];
@@ -230,48 +230,48 @@ namespace DorbeRia {
 				if((bitA3 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB3 > 0) == true) {
 					data[1] |= 128;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				}
 				var bitA4 = (byte)(((data[7] >> 2) & 1) & 0xFF);
 				var bitB4 = (byte)(((data[7] >> 2) & 1) & 0xFF);
 				if((bitA4 > 0) == true) {
 					data[7] |= 4;
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				}
 				if((bitB4 > 0) == true) {
 					data[7] |= 4;
 				} else {
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				}
 				var bitA5 = (byte)(((data[1] >> 5) & 1) & 0xFF);
 				var bitB5 = (byte)(((data[1] >> 1) & 1) & 0xFF);
 				if((bitA5 > 0) == true) {
 					data[1] |= 2;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				if((bitB5 > 0) == true) {
 					data[1] |= 32;
 				} else {
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				var bitA6 = (byte)(((data[0] >> 2) & 1) & 0xFF);
 				var bitB6 = (byte)(((data[0] >> 6) & 1) & 0xFF);
 				if((bitA6 > 0) == true) {
 					data[0] |= 64;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if((bitB6 > 0) == true) {
 					data[0] |= 4;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 			} else if((length < 32) == true) {
 				// Rotating left by 1 undoes Twist's rotation of byte 2 left by 7.
@@ -292,12 +292,12 @@ namespace DorbeRia {
 				if((bitA7 > 0) == true) {
 					data[3] |= 128;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if((bitB7 > 0) == true) {
 					data[3] |= 4;
 				} else {
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				var carry4 = (byte)(((data[7] >> 4) & 255) & 0xFF);
 				data[7] = (byte)(((data[7] << 4) & 255) & 0xFF);
@@ -307,12 +307,12 @@ namespace DorbeRia {
 				if((bitA8 > 0) == true) {
 					data[0] |= 64;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if((bitB8 > 0) == true) {
 					data[0] |= 2;
 				} else {
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				data[1] = (byte)((data[1] ^ 251) & 0xFF);
 				var bitA9 = (byte)(((data[10] >> 7) & 1) & 0xFF);
@@ -320,12 +320,12 @@ namespace DorbeRia {
 				if((bitA9 > 0) == true) {
 					data[10] |= 4;
 				} else {
-					data[10] &= (byte)Convert.ToUInt32(-5);
+					data[10] &= unchecked((byte)-5);
 				}
 				if((bitB9 > 0) == true) {
 					data[10] |= 128;
 				} else {
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 			} else {
 				// The swap of bytes 9 and 18 was the last step in Twist, so Correct undoes it

@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace DorbeRia
 {
-	using DorbeRia.Logic;
 	
     /// <summary>
     /// One of the PacketTwister variants. Correct must undo Twist step by step in exact reverse
@@ -46,13 +45,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					if((int)__temp1 > 0) {
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					byte __temp2 = (byte)((int)((uint)(data)[(int)2] >> (int)(int)1) & 1);
 					byte __temp3 = (byte)((int)((uint)(data)[(int)2] >> (int)(int)5) & 1);
@@ -60,13 +59,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)32;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-33);
+						data[(int)2] &= unchecked((byte)-33);
 					}
 					if((int)__temp3 > 0) {
 						data[(int)2] |= (byte)2;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-3);
+						data[(int)2] &= unchecked((byte)-3);
 					}
 					{
 						// The two swaps chained through index 0 move the bytes 3, 0, 2 around.
@@ -87,13 +86,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					if((int)__temp5 > 0) {
 						data[(int)3] |= (byte)8;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-9);
+						data[(int)3] &= unchecked((byte)-9);
 					}
 					byte __temp6 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)2) & 1);
 					byte __temp7 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)2) & 1);
@@ -101,13 +100,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					if((int)__temp7 > 0) {
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					{
 						byte v_3 = (data)[(int)0];
@@ -124,13 +123,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)128;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-129);
+						data[(int)3] &= unchecked((byte)-129);
 					}
 					if((int)__temp9 > 0) {
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					// This rotates byte 0 left by 2. For example, 0x81 becomes 0x06. Correct
 					// rotates left by 6 to restore it.
@@ -144,13 +143,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)16;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-17);
+						data[(int)2] &= unchecked((byte)-17);
 					}
 					if((int)__temp12 > 0) {
 						data[(int)2] |= (byte)32;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-33);
+						data[(int)2] &= unchecked((byte)-33);
 					}
 					return;
 				}
@@ -162,13 +161,13 @@ namespace DorbeRia
 						data[(int)1] |= (byte)64;
 					}
 					else {
-						data[(int)1] &= (byte)Convert.ToUInt32(-65);
+						data[(int)1] &= unchecked((byte)-65);
 					}
 					if((int)__temp14 > 0) {
 						data[(int)1] |= (byte)64;
 					}
 					else {
-						data[(int)1] &= (byte)Convert.ToUInt32(-65);
+						data[(int)1] &= unchecked((byte)-65);
 					}
 					byte __temp15 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)5) & 1);
 					byte __temp16 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)7) & 1);
@@ -176,13 +175,13 @@ namespace DorbeRia
 						data[(int)5] |= (byte)128;
 					}
 					else {
-						data[(int)5] &= (byte)Convert.ToUInt32(-129);
+						data[(int)5] &= unchecked((byte)-129);
 					}
 					if((int)__temp16 > 0) {
 						data[(int)5] |= (byte)32;
 					}
 					else {
-						data[(int)5] &= (byte)Convert.ToUInt32(-33);
+						data[(int)5] &= unchecked((byte)-33);
 					}
 					byte __temp17 = (byte)((int)((uint)(data)[(int)7] >> (int)(int)1) & 1);
 					byte __temp18 = (byte)((int)((uint)(data)[(int)7] >> (int)(int)4) & 1);
@@ -190,13 +189,13 @@ namespace DorbeRia
 						data[(int)7] |= (byte)16;
 					}
 					else {
-						data[(int)7] &= (byte)Convert.ToUInt32(-17);
+						data[(int)7] &= unchecked((byte)-17);
 					}
 					if((int)__temp18 > 0) {
 						data[(int)7] |= (byte)2;
 					}
 					else {
-						data[(int)7] &= (byte)Convert.ToUInt32(-3);
+						data[(int)7] &= unchecked((byte)-3);
 					}
 					{
 						// This swap and the one on 3 and 4 come before the rotation of byte 0.
@@ -232,13 +231,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)128;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-129);
+						data[(int)2] &= unchecked((byte)-129);
 					}
 					if((int)__temp21 > 0) {
 						data[(int)2] |= (byte)64;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-65);
+						data[(int)2] &= unchecked((byte)-65);
 					}
 					return;
 				}
@@ -250,13 +249,13 @@ namespace DorbeRia
 						data[(int)13] |= (byte)32;
 					}
 					else {
-						data[(int)13] &= (byte)Convert.ToUInt32(-33);
+						data[(int)13] &= unchecked((byte)-33);
 					}
 					if((int)__temp23 > 0) {
 						data[(int)13] |= (byte)16;
 					}
 					else {
-						data[(int)13] &= (byte)Convert.ToUInt32(-17);
+						data[(int)13] &= unchecked((byte)-17);
 					}
 					// This rotates byte 5 right by 1, the same as rotating left by 7. For example,
 					// 0x03 becomes 0x81.
@@ -275,13 +274,13 @@ namespace DorbeRia
 					data[(int)2] |= (byte)4;
 				}
 				else {
-					data[(int)2] &= (byte)Convert.ToUInt32(-5);
+					data[(int)2] &= unchecked((byte)-5);
 				}
 				if((int)__temp26 > 0) {
 					data[(int)2] |= (byte)128;
 				}
 				else {
-					data[(int)2] &= (byte)Convert.ToUInt32(-129);
+					data[(int)2] &= unchecked((byte)-129);
 				}
 				data[(int)11] = (byte)((data)[(int)11] ^ 246);
 				{
@@ -305,13 +304,13 @@ namespace DorbeRia
 					data[(int)29] |= (byte)32;
 				}
 				else {
-					data[(int)29] &= (byte)Convert.ToUInt32(-33);
+					data[(int)29] &= unchecked((byte)-33);
 				}
 				if((int)__temp28 > 0) {
 					data[(int)29] |= (byte)128;
 				}
 				else {
-					data[(int)29] &= (byte)Convert.ToUInt32(-129);
+					data[(int)29] &= unchecked((byte)-129);
 				}
 				{
 					byte v_10 = (data)[(int)24];
@@ -324,13 +323,13 @@ namespace DorbeRia
 					data[(int)5] |= (byte)128;
 				}
 				else {
-					data[(int)5] &= (byte)Convert.ToUInt32(-129);
+					data[(int)5] &= unchecked((byte)-129);
 				}
 				if((int)__temp30 > 0) {
 					data[(int)5] |= (byte)128;
 				}
 				else {
-					data[(int)5] &= (byte)Convert.ToUInt32(-129);
+					data[(int)5] &= unchecked((byte)-129);
 				}
 				byte __temp31 = (byte)((int)((uint)(data)[(int)6] >> (int)(int)4) & 1);
 				byte __temp32 = (byte)((int)((uint)(data)[(int)6] >> (int)(int)2) & 1);
@@ -338,13 +337,13 @@ namespace DorbeRia
 					data[(int)6] |= (byte)4;
 				}
 				else {
-					data[(int)6] &= (byte)Convert.ToUInt32(-5);
+					data[(int)6] &= unchecked((byte)-5);
 				}
 				if((int)__temp32 > 0) {
 					data[(int)6] |= (byte)16;
 				}
 				else {
-					data[(int)6] &= (byte)Convert.ToUInt32(-17);
+					data[(int)6] &= unchecked((byte)-17);
 				}
 				byte __temp33 = (byte)((int)((uint)(data)[(int)26] >> (int)(int)1) & 1);
 				byte __temp34 = (byte)((int)((uint)(data)[(int)26] >> (int)(int)7) & 1);
@@ -352,13 +351,13 @@ namespace DorbeRia
 					data[(int)26] |= (byte)128;
 				}
 				else {
-					data[(int)26] &= (byte)Convert.ToUInt32(-129);
+					data[(int)26] &= unchecked((byte)-129);
 				}
 				if((int)__temp34 > 0) {
 					data[(int)26] |= (byte)2;
 				}
 				else {
-					data[(int)26] &= (byte)Convert.ToUInt32(-3);
+					data[(int)26] &= unchecked((byte)-3);
 				}
 				byte __temp35 = (byte)(((byte)((int)((uint)data[(int)22] >> (int)(int)6) & 255)));
 				data[(int)22] = (byte)(((byte)((int)((uint)data[(int)22] << (int)(int)2) & 255)) | __temp35);
@@ -386,13 +385,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)16;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-17);
+						data[(int)2] &= unchecked((byte)-17);
 					}
 					if((int)__temp37 > 0) {
 						data[(int)2] |= (byte)32;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-33);
+						data[(int)2] &= unchecked((byte)-33);
 					}
 					// Byte 0 is rotated left by 6, which undoes the rotate-left-by-2 in Twist. For
 					// example, 0x06 becomes 0x81.
@@ -405,13 +404,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)128;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-129);
+						data[(int)3] &= unchecked((byte)-129);
 					}
 					if((int)__temp40 > 0) {
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					// The XORs on bytes 1 and 2 act on different bytes, so their order does not
 					// matter.
@@ -428,13 +427,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					if((int)__temp42 > 0) {
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					byte __temp43 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)3) & 1);
 					byte __temp44 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)4) & 1);
@@ -442,13 +441,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					if((int)__temp44 > 0) {
 						data[(int)3] |= (byte)8;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-9);
+						data[(int)3] &= unchecked((byte)-9);
 					}
 					{
 						// The swaps run in the opposite order to Twist: first 0 with 2, then 3
@@ -468,13 +467,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)32;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-33);
+						data[(int)2] &= unchecked((byte)-33);
 					}
 					if((int)__temp46 > 0) {
 						data[(int)2] |= (byte)2;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-3);
+						data[(int)2] &= unchecked((byte)-3);
 					}
 					byte __temp47 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)4) & 1);
 					byte __temp48 = (byte)((int)((uint)(data)[(int)3] >> (int)(int)2) & 1);
@@ -482,13 +481,13 @@ namespace DorbeRia
 						data[(int)3] |= (byte)4;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-5);
+						data[(int)3] &= unchecked((byte)-5);
 					}
 					if((int)__temp48 > 0) {
 						data[(int)3] |= (byte)16;
 					}
 					else {
-						data[(int)3] &= (byte)Convert.ToUInt32(-17);
+						data[(int)3] &= unchecked((byte)-17);
 					}
 					return;
 				}
@@ -499,13 +498,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)128;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-129);
+						data[(int)2] &= unchecked((byte)-129);
 					}
 					if((int)__temp50 > 0) {
 						data[(int)2] |= (byte)64;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-65);
+						data[(int)2] &= unchecked((byte)-65);
 					}
 					{
 						byte v_14 = (data)[(int)6];
@@ -537,13 +536,13 @@ namespace DorbeRia
 						data[(int)7] |= (byte)16;
 					}
 					else {
-						data[(int)7] &= (byte)Convert.ToUInt32(-17);
+						data[(int)7] &= unchecked((byte)-17);
 					}
 					if((int)__temp53 > 0) {
 						data[(int)7] |= (byte)2;
 					}
 					else {
-						data[(int)7] &= (byte)Convert.ToUInt32(-3);
+						data[(int)7] &= unchecked((byte)-3);
 					}
 					byte __temp54 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)5) & 1);
 					byte __temp55 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)7) & 1);
@@ -551,13 +550,13 @@ namespace DorbeRia
 						data[(int)5] |= (byte)128;
 					}
 					else {
-						data[(int)5] &= (byte)Convert.ToUInt32(-129);
+						data[(int)5] &= unchecked((byte)-129);
 					}
 					if((int)__temp55 > 0) {
 						data[(int)5] |= (byte)32;
 					}
 					else {
-						data[(int)5] &= (byte)Convert.ToUInt32(-33);
+						data[(int)5] &= unchecked((byte)-33);
 					}
 					byte __temp56 = (byte)((int)((uint)(data)[(int)1] >> (int)(int)6) & 1);
 					byte __temp57 = (byte)((int)((uint)(data)[(int)1] >> (int)(int)6) & 1);
@@ -565,13 +564,13 @@ namespace DorbeRia
 						data[(int)1] |= (byte)64;
 					}
 					else {
-						data[(int)1] &= (byte)Convert.ToUInt32(-65);
+						data[(int)1] &= unchecked((byte)-65);
 					}
 					if((int)__temp57 > 0) {
 						data[(int)1] |= (byte)64;
 					}
 					else {
-						data[(int)1] &= (byte)Convert.ToUInt32(-65);
+						data[(int)1] &= unchecked((byte)-65);
 					}
 					return;
 				}
@@ -590,13 +589,13 @@ namespace DorbeRia
 						data[(int)13] |= (byte)32;
 					}
 					else {
-						data[(int)13] &= (byte)Convert.ToUInt32(-33);
+						data[(int)13] &= unchecked((byte)-33);
 					}
 					if((int)__temp60 > 0) {
 						data[(int)13] |= (byte)16;
 					}
 					else {
-						data[(int)13] &= (byte)Convert.ToUInt32(-17);
+						data[(int)13] &= unchecked((byte)-17);
 					}
 
 					return;
@@ -611,13 +610,13 @@ namespace DorbeRia
 					data[(int)26] |= (byte)128;
 				}
 				else {
-					data[(int)26] &= (byte)Convert.ToUInt32(-129);
+					data[(int)26] &= unchecked((byte)-129);
 				}
 				if((int)__temp63 > 0) {
 					data[(int)26] |= (byte)2;
 				}
 				else {
-					data[(int)26] &= (byte)Convert.ToUInt32(-3);
+					data[(int)26] &= unchecked((byte)-3);
 				}
 				byte __temp64 = (byte)((int)((uint)(data)[(int)6] >> (int)(int)4) & 1);
 				byte __temp65 = (byte)((int)((uint)(data)[(int)6] >> (int)(int)2) & 1);
@@ -625,13 +624,13 @@ namespace DorbeRia
 					data[(int)6] |= (byte)4;
 				}
 				else {
-					data[(int)6] &= (byte)Convert.ToUInt32(-5);
+					data[(int)6] &= unchecked((byte)-5);
 				}
 				if((int)__temp65 > 0) {
 					data[(int)6] |= (byte)16;
 				}
 				else {
-					data[(int)6] &= (byte)Convert.ToUInt32(-17);
+					data[(int)6] &= unchecked((byte)-17);
 				}
 				byte __temp66 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)7) & 1);
 				byte __temp67 = (byte)((int)((uint)(data)[(int)5] >> (int)(int)7) & 1);
@@ -639,13 +638,13 @@ namespace DorbeRia
 					data[(int)5] |= (byte)128;
 				}
 				else {
-					data[(int)5] &= (byte)Convert.ToUInt32(-129);
+					data[(int)5] &= unchecked((byte)-129);
 				}
 				if((int)__temp67 > 0) {
 					data[(int)5] |= (byte)128;
 				}
 				else {
-					data[(int)5] &= (byte)Convert.ToUInt32(-129);
+					data[(int)5] &= unchecked((byte)-129);
 				}
 				{
 					byte v_18 = (data)[(int)24];
@@ -659,13 +658,13 @@ namespace DorbeRia
 					data[(int)29] |= (byte)32;
 				}
 				else {
-					data[(int)29] &= (byte)Convert.ToUInt32(-33);
+					data[(int)29] &= unchecked((byte)-33);
 				}
 				if((int)__temp69 > 0) {
 					data[(int)29] |= (byte)128;
 				}
 				else {
-					data[(int)29] &= (byte)Convert.ToUInt32(-129);
+					data[(int)29] &= unchecked((byte)-129);
 				}
 				data[(int)29] = (byte)((data)[(int)29] ^ 140);
 				{
@@ -686,13 +685,13 @@ namespace DorbeRia
 					data[(int)2] |= (byte)4;
 				}
 				else {
-					data[(int)2] &= (byte)Convert.ToUInt32(-5);
+					data[(int)2] &= unchecked((byte)-5);
 				}
 				if((int)__temp71 > 0) {
 					data[(int)2] |= (byte)128;
 				}
 				else {
-					data[(int)2] &= (byte)Convert.ToUInt32(-129);
+					data[(int)2] &= unchecked((byte)-129);
 				}
 		}
 	}

@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace DorbeRia
 {
-	using DorbeRia.Logic;
 	
     /// <summary>
     /// This is another PacketTwister variant. Correct mirrors Twist step by step in reverse.
@@ -49,13 +48,13 @@ namespace DorbeRia
 						data[(int)0] |= (byte)16;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-17);
+						data[(int)0] &= unchecked((byte)-17);
 					}
 					if((int)__temp3 > 0) {
 						data[(int)0] |= (byte)2;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-3);
+						data[(int)0] &= unchecked((byte)-3);
 					}
 					data[(int)1] = (byte)((data)[(int)1] ^ 10);
 					{
@@ -93,13 +92,13 @@ namespace DorbeRia
 						data[(int)0] |= (byte)128;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-129);
+						data[(int)0] &= unchecked((byte)-129);
 					}
 					if((int)__temp7 > 0) {
 						data[(int)0] |= (byte)2;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-3);
+						data[(int)0] &= unchecked((byte)-3);
 					}
 					// Byte 11 is XORed before it moves to index 4. Correct swaps 11 and 4 back
 					// first and then XORs index 11.
@@ -123,13 +122,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)2;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-3);
+						data[(int)2] &= unchecked((byte)-3);
 					}
 					if((int)__temp11 > 0) {
 						data[(int)2] |= (byte)4;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-5);
+						data[(int)2] &= unchecked((byte)-5);
 					}
 
 					return;
@@ -141,13 +140,13 @@ namespace DorbeRia
 					data[(int)20] |= (byte)8;
 				}
 				else {
-					data[(int)20] &= (byte)Convert.ToUInt32(-9);
+					data[(int)20] &= unchecked((byte)-9);
 				}
 				if((int)__temp13 > 0) {
 					data[(int)20] |= (byte)128;
 				}
 				else {
-					data[(int)20] &= (byte)Convert.ToUInt32(-129);
+					data[(int)20] &= unchecked((byte)-129);
 				}
 				{
 					byte v_25 = (data)[(int)25];
@@ -160,13 +159,13 @@ namespace DorbeRia
 					data[(int)3] |= (byte)64;
 				}
 				else {
-					data[(int)3] &= (byte)Convert.ToUInt32(-65);
+					data[(int)3] &= unchecked((byte)-65);
 				}
 				if((int)__temp15 > 0) {
 					data[(int)3] |= (byte)4;
 				}
 				else {
-					data[(int)3] &= (byte)Convert.ToUInt32(-5);
+					data[(int)3] &= unchecked((byte)-5);
 				}
 				data[(int)9] = (byte)((data)[(int)9] ^ 64);
 				data[(int)5] = (byte)((data)[(int)5] ^ 238);
@@ -176,13 +175,13 @@ namespace DorbeRia
 					data[(int)8] |= (byte)4;
 				}
 				else {
-					data[(int)8] &= (byte)Convert.ToUInt32(-5);
+					data[(int)8] &= unchecked((byte)-5);
 				}
 				if((int)__temp17 > 0) {
 					data[(int)8] |= (byte)16;
 				}
 				else {
-					data[(int)8] &= (byte)Convert.ToUInt32(-17);
+					data[(int)8] &= unchecked((byte)-17);
 				}
 
 		}
@@ -213,13 +212,13 @@ namespace DorbeRia
 						data[(int)0] |= (byte)16;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-17);
+						data[(int)0] &= unchecked((byte)-17);
 					}
 					if((int)__temp19 > 0) {
 						data[(int)0] |= (byte)2;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-3);
+						data[(int)0] &= unchecked((byte)-3);
 					}
 					{
 						byte v_27 = (data)[(int)3];
@@ -263,13 +262,13 @@ namespace DorbeRia
 						data[(int)2] |= (byte)2;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-3);
+						data[(int)2] &= unchecked((byte)-3);
 					}
 					if((int)__temp25 > 0) {
 						data[(int)2] |= (byte)4;
 					}
 					else {
-						data[(int)2] &= (byte)Convert.ToUInt32(-5);
+						data[(int)2] &= unchecked((byte)-5);
 					}
 					data[(int)1] = (byte)((data)[(int)1] ^ 19);
 					// Byte 14 is rotated left by 1 to undo the right rotation by 1 in Twist. Byte
@@ -293,13 +292,13 @@ namespace DorbeRia
 						data[(int)0] |= (byte)128;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-129);
+						data[(int)0] &= unchecked((byte)-129);
 					}
 					if((int)__temp29 > 0) {
 						data[(int)0] |= (byte)2;
 					}
 					else {
-						data[(int)0] &= (byte)Convert.ToUInt32(-3);
+						data[(int)0] &= unchecked((byte)-3);
 					}
 
 					return;
@@ -310,13 +309,13 @@ namespace DorbeRia
 					data[(int)8] |= (byte)4;
 				}
 				else {
-					data[(int)8] &= (byte)Convert.ToUInt32(-5);
+					data[(int)8] &= unchecked((byte)-5);
 				}
 				if((int)__temp31 > 0) {
 					data[(int)8] |= (byte)16;
 				}
 				else {
-					data[(int)8] &= (byte)Convert.ToUInt32(-17);
+					data[(int)8] &= unchecked((byte)-17);
 				}
 				data[(int)5] = (byte)((data)[(int)5] ^ 238);
 				data[(int)9] = (byte)((data)[(int)9] ^ 64);
@@ -326,13 +325,13 @@ namespace DorbeRia
 					data[(int)3] |= (byte)64;
 				}
 				else {
-					data[(int)3] &= (byte)Convert.ToUInt32(-65);
+					data[(int)3] &= unchecked((byte)-65);
 				}
 				if((int)__temp33 > 0) {
 					data[(int)3] |= (byte)4;
 				}
 				else {
-					data[(int)3] &= (byte)Convert.ToUInt32(-5);
+					data[(int)3] &= unchecked((byte)-5);
 				}
 				{
 					byte v_30 = (data)[(int)25];
@@ -345,13 +344,13 @@ namespace DorbeRia
 					data[(int)20] |= (byte)8;
 				}
 				else {
-					data[(int)20] &= (byte)Convert.ToUInt32(-9);
+					data[(int)20] &= unchecked((byte)-9);
 				}
 				if((int)__temp35 > 0) {
 					data[(int)20] |= (byte)128;
 				}
 				else {
-					data[(int)20] &= (byte)Convert.ToUInt32(-129);
+					data[(int)20] &= unchecked((byte)-129);
 				}
 		}
 	}

@@ -72,13 +72,13 @@ namespace DorbeRia
 				if (autoVar_0 > 0) {
 					data [0] |= (0x40);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x40) * (-1) - 1));
 				}
 
 				if (autoVar_1 > 0) {
 					data [0] |= (0x40);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x40) * (-1) - 1));
 				}
 
 			} else {
@@ -103,13 +103,13 @@ namespace DorbeRia
 					if (autoVar_0 > 0) {
 						data [1] |= (0x02);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x02) * (-1) - 1));
 					}
 
 					if (autoVar_1 > 0) {
 						data [1] |= (0x08);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					// Later steps act on bytes that these swaps have already moved, so any
@@ -132,13 +132,13 @@ namespace DorbeRia
 					if (autoVar_2 > 0) {
 						data [1] |= (0x80);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x80) * (-1) - 1));
 					}
 
 					if (autoVar_3 > 0) {
 						data [1] |= (0x04);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x04) * (-1) - 1));
 					}
 
 					byte autoVar_4 = (byte)(((data [6] >> 3) & 1));
@@ -147,13 +147,13 @@ namespace DorbeRia
 					if (autoVar_4 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					if (autoVar_5 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					byte autoVar_6 = (byte)(((data [5] >> 7) & 1));
@@ -162,13 +162,13 @@ namespace DorbeRia
 					if (autoVar_6 > 0) {
 						data [5] |= (0x40);
 					} else {
-						data [5] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+						data [5] &= unchecked((byte)((0x40) * (-1) - 1));
 					}
 
 					if (autoVar_7 > 0) {
 						data [5] |= (0x80);
 					} else {
-						data [5] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+						data [5] &= unchecked((byte)((0x80) * (-1) - 1));
 					}
 
 					byte autoVar_8 = (byte)(((data [6] >> 3) & 1));
@@ -177,13 +177,13 @@ namespace DorbeRia
 					if (autoVar_8 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					if (autoVar_9 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					byte autoByte_5 = (byte)((data [2] >> 4) & 0xff);
@@ -257,13 +257,13 @@ namespace DorbeRia
 				if (autoVar_0 > 0) {
 					data [0] |= (0x40);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x40) * (-1) - 1));
 				}
 
 				if (autoVar_1 > 0) {
 					data [0] |= (0x40);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x40) * (-1) - 1));
 				}
 
 				data [0] = (byte)((data [0] ^ 31));
@@ -317,13 +317,13 @@ namespace DorbeRia
 					if (autoVar_0 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					if (autoVar_1 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					byte autoVar_2 = (byte)(((data [5] >> 7) & 1));
@@ -332,13 +332,13 @@ namespace DorbeRia
 					if (autoVar_2 > 0) {
 						data [5] |= (0x40);
 					} else {
-						data [5] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+						data [5] &= unchecked((byte)((0x40) * (-1) - 1));
 					}
 
 					if (autoVar_3 > 0) {
 						data [5] |= (0x80);
 					} else {
-						data [5] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+						data [5] &= unchecked((byte)((0x80) * (-1) - 1));
 					}
 
 					byte autoVar_4 = (byte)(((data [6] >> 3) & 1));
@@ -347,13 +347,13 @@ namespace DorbeRia
 					if (autoVar_4 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					if (autoVar_5 > 0) {
 						data [6] |= (0x08);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					byte autoVar_6 = (byte)(((data [1] >> 2) & 1));
@@ -362,13 +362,13 @@ namespace DorbeRia
 					if (autoVar_6 > 0) {
 						data [1] |= (0x80);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x80) * (-1) - 1));
 					}
 
 					if (autoVar_7 > 0) {
 						data [1] |= (0x04);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x04) * (-1) - 1));
 					}
 
 					byte autoByte_3 = data [6];
@@ -389,13 +389,13 @@ namespace DorbeRia
 					if (autoVar_8 > 0) {
 						data [1] |= (0x02);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x02) * (-1) - 1));
 					}
 
 					if (autoVar_9 > 0) {
 						data [1] |= (0x08);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x08) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x08) * (-1) - 1));
 					}
 
 					// A left rotation by 7 is a right rotation by 1. Together with the rotation by

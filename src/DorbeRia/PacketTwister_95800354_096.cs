@@ -46,13 +46,13 @@ namespace DorbeRia
 				if (autoVar_0 > 0) {
 					data [0] |= (0x02);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x02) * (-1) - 1));
 				}
 
 				if (autoVar_1 > 0) {
 					data [0] |= (0x10);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x10) * (-1) - 1));
 				}
 
 				data [1] = (byte)((data [1] ^ 3));
@@ -63,13 +63,13 @@ namespace DorbeRia
 				if (autoVar_2 > 0) {
 					data [1] |= (0x10);
 				} else {
-					data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+					data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 				}
 
 				if (autoVar_3 > 0) {
 					data [1] |= (0x80);
 				} else {
-					data [1] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [1] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				// The bit swap above acts on data[1] before it moves to index 3. Correct swaps the
@@ -84,13 +84,13 @@ namespace DorbeRia
 				if (autoVar_4 > 0) {
 					data [2] |= (0x04);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x04) * (-1) - 1));
 				}
 
 				if (autoVar_5 > 0) {
 					data [2] |= (0x20);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x20) * (-1) - 1));
 				}
 
 				byte autoVar_6 = (byte)(((data [2] >> 7) & 1));
@@ -99,13 +99,13 @@ namespace DorbeRia
 				if (autoVar_6 > 0) {
 					data [2] |= (0x80);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				if (autoVar_7 > 0) {
 					data [2] |= (0x80);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				byte autoByte_3 = data [1];
@@ -120,13 +120,13 @@ namespace DorbeRia
 					if (autoVar_0 > 0) {
 						data [1] |= (0x40);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x40) * (-1) - 1));
 					}
 
 					if (autoVar_1 > 0) {
 						data [1] |= (0x10);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 					}
 
 					byte autoByte_0 = (byte)((data [4] >> 6) & 0xff);
@@ -145,13 +145,13 @@ namespace DorbeRia
 					if (autoVar_2 > 0) {
 						data [6] |= (0x04);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x04) * (-1) - 1));
 					}
 
 					if (autoVar_3 > 0) {
 						data [6] |= (0x02);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x02) * (-1) - 1));
 					}
 
 					// Rotations by 4 and then by 5 add up to a left rotation by 1. Correct rotates
@@ -186,13 +186,13 @@ namespace DorbeRia
 						if (autoVar_0 > 0) {
 							data [1] |= (0x10);
 						} else {
-							data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+							data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 						}
 
 						if (autoVar_1 > 0) {
 							data [1] |= (0x20);
 						} else {
-							data [1] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+							data [1] &= unchecked((byte)((0x20) * (-1) - 1));
 						}
 
 						byte autoVar_2 = (byte)(((data [2] >> 2) & 1));
@@ -201,13 +201,13 @@ namespace DorbeRia
 						if (autoVar_2 > 0) {
 							data [2] |= (0x20);
 						} else {
-							data [2] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+							data [2] &= unchecked((byte)((0x20) * (-1) - 1));
 						}
 
 						if (autoVar_3 > 0) {
 							data [2] |= (0x04);
 						} else {
-							data [2] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+							data [2] &= unchecked((byte)((0x04) * (-1) - 1));
 						}
 
 					} else {
@@ -219,13 +219,13 @@ namespace DorbeRia
 						if (autoVar_0 > 0) {
 							data [27] |= (0x10);
 						} else {
-							data [27] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+							data [27] &= unchecked((byte)((0x10) * (-1) - 1));
 						}
 
 						if (autoVar_1 > 0) {
 							data [27] |= (0x40);
 						} else {
-							data [27] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+							data [27] &= unchecked((byte)((0x40) * (-1) - 1));
 						}
 
 						data [14] = (byte)((data [14] ^ 96));
@@ -262,13 +262,13 @@ namespace DorbeRia
 				if (autoVar_0 > 0) {
 					data [2] |= (0x80);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				if (autoVar_1 > 0) {
 					data [2] |= (0x80);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				byte autoVar_2 = (byte)(((data [2] >> 5) & 1));
@@ -277,13 +277,13 @@ namespace DorbeRia
 				if (autoVar_2 > 0) {
 					data [2] |= (0x04);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x04) * (-1) - 1));
 				}
 
 				if (autoVar_3 > 0) {
 					data [2] |= (0x20);
 				} else {
-					data [2] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+					data [2] &= unchecked((byte)((0x20) * (-1) - 1));
 				}
 
 				// The byte swap comes back before the data[1] bit swap and the XOR with 3, which
@@ -298,13 +298,13 @@ namespace DorbeRia
 				if (autoVar_4 > 0) {
 					data [1] |= (0x10);
 				} else {
-					data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+					data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 				}
 
 				if (autoVar_5 > 0) {
 					data [1] |= (0x80);
 				} else {
-					data [1] &= (byte)Convert.ToUInt32 ((0x80) * (-1) - 1);
+					data [1] &= unchecked((byte)((0x80) * (-1) - 1));
 				}
 
 				data [1] = (byte)((data [1] ^ 3));
@@ -315,13 +315,13 @@ namespace DorbeRia
 				if (autoVar_6 > 0) {
 					data [0] |= (0x02);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x02) * (-1) - 1));
 				}
 
 				if (autoVar_7 > 0) {
 					data [0] |= (0x10);
 				} else {
-					data [0] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+					data [0] &= unchecked((byte)((0x10) * (-1) - 1));
 				}
 
 				data [2] = (byte)((data [2] ^ 245));
@@ -348,13 +348,13 @@ namespace DorbeRia
 					if (autoVar_0 > 0) {
 						data [6] |= (0x04);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x04) * (-1) - 1));
 					}
 
 					if (autoVar_1 > 0) {
 						data [6] |= (0x02);
 					} else {
-						data [6] &= (byte)Convert.ToUInt32 ((0x02) * (-1) - 1);
+						data [6] &= unchecked((byte)((0x02) * (-1) - 1));
 					}
 
 					data [2] = (byte)((data [2] ^ 181));
@@ -375,13 +375,13 @@ namespace DorbeRia
 					if (autoVar_2 > 0) {
 						data [1] |= (0x40);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x40) * (-1) - 1));
 					}
 
 					if (autoVar_3 > 0) {
 						data [1] |= (0x10);
 					} else {
-						data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+						data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 					}
 
 				} else {
@@ -392,13 +392,13 @@ namespace DorbeRia
 						if (autoVar_0 > 0) {
 							data [2] |= (0x20);
 						} else {
-							data [2] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+							data [2] &= unchecked((byte)((0x20) * (-1) - 1));
 						}
 
 						if (autoVar_1 > 0) {
 							data [2] |= (0x04);
 						} else {
-							data [2] &= (byte)Convert.ToUInt32 ((0x04) * (-1) - 1);
+							data [2] &= unchecked((byte)((0x04) * (-1) - 1));
 						}
 
 						byte autoVar_2 = (byte)(((data [1] >> 5) & 1));
@@ -407,13 +407,13 @@ namespace DorbeRia
 						if (autoVar_2 > 0) {
 							data [1] |= (0x10);
 						} else {
-							data [1] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+							data [1] &= unchecked((byte)((0x10) * (-1) - 1));
 						}
 
 						if (autoVar_3 > 0) {
 							data [1] |= (0x20);
 						} else {
-							data [1] &= (byte)Convert.ToUInt32 ((0x20) * (-1) - 1);
+							data [1] &= unchecked((byte)((0x20) * (-1) - 1));
 						}
 
 						byte autoByte_0 = data [14];
@@ -445,13 +445,13 @@ namespace DorbeRia
 						if (autoVar_0 > 0) {
 							data [27] |= (0x10);
 						} else {
-							data [27] &= (byte)Convert.ToUInt32 ((0x10) * (-1) - 1);
+							data [27] &= unchecked((byte)((0x10) * (-1) - 1));
 						}
 
 						if (autoVar_1 > 0) {
 							data [27] |= (0x40);
 						} else {
-							data [27] &= (byte)Convert.ToUInt32 ((0x40) * (-1) - 1);
+							data [27] &= unchecked((byte)((0x40) * (-1) - 1));
 						}
 
 					}

@@ -52,7 +52,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				if (b5 > 0)
 				{
@@ -60,7 +60,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				}
 				// The two XORs combine to a single XOR with 0xCC. Correct applies them in the
 				// opposite order, with the same result.
@@ -78,7 +78,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-129);
+					data[7] &= unchecked((byte)-129);
 				}
 				if (b7 > 0)
 				{
@@ -86,7 +86,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-129);
+					data[7] &= unchecked((byte)-129);
 				}
 				data[6] = (byte)(data[6] ^ 0xDD);
 				byte b8 = (byte)((int)(data[4] >> 3) & 1);
@@ -97,7 +97,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-65);
+					data[4] &= unchecked((byte)-65);
 				}
 				if (b9 > 0)
 				{
@@ -105,7 +105,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-9);
+					data[4] &= unchecked((byte)-9);
 				}
 			}
 			else if (length < 32)
@@ -146,7 +146,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (b16 > 0)
 				{
@@ -154,7 +154,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-3);
+					data[1] &= unchecked((byte)-3);
 				}
 				data[24] = (byte)(data[24] ^ 0x1E);
 				byte b17 = (byte)((int)(data[26] >> 3) & 0xFF);
@@ -169,7 +169,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[23] &= (byte)Convert.ToUInt32(-17);
+					data[23] &= unchecked((byte)-17);
 				}
 				if (b19 > 0)
 				{
@@ -177,7 +177,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[23] &= (byte)Convert.ToUInt32(-33);
+					data[23] &= unchecked((byte)-33);
 				}
 				byte b20 = (byte)((int)(data[31] >> 1) & 1);
 				byte b21 = (byte)((int)(data[31] >> 2) & 1);
@@ -187,7 +187,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[31] &= (byte)Convert.ToUInt32(-5);
+					data[31] &= unchecked((byte)-5);
 				}
 				if (b21 > 0)
 				{
@@ -195,7 +195,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[31] &= (byte)Convert.ToUInt32(-3);
+					data[31] &= unchecked((byte)-3);
 				}
 				byte b22 = (byte)((int)(data[3] >> 4) & 0xFF);
 				data[3] = (byte)((int)(data[3] << 4) & 0xFF);
@@ -224,7 +224,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)Convert.ToUInt32(-65);
+						data[3] &= unchecked((byte)-65);
 					}
 					if (b2 > 0)
 					{
@@ -232,7 +232,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[3] &= (byte)Convert.ToUInt32(-3);
+						data[3] &= unchecked((byte)-3);
 					}
 					byte b3 = data[0];
 					data[0] = data[0];
@@ -259,7 +259,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-65);
+						data[4] &= unchecked((byte)-65);
 					}
 					if (b7 > 0)
 					{
@@ -267,7 +267,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-9);
+						data[4] &= unchecked((byte)-9);
 					}
 					data[6] = (byte)(data[6] ^ 0xDD);
 					byte b8 = (byte)((int)(data[7] >> 7) & 1);
@@ -278,7 +278,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-129);
+						data[7] &= unchecked((byte)-129);
 					}
 					if (b9 > 0)
 					{
@@ -286,7 +286,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-129);
+						data[7] &= unchecked((byte)-129);
 					}
 				}
 				else if (length < 32)
@@ -322,7 +322,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[31] &= (byte)Convert.ToUInt32(-5);
+						data[31] &= unchecked((byte)-5);
 					}
 					if (b16 > 0)
 					{
@@ -330,7 +330,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[31] &= (byte)Convert.ToUInt32(-3);
+						data[31] &= unchecked((byte)-3);
 					}
 					byte b17 = (byte)((int)(data[23] >> 5) & 1);
 					byte b18 = (byte)((int)(data[23] >> 4) & 1);
@@ -340,7 +340,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[23] &= (byte)Convert.ToUInt32(-17);
+						data[23] &= unchecked((byte)-17);
 					}
 					if (b18 > 0)
 					{
@@ -348,7 +348,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[23] &= (byte)Convert.ToUInt32(-33);
+						data[23] &= unchecked((byte)-33);
 					}
 					data[17] = (byte)(data[17] ^ 0x3A);
 					byte b19 = (byte)((int)(data[26] >> 5) & 0xFF);
@@ -363,7 +363,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[1] &= (byte)Convert.ToUInt32(-5);
+						data[1] &= unchecked((byte)-5);
 					}
 					if (b21 > 0)
 					{
@@ -371,7 +371,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[1] &= (byte)Convert.ToUInt32(-3);
+						data[1] &= unchecked((byte)-3);
 					}
 					byte b22 = (byte)((int)(data[6] >> 7) & 0xFF);
 					data[6] = (byte)((int)(data[6] << 1) & 0xFF);

@@ -36,7 +36,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-129);
+					data[2] &= unchecked((byte)-129);
 				}
 				if (b2 > 0)
 				{
@@ -44,7 +44,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-129);
+					data[2] &= unchecked((byte)-129);
 				}
 				data[1] = (byte)(data[1] ^ 0x2E);
 				data[2] = (byte)(data[2] ^ 0xFD);
@@ -56,7 +56,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				if (b4 > 0)
 				{
@@ -64,7 +64,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				data[3] = (byte)(data[3] ^ 0x13);
 				// Exchanges bits 6 and 1 of data[2]. The block is its own inverse.
@@ -76,7 +76,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				if (b6 > 0)
 				{
@@ -84,7 +84,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 				// Rotates data[1] left by 7. Correct rotates left by 1.
 				byte b7 = (byte)((int)(data[1] >> 1) & 0xFF);
@@ -105,7 +105,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if (b10 > 0)
 				{
@@ -113,7 +113,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				byte b11 = (byte)((int)(data[0] >> 1) & 1);
 				byte b12 = (byte)((int)(data[0] >> 6) & 1);
@@ -123,7 +123,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if (b12 > 0)
 				{
@@ -131,7 +131,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				// Final swap. Correct undoes this step first.
 				byte b13 = data[0];
@@ -150,7 +150,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				}
 				if (b15 > 0)
 				{
@@ -158,7 +158,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-3);
+					data[5] &= unchecked((byte)-3);
 				}
 				// Swaps the nibbles of data[7]. For example, 0x1F becomes 0xF1.
 				byte b16 = (byte)((int)(data[7] >> 4) & 0xFF);
@@ -175,7 +175,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				}
 				if (b19 > 0)
 				{
@@ -183,7 +183,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-3);
+					data[7] &= unchecked((byte)-3);
 				}
 				byte b20 = data[1];
 				data[1] = data[0];
@@ -222,7 +222,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[17] &= (byte)Convert.ToUInt32(-65);
+					data[17] &= unchecked((byte)-65);
 				}
 				if (b26 > 0)
 				{
@@ -230,7 +230,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[17] &= (byte)Convert.ToUInt32(-9);
+					data[17] &= unchecked((byte)-9);
 				}
 				byte b27 = (byte)((int)(data[16] >> 3) & 1);
 				byte b28 = (byte)((int)(data[16] >> 4) & 1);
@@ -240,7 +240,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[16] &= (byte)Convert.ToUInt32(-17);
+					data[16] &= unchecked((byte)-17);
 				}
 				if (b28 > 0)
 				{
@@ -248,7 +248,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[16] &= (byte)Convert.ToUInt32(-9);
+					data[16] &= unchecked((byte)-9);
 				}
 				byte b29 = (byte)((int)(data[4] >> 6) & 1);
 				byte b30 = (byte)((int)(data[4] >> 5) & 1);
@@ -258,7 +258,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-33);
+					data[4] &= unchecked((byte)-33);
 				}
 				if (b30 > 0)
 				{
@@ -266,7 +266,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-65);
+					data[4] &= unchecked((byte)-65);
 				}
 				byte b31 = (byte)((int)(data[30] >> 1) & 1);
 				byte b32 = (byte)((int)(data[30] >> 1) & 1);
@@ -276,7 +276,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[30] &= (byte)Convert.ToUInt32(-3);
+					data[30] &= unchecked((byte)-3);
 				}
 				if (b32 > 0)
 				{
@@ -284,7 +284,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[30] &= (byte)Convert.ToUInt32(-3);
+					data[30] &= unchecked((byte)-3);
 				}
 				data[23] = (byte)(data[23] ^ 0xD5);
 				// data[16] is exchanged with data[1] after its bit exchange, and XORed with 0xC1
@@ -301,7 +301,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-65);
+					data[6] &= unchecked((byte)-65);
 				}
 				if (b35 > 0)
 				{
@@ -309,7 +309,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-9);
+					data[6] &= unchecked((byte)-9);
 				}
 				byte b36 = (byte)((int)(data[21] >> 1) & 0xFF);
 				data[21] = (byte)((int)(data[21] << 7) & 0xFF);
@@ -349,7 +349,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-65);
+						data[0] &= unchecked((byte)-65);
 					}
 					if (b3 > 0)
 					{
@@ -357,7 +357,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-3);
+						data[0] &= unchecked((byte)-3);
 					}
 					byte b4 = (byte)((int)(data[0] >> 1) & 1);
 					byte b5 = (byte)((int)(data[0] >> 6) & 1);
@@ -367,7 +367,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-65);
+						data[0] &= unchecked((byte)-65);
 					}
 					if (b5 > 0)
 					{
@@ -375,7 +375,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-3);
+						data[0] &= unchecked((byte)-3);
 					}
 					byte b6 = data[2];
 					data[2] = data[0];
@@ -393,7 +393,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-3);
+						data[2] &= unchecked((byte)-3);
 					}
 					if (b9 > 0)
 					{
@@ -401,7 +401,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-65);
+						data[2] &= unchecked((byte)-65);
 					}
 					data[3] = (byte)(data[3] ^ 0x13);
 					byte b10 = (byte)((int)(data[0] >> 1) & 1);
@@ -412,7 +412,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-3);
+						data[0] &= unchecked((byte)-3);
 					}
 					if (b11 > 0)
 					{
@@ -420,7 +420,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[0] &= (byte)Convert.ToUInt32(-3);
+						data[0] &= unchecked((byte)-3);
 					}
 					data[2] = (byte)(data[2] ^ 0xFD);
 					data[1] = (byte)(data[1] ^ 0x2E);
@@ -432,7 +432,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-129);
+						data[2] &= unchecked((byte)-129);
 					}
 					if (b13 > 0)
 					{
@@ -440,7 +440,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[2] &= (byte)Convert.ToUInt32(-129);
+						data[2] &= unchecked((byte)-129);
 					}
 					data[0] = (byte)(data[0] ^ 0x43);
 				}
@@ -460,7 +460,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-5);
+						data[7] &= unchecked((byte)-5);
 					}
 					if (b16 > 0)
 					{
@@ -468,7 +468,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[7] &= (byte)Convert.ToUInt32(-3);
+						data[7] &= unchecked((byte)-3);
 					}
 					byte b17 = data[6];
 					data[6] = data[5];
@@ -484,7 +484,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-9);
+						data[5] &= unchecked((byte)-9);
 					}
 					if (b20 > 0)
 					{
@@ -492,7 +492,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[5] &= (byte)Convert.ToUInt32(-3);
+						data[5] &= unchecked((byte)-3);
 					}
 				}
 				else if (length < 32)
@@ -536,7 +536,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[6] &= (byte)Convert.ToUInt32(-65);
+						data[6] &= unchecked((byte)-65);
 					}
 					if (b28 > 0)
 					{
@@ -544,7 +544,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[6] &= (byte)Convert.ToUInt32(-9);
+						data[6] &= unchecked((byte)-9);
 					}
 					byte b29 = data[16];
 					data[16] = data[1];
@@ -558,7 +558,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[30] &= (byte)Convert.ToUInt32(-3);
+						data[30] &= unchecked((byte)-3);
 					}
 					if (b31 > 0)
 					{
@@ -566,7 +566,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[30] &= (byte)Convert.ToUInt32(-3);
+						data[30] &= unchecked((byte)-3);
 					}
 					byte b32 = (byte)((int)(data[4] >> 6) & 1);
 					byte b33 = (byte)((int)(data[4] >> 5) & 1);
@@ -576,7 +576,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-33);
+						data[4] &= unchecked((byte)-33);
 					}
 					if (b33 > 0)
 					{
@@ -584,7 +584,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[4] &= (byte)Convert.ToUInt32(-65);
+						data[4] &= unchecked((byte)-65);
 					}
 					byte b34 = (byte)((int)(data[16] >> 3) & 1);
 					byte b35 = (byte)((int)(data[16] >> 4) & 1);
@@ -594,7 +594,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[16] &= (byte)Convert.ToUInt32(-17);
+						data[16] &= unchecked((byte)-17);
 					}
 					if (b35 > 0)
 					{
@@ -602,7 +602,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[16] &= (byte)Convert.ToUInt32(-9);
+						data[16] &= unchecked((byte)-9);
 					}
 					byte b36 = (byte)((int)(data[17] >> 3) & 1);
 					byte b37 = (byte)((int)(data[17] >> 6) & 1);
@@ -612,7 +612,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[17] &= (byte)Convert.ToUInt32(-65);
+						data[17] &= unchecked((byte)-65);
 					}
 					if (b37 > 0)
 					{
@@ -620,7 +620,7 @@ namespace DorbeRia
 					}
 					else
 					{
-						data[17] &= (byte)Convert.ToUInt32(-9);
+						data[17] &= unchecked((byte)-9);
 					}
 					// Rotates data[6] left by 6, undoing Twist's first step, a rotate by 2.
 					byte b38 = (byte)((int)(data[6] >> 2) & 0xFF);

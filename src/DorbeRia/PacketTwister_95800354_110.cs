@@ -39,21 +39,21 @@ namespace DorbeRia
 				if (firstBit1 > 0)
 					data[1] = (byte)(data[1] | 4);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				if (secondBit1 > 0)
 					data[1] = (byte)(data[1] | 128);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				byte firstBit2 = (byte)((data[0] >> 7) & 1);
 				byte secondBit2 = (byte)((data[0] >> 2) & 1);
 				if (firstBit2 > 0)
 					data[0] = (byte)(data[0] | 4);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				if (secondBit2 > 0)
 					data[0] = (byte)(data[0] | 128);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				byte swap1 = data[1];
 				data[1] = data[0];
 				data[0] = swap1;
@@ -73,11 +73,11 @@ namespace DorbeRia
 				if (firstBit3 > 0)
 					data[3] = (byte)(data[3] | 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				if (secondBit3 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				return;
 			}
 
@@ -89,21 +89,21 @@ namespace DorbeRia
 				if (firstBit4 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				if (secondBit4 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				byte firstBit5 = (byte)((data[5] >> 7) & 1);
 				byte secondBit5 = (byte)((data[5] >> 7) & 1);
 				if (firstBit5 > 0)
 					data[5] = (byte)(data[5] | 128);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-129);
+					data[5] &= unchecked((byte)-129);
 				if (secondBit5 > 0)
 					data[5] = (byte)(data[5] | 128);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-129);
+					data[5] &= unchecked((byte)-129);
 				// XOR with a fixed constant is its own inverse. Correct applies the same 248 to
 				// data[5], but only at the matching point in the reversed order, because data[5]
 				// also has bit work done on it.
@@ -113,21 +113,21 @@ namespace DorbeRia
 				if (firstBit6 > 0)
 					data[7] = (byte)(data[7] | 4);
 				else
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				if (secondBit6 > 0)
 					data[7] = (byte)(data[7] | 64);
 				else
-					data[7] &= (byte)Convert.ToUInt32(-65);
+					data[7] &= unchecked((byte)-65);
 				byte firstBit7 = (byte)((data[2] >> 4) & 1);
 				byte secondBit7 = (byte)((data[2] >> 5) & 1);
 				if (firstBit7 > 0)
 					data[2] = (byte)(data[2] | 32);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				if (secondBit7 > 0)
 					data[2] = (byte)(data[2] | 16);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				// Rotates data[7] left by one bit: 0x80 becomes 0x01. Correct right-rotates it by
 				// one before undoing the bit 6/2 swap that came earlier here.
 				byte carry2 = (byte)((data[7] >> 7) & 0xff);
@@ -138,11 +138,11 @@ namespace DorbeRia
 				if (firstBit8 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				if (secondBit8 > 0)
 					data[3] = (byte)(data[3] | 128);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				data[6] = (byte)(data[6] ^ 192);
 				data[4] = (byte)(data[4] ^ 189);
 				// Rotates data[0] left by three bits. For example, 0xE0 becomes 0x07 and 0x01
@@ -166,21 +166,21 @@ namespace DorbeRia
 				if (firstBit9 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				if (secondBit9 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				byte firstBit10 = (byte)((data[1] >> 4) & 1);
 				byte secondBit10 = (byte)((data[1] >> 7) & 1);
 				if (firstBit10 > 0)
 					data[1] = (byte)(data[1] | 128);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				if (secondBit10 > 0)
 					data[1] = (byte)(data[1] | 16);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				// Byte exchanges are their own inverse, but they must be replayed in reverse order
 				// wherever two of them share an index.
 				byte swap3 = data[9];
@@ -219,11 +219,11 @@ namespace DorbeRia
 			if (firstBit11 > 0)
 				data[13] = (byte)(data[13] | 8);
 			else
-				data[13] &= (byte)Convert.ToUInt32(-9);
+				data[13] &= unchecked((byte)-9);
 			if (secondBit11 > 0)
 				data[13] = (byte)(data[13] | 16);
 			else
-				data[13] &= (byte)Convert.ToUInt32(-17);
+				data[13] &= unchecked((byte)-17);
 			byte swap7 = data[27];
 			data[27] = data[2];
 			data[2] = swap7;
@@ -232,11 +232,11 @@ namespace DorbeRia
 			if (firstBit12 > 0)
 				data[19] = (byte)(data[19] | 64);
 			else
-				data[19] &= (byte)Convert.ToUInt32(-65);
+				data[19] &= unchecked((byte)-65);
 			if (secondBit12 > 0)
 				data[19] = (byte)(data[19] | 8);
 			else
-				data[19] &= (byte)Convert.ToUInt32(-9);
+				data[19] &= unchecked((byte)-9);
 			// The bit 3/6 swap on data[19] happens before 19 and 25 are exchanged, so Correct must
 			// exchange them back before swapping the bits.
 			byte swap8 = data[25];
@@ -274,11 +274,11 @@ namespace DorbeRia
 				if (firstBit1 > 0)
 					data[3] = (byte)(data[3] | 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				if (secondBit1 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				// Left rotation by one bit, undoing Twist's right rotation of data[3]. For
 				// example, 0x80 becomes 0x01.
 				byte carry1 = (byte)((data[3] >> 7) & 0xff);
@@ -295,21 +295,21 @@ namespace DorbeRia
 				if (firstBit2 > 0)
 					data[0] = (byte)(data[0] | 4);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				if (secondBit2 > 0)
 					data[0] = (byte)(data[0] | 128);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				byte firstBit3 = (byte)((data[1] >> 7) & 1);
 				byte secondBit3 = (byte)((data[1] >> 2) & 1);
 				if (firstBit3 > 0)
 					data[1] = (byte)(data[1] | 4);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				if (secondBit3 > 0)
 					data[1] = (byte)(data[1] | 128);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				return;
 			}
 			if (length < 16)
@@ -326,11 +326,11 @@ namespace DorbeRia
 				if (firstBit4 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				if (secondBit4 > 0)
 					data[3] = (byte)(data[3] | 128);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				// Right rotation by one bit, undoing Twist's left rotation of data[7]. It must
 				// come before the bit 6/2 swap on data[7].
 				byte carry3 = (byte)((data[7] >> 1) & 0xff);
@@ -341,21 +341,21 @@ namespace DorbeRia
 				if (firstBit5 > 0)
 					data[2] = (byte)(data[2] | 32);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-33);
+					data[2] &= unchecked((byte)-33);
 				if (secondBit5 > 0)
 					data[2] = (byte)(data[2] | 16);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				byte firstBit6 = (byte)((data[7] >> 6) & 1);
 				byte secondBit6 = (byte)((data[7] >> 2) & 1);
 				if (firstBit6 > 0)
 					data[7] = (byte)(data[7] | 4);
 				else
-					data[7] &= (byte)Convert.ToUInt32(-5);
+					data[7] &= unchecked((byte)-5);
 				if (secondBit6 > 0)
 					data[7] = (byte)(data[7] | 64);
 				else
-					data[7] &= (byte)Convert.ToUInt32(-65);
+					data[7] &= unchecked((byte)-65);
 				// The XOR is undone before the bit 7 work on data[5], because in Twist it came
 				// after that work.
 				data[5] = (byte)(data[5] ^ 248);
@@ -364,21 +364,21 @@ namespace DorbeRia
 				if (firstBit7 > 0)
 					data[5] = (byte)(data[5] | 128);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-129);
+					data[5] &= unchecked((byte)-129);
 				if (secondBit7 > 0)
 					data[5] = (byte)(data[5] | 128);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-129);
+					data[5] &= unchecked((byte)-129);
 				byte firstBit8 = (byte)((data[4] >> 4) & 1);
 				byte secondBit8 = (byte)((data[4] >> 4) & 1);
 				if (firstBit8 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				if (secondBit8 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				return;
 			}
 
@@ -404,21 +404,21 @@ namespace DorbeRia
 				if (firstBit9 > 0)
 					data[1] = (byte)(data[1] | 128);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-129);
+					data[1] &= unchecked((byte)-129);
 				if (secondBit9 > 0)
 					data[1] = (byte)(data[1] | 16);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				byte firstBit10 = (byte)((data[3] >> 3) & 1);
 				byte secondBit10 = (byte)((data[3] >> 3) & 1);
 				if (firstBit10 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				if (secondBit10 > 0)
 					data[3] = (byte)(data[3] | 8);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				// Rotating left by two reverses Twist's six-bit rotation of data[11], which was
 				// that branch's first step.
 				byte carry6 = (byte)((data[11] >> 6) & 0xff);
@@ -447,11 +447,11 @@ namespace DorbeRia
 			if (firstBit11 > 0)
 				data[19] = (byte)(data[19] | 64);
 			else
-				data[19] &= (byte)Convert.ToUInt32(-65);
+				data[19] &= unchecked((byte)-65);
 			if (secondBit11 > 0)
 				data[19] = (byte)(data[19] | 8);
 			else
-				data[19] &= (byte)Convert.ToUInt32(-9);
+				data[19] &= unchecked((byte)-9);
 			byte swap6 = data[27];
 			data[27] = data[2];
 			data[2] = swap6;
@@ -460,11 +460,11 @@ namespace DorbeRia
 			if (firstBit12 > 0)
 				data[13] = (byte)(data[13] | 8);
 			else
-				data[13] &= (byte)Convert.ToUInt32(-9);
+				data[13] &= unchecked((byte)-9);
 			if (secondBit12 > 0)
 				data[13] = (byte)(data[13] | 16);
 			else
-				data[13] &= (byte)Convert.ToUInt32(-17);
+				data[13] &= unchecked((byte)-17);
 			data[14] = (byte)(data[14] ^ 40);
 			// These restore index 27 in the reverse of Twist's order, ending with the exchange of
 			// 21 and 27.

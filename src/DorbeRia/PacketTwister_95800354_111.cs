@@ -33,11 +33,11 @@ namespace DorbeRia
 				if (firstBit1 > 0)
 					data[1] = (byte)(data[1] | 32);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				if (secondBit1 > 0)
 					data[1] = (byte)(data[1] | 32);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				byte swap1 = data[3];
 				data[3] = data[0];
 				data[0] = swap1;
@@ -51,11 +51,11 @@ namespace DorbeRia
 				if (firstBit2 > 0)
 					data[2] = (byte)(data[2] | 4);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				if (secondBit2 > 0)
 					data[2] = (byte)(data[2] | 2);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				byte swap3 = data[1];
 				data[1] = data[1];
 				data[1] = swap3;
@@ -64,11 +64,11 @@ namespace DorbeRia
 				if (firstBit3 > 0)
 					data[0] = (byte)(data[0] | 32);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-33);
+					data[0] &= unchecked((byte)-33);
 				if (secondBit3 > 0)
 					data[0] = (byte)(data[0] | 4);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				byte swap4 = data[1];
 				data[1] = data[0];
 				data[0] = swap4;
@@ -77,11 +77,11 @@ namespace DorbeRia
 				if (firstBit4 > 0)
 					data[3] = (byte)(data[3] | 128);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				if (secondBit4 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				// Two exchanges share index 2, so their order matters. Correct performs 1/2 before
 				// 0/2.
 				byte swap5 = data[0];
@@ -97,11 +97,11 @@ namespace DorbeRia
 				if (firstBit5 > 0)
 					data[3] = (byte)(data[3] | 2);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				if (secondBit5 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				return;
 			}
 
@@ -123,11 +123,11 @@ namespace DorbeRia
 				if (firstBit6 > 0)
 					data[5] = (byte)(data[5] | 4);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				if (secondBit6 > 0)
 					data[5] = (byte)(data[5] | 8);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				byte swap7 = data[7];
 				data[7] = data[6];
 				data[6] = swap7;
@@ -136,11 +136,11 @@ namespace DorbeRia
 				if (firstBit7 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				if (secondBit7 > 0)
 					data[4] = (byte)(data[4] | 4);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-5);
+					data[4] &= unchecked((byte)-5);
 				// data[2] is XORed here and later exchanged with data[5]. Correct must exchange
 				// the bytes back before XORing with 34.
 				data[2] = (byte)(data[2] ^ 34);
@@ -209,11 +209,11 @@ namespace DorbeRia
 			if (firstBit8 > 0)
 				data[22] = (byte)(data[22] | 32);
 			else
-				data[22] &= (byte)Convert.ToUInt32(-33);
+				data[22] &= unchecked((byte)-33);
 			if (secondBit8 > 0)
 				data[22] = (byte)(data[22] | 64);
 			else
-				data[22] &= (byte)Convert.ToUInt32(-65);
+				data[22] &= unchecked((byte)-65);
 			data[5] = (byte)(data[5] ^ 66);
 			data[25] = (byte)(data[25] ^ 125);
 		}
@@ -235,11 +235,11 @@ namespace DorbeRia
 				if (firstBit1 > 0)
 					data[3] = (byte)(data[3] | 2);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				if (secondBit1 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				byte swap1 = data[1];
 				data[1] = data[2];
 				data[2] = swap1;
@@ -251,11 +251,11 @@ namespace DorbeRia
 				if (firstBit2 > 0)
 					data[3] = (byte)(data[3] | 128);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				if (secondBit2 > 0)
 					data[3] = (byte)(data[3] | 64);
 				else
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				byte swap3 = data[1];
 				data[1] = data[0];
 				data[0] = swap3;
@@ -264,11 +264,11 @@ namespace DorbeRia
 				if (firstBit3 > 0)
 					data[0] = (byte)(data[0] | 32);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-33);
+					data[0] &= unchecked((byte)-33);
 				if (secondBit3 > 0)
 					data[0] = (byte)(data[0] | 4);
 				else
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				byte swap4 = data[1];
 				data[1] = data[1];
 				data[1] = swap4;
@@ -277,11 +277,11 @@ namespace DorbeRia
 				if (firstBit4 > 0)
 					data[2] = (byte)(data[2] | 4);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				if (secondBit4 > 0)
 					data[2] = (byte)(data[2] | 2);
 				else
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				byte swap5 = data[0];
 				data[0] = data[1];
 				data[1] = swap5;
@@ -293,11 +293,11 @@ namespace DorbeRia
 				if (firstBit5 > 0)
 					data[1] = (byte)(data[1] | 32);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				if (secondBit5 > 0)
 					data[1] = (byte)(data[1] | 32);
 				else
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				return;
 			}
 			if (length < 16)
@@ -324,11 +324,11 @@ namespace DorbeRia
 				if (firstBit6 > 0)
 					data[4] = (byte)(data[4] | 16);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				if (secondBit6 > 0)
 					data[4] = (byte)(data[4] | 4);
 				else
-					data[4] &= (byte)Convert.ToUInt32(-5);
+					data[4] &= unchecked((byte)-5);
 				byte swap10 = data[7];
 				data[7] = data[6];
 				data[6] = swap10;
@@ -337,11 +337,11 @@ namespace DorbeRia
 				if (firstBit7 > 0)
 					data[5] = (byte)(data[5] | 4);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				if (secondBit7 > 0)
 					data[5] = (byte)(data[5] | 8);
 				else
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				data[1] = (byte)(data[1] ^ 12);
 				byte carry3 = (byte)((data[0] >> 4) & 0xff);
 				data[0] = (byte)((data[0] << 4) & 0xff);
@@ -383,11 +383,11 @@ namespace DorbeRia
 			if (firstBit8 > 0)
 				data[22] = (byte)(data[22] | 32);
 			else
-				data[22] &= (byte)Convert.ToUInt32(-33);
+				data[22] &= unchecked((byte)-33);
 			if (secondBit8 > 0)
 				data[22] = (byte)(data[22] | 64);
 			else
-				data[22] &= (byte)Convert.ToUInt32(-65);
+				data[22] &= unchecked((byte)-65);
 			byte swap14 = data[12];
 			data[12] = data[4];
 			data[4] = swap14;

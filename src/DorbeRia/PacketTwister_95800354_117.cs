@@ -53,7 +53,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if (b8 != 0)
 				{
@@ -61,7 +61,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				data[3] = (byte)((data[3] ^ 10) & 0xFF);
 				byte b9 = (byte)((data[0] >> 4) & 1);
@@ -72,7 +72,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				if (b10 != 0)
 				{
@@ -80,7 +80,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-17);
+					data[0] &= unchecked((byte)-17);
 				}
 				byte b11 = data[1];
 				data[1] = data[0];
@@ -113,7 +113,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				if (b18 != 0)
 				{
@@ -121,7 +121,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				data[8] = (byte)((data[8] ^ 218) & 0xFF);
 				byte b19 = (byte)((data[13] >> 2) & 1);
@@ -132,7 +132,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-129);
+					data[13] &= unchecked((byte)-129);
 				}
 				if (b20 != 0)
 				{
@@ -140,7 +140,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-5);
+					data[13] &= unchecked((byte)-5);
 				}
 				byte b21 = (byte)((data[10] >> 1) & 1);
 				byte b22 = (byte)((data[10] >> 7) & 1);
@@ -150,7 +150,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 				if (b22 != 0)
 				{
@@ -158,7 +158,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-3);
+					data[10] &= unchecked((byte)-3);
 				}
 				byte b23 = data[0];
 				data[0] = data[5];
@@ -186,7 +186,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[19] &= (byte)Convert.ToUInt32(-129);
+				data[19] &= unchecked((byte)-129);
 			}
 			if (b29 != 0)
 			{
@@ -194,7 +194,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[19] &= (byte)Convert.ToUInt32(-3);
+				data[19] &= unchecked((byte)-3);
 			}
 			byte b30 = data[9];
 			data[9] = data[24];
@@ -250,7 +250,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				if (b9 != 0)
 				{
@@ -258,7 +258,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-17);
+					data[0] &= unchecked((byte)-17);
 				}
 				data[3] = (byte)((data[3] ^ 10) & 0xFF);
 				byte b10 = (byte)((data[0] >> 1) & 1);
@@ -269,7 +269,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-65);
+					data[0] &= unchecked((byte)-65);
 				}
 				if (b11 != 0)
 				{
@@ -277,7 +277,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				byte b12 = data[3];
 				data[3] = data[3];
@@ -315,7 +315,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-129);
+					data[10] &= unchecked((byte)-129);
 				}
 				if (b20 != 0)
 				{
@@ -323,7 +323,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-3);
+					data[10] &= unchecked((byte)-3);
 				}
 				byte b21 = (byte)((data[13] >> 2) & 1);
 				byte b22 = (byte)((data[13] >> 7) & 1);
@@ -333,7 +333,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-129);
+					data[13] &= unchecked((byte)-129);
 				}
 				if (b22 != 0)
 				{
@@ -341,7 +341,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[13] &= (byte)Convert.ToUInt32(-5);
+					data[13] &= unchecked((byte)-5);
 				}
 				data[8] = (byte)((data[8] ^ 218) & 0xFF);
 				byte b23 = (byte)((data[0] >> 7) & 1);
@@ -352,7 +352,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-3);
+					data[0] &= unchecked((byte)-3);
 				}
 				if (b24 != 0)
 				{
@@ -360,7 +360,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				byte b25 = (byte)(data[3] >> 4 & 0xFF);
 				data[3] = (byte)(data[3] << 4 & 0xFF);
@@ -386,7 +386,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[19] &= (byte)Convert.ToUInt32(-129);
+				data[19] &= unchecked((byte)-129);
 			}
 			if (b30 != 0)
 			{
@@ -394,7 +394,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[19] &= (byte)Convert.ToUInt32(-3);
+				data[19] &= unchecked((byte)-3);
 			}
 			byte b31 = data[2];
 			data[2] = data[0];

@@ -31,7 +31,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				if (b4 != 0)
 				{
@@ -39,7 +39,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				byte b5 = (byte)(data[2] >> 4 & 0xFF);
 				data[2] = (byte)(data[2] << 4 & 0xFF);
@@ -61,7 +61,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-65);
+					data[6] &= unchecked((byte)-65);
 				}
 				if (b8 != 0)
 				{
@@ -69,7 +69,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-33);
+					data[6] &= unchecked((byte)-33);
 				}
 				byte b9 = (byte)((data[3] >> 2) & 1);
 				byte b10 = (byte)((data[3] >> 2) & 1);
@@ -79,7 +79,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (b10 != 0)
 				{
@@ -87,7 +87,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				byte b11 = data[4];
 				data[4] = data[5];
@@ -100,7 +100,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-9);
+					data[7] &= unchecked((byte)-9);
 				}
 				if (b13 != 0)
 				{
@@ -108,7 +108,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-17);
+					data[7] &= unchecked((byte)-17);
 				}
 				byte b14 = (byte)((data[0] >> 3) & 1);
 				byte b15 = (byte)((data[0] >> 2) & 1);
@@ -118,7 +118,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b15 != 0)
 				{
@@ -126,7 +126,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				data[2] = (byte)((data[2] ^ 129) & 0xFF);
 				data[1] = (byte)((data[1] ^ 3) & 0xFF);
@@ -149,7 +149,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (b19 != 0)
 				{
@@ -157,7 +157,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				data[12] = (byte)((data[12] ^ 16) & 0xFF);
 				byte b20 = data[3];
@@ -171,7 +171,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				}
 				if (b22 != 0)
 				{
@@ -179,7 +179,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-9);
+					data[2] &= unchecked((byte)-9);
 				}
 				byte b23 = (byte)(data[12] >> 1 & 0xFF);
 				data[12] = (byte)(data[12] << 7 & 0xFF);
@@ -192,7 +192,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-129);
+					data[12] &= unchecked((byte)-129);
 				}
 				if (b25 != 0)
 				{
@@ -200,7 +200,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-65);
+					data[12] &= unchecked((byte)-65);
 				}
 				data[5] = (byte)((data[5] ^ 166) & 0xFF);
 				return;
@@ -233,7 +233,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[17] &= (byte)Convert.ToUInt32(-3);
+				data[17] &= unchecked((byte)-3);
 			}
 			if (b33 != 0)
 			{
@@ -241,7 +241,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[17] &= (byte)Convert.ToUInt32(-5);
+				data[17] &= unchecked((byte)-5);
 			}
 			byte b34 = data[22];
 			data[22] = data[12];
@@ -257,7 +257,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[15] &= (byte)Convert.ToUInt32(-5);
+				data[15] &= unchecked((byte)-5);
 			}
 			if (b37 != 0)
 			{
@@ -265,7 +265,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[15] &= (byte)Convert.ToUInt32(-17);
+				data[15] &= unchecked((byte)-17);
 			}
 		}
 
@@ -288,7 +288,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				if (b3 != 0)
 				{
@@ -296,7 +296,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				byte b4 = (byte)(data[0] >> 2 & 0xFF);
 				data[0] = (byte)(data[0] << 6 & 0xFF);
@@ -318,7 +318,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-5);
+					data[0] &= unchecked((byte)-5);
 				}
 				if (b7 != 0)
 				{
@@ -326,7 +326,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-9);
+					data[0] &= unchecked((byte)-9);
 				}
 				byte b8 = (byte)((data[7] >> 4) & 1);
 				byte b9 = (byte)((data[7] >> 3) & 1);
@@ -336,7 +336,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-9);
+					data[7] &= unchecked((byte)-9);
 				}
 				if (b9 != 0)
 				{
@@ -344,7 +344,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[7] &= (byte)Convert.ToUInt32(-17);
+					data[7] &= unchecked((byte)-17);
 				}
 				byte b10 = data[4];
 				data[4] = data[5];
@@ -357,7 +357,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				if (b12 != 0)
 				{
@@ -365,7 +365,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-5);
+					data[3] &= unchecked((byte)-5);
 				}
 				byte b13 = (byte)((data[6] >> 5) & 1);
 				byte b14 = (byte)((data[6] >> 6) & 1);
@@ -375,7 +375,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-65);
+					data[6] &= unchecked((byte)-65);
 				}
 				if (b14 != 0)
 				{
@@ -383,7 +383,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-33);
+					data[6] &= unchecked((byte)-33);
 				}
 				data[6] = (byte)((data[6] ^ 248) & 0xFF);
 				data[3] = (byte)((data[3] ^ 107) & 0xFF);
@@ -403,7 +403,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-129);
+					data[12] &= unchecked((byte)-129);
 				}
 				if (b17 != 0)
 				{
@@ -411,7 +411,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-65);
+					data[12] &= unchecked((byte)-65);
 				}
 				byte b18 = (byte)(data[12] >> 7 & 0xFF);
 				data[12] = (byte)(data[12] << 1 & 0xFF);
@@ -424,7 +424,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				}
 				if (b20 != 0)
 				{
@@ -432,7 +432,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-9);
+					data[2] &= unchecked((byte)-9);
 				}
 				byte b21 = data[3];
 				data[3] = data[11];
@@ -446,7 +446,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				if (b23 != 0)
 				{
@@ -454,7 +454,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-5);
+					data[1] &= unchecked((byte)-5);
 				}
 				byte b24 = data[5];
 				data[5] = data[1];
@@ -473,7 +473,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[15] &= (byte)Convert.ToUInt32(-5);
+				data[15] &= unchecked((byte)-5);
 			}
 			if (b27 != 0)
 			{
@@ -481,7 +481,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[15] &= (byte)Convert.ToUInt32(-17);
+				data[15] &= unchecked((byte)-17);
 			}
 			byte b28 = (byte)(data[22] >> 2 & 0xFF);
 			data[22] = (byte)(data[22] << 6 & 0xFF);
@@ -497,7 +497,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[17] &= (byte)Convert.ToUInt32(-3);
+				data[17] &= unchecked((byte)-3);
 			}
 			if (b31 != 0)
 			{
@@ -505,7 +505,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[17] &= (byte)Convert.ToUInt32(-5);
+				data[17] &= unchecked((byte)-5);
 			}
 			data[22] = (byte)((data[22] ^ 183) & 0xFF);
 			data[6] = (byte)((data[6] ^ 51) & 0xFF);

@@ -56,12 +56,12 @@ namespace DorbeRia
                 if(tmp1>0){
                     data[2]|=0x40;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-65);
+                    data[2]&=unchecked((byte)-65);
                 }
                 if(tmp2>0){
                     data[2]|=0x02;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-3);
+                    data[2]&=unchecked((byte)-3);
                 }
                 // Rotates byte 3 right by 1, so 0x03 becomes 0x81. This runs after the XOR with
                 // 0xBA, so Correct must rotate back before removing that XOR.
@@ -76,24 +76,24 @@ namespace DorbeRia
                 if(tmp4>0){
                     data[7]|=0x08;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-9);
+                    data[7]&=unchecked((byte)-9);
                 }
                 if(tmp5>0){
                     data[7]|=0x04;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-5);
+                    data[7]&=unchecked((byte)-5);
                 }
                 byte tmp6=(byte)((data[1]>>2)&0x01);
                 byte tmp7=(byte)((data[1]>>3)&0x01);
                 if(tmp6>0){
                     data[1]|=0x08;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-9);
+                    data[1]&=unchecked((byte)-9);
                 }
                 if(tmp7>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 byte tmp8 = data[5];
                 data[5] = data[5];
@@ -106,12 +106,12 @@ namespace DorbeRia
                 if(tmp0>0){
                     data[14]|=0x02;
                 }else{
-                    data[14]&=(byte)Convert.ToUInt32(-3);
+                    data[14]&=unchecked((byte)-3);
                 }
                 if(tmp1>0){
                     data[14]|=0x40;
                 }else{
-                    data[14]&=(byte)Convert.ToUInt32(-65);
+                    data[14]&=unchecked((byte)-65);
                 }
                 data[13]=(byte)(data[13]^0xDB);
                 // The exchange of bits 1 and 3 in byte 10 happens before byte 10 is swapped with
@@ -122,12 +122,12 @@ namespace DorbeRia
                 if(tmp2>0){
                     data[10]|=0x02;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-3);
+                    data[10]&=unchecked((byte)-3);
                 }
                 if(tmp3>0){
                     data[10]|=0x08;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-9);
+                    data[10]&=unchecked((byte)-9);
                 }
                 data[14]=(byte)(data[14]^0x94);
                 byte tmp4=(byte)((data[8]>>5)&0x01);
@@ -135,12 +135,12 @@ namespace DorbeRia
                 if(tmp4>0){
                     data[8]|=0x04;
                 }else{
-                    data[8]&=(byte)Convert.ToUInt32(-5);
+                    data[8]&=unchecked((byte)-5);
                 }
                 if(tmp5>0){
                     data[8]|=0x20;
                 }else{
-                    data[8]&=(byte)Convert.ToUInt32(-33);
+                    data[8]&=unchecked((byte)-33);
                 }
                 // Two XORs in a row have the same effect as one XOR with 0xAE (0x4E ^ 0xE0).
                 // Correct applies them in the opposite order, which gives the same result.
@@ -161,12 +161,12 @@ namespace DorbeRia
                 if(tmp0>0){
                     data[17]|=0x10;
                 }else{
-                    data[17]&=(byte)Convert.ToUInt32(-17);
+                    data[17]&=unchecked((byte)-17);
                 }
                 if(tmp1>0){
                     data[17]|=0x04;
                 }else{
-                    data[17]&=(byte)Convert.ToUInt32(-5);
+                    data[17]&=unchecked((byte)-5);
                 }
                 data[7]=(byte)(data[7]^0xEC);
                 // Exchanges bits 4 and 7 of byte 10. Byte 10 is swapped with byte 25 at the end,
@@ -176,12 +176,12 @@ namespace DorbeRia
                 if(tmp2>0){
                     data[10]|=0x80;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-129);
+                    data[10]&=unchecked((byte)-129);
                 }
                 if(tmp3>0){
                     data[10]|=0x10;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-17);
+                    data[10]&=unchecked((byte)-17);
                 }
                 // Rotates byte 24 left by 5, so 0x01 becomes 0x20. Correct rotates left by 3 to
                 // undo it.
@@ -196,24 +196,24 @@ namespace DorbeRia
                 if(tmp5>0){
                     data[1]|=0x08;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-9);
+                    data[1]&=unchecked((byte)-9);
                 }
                 if(tmp6>0){
                     data[1]|=0x02;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-3);
+                    data[1]&=unchecked((byte)-3);
                 }
                 byte tmp7=(byte)((data[21]>>6)&0x01);
                 byte tmp8=(byte)((data[21]>>7)&0x01);
                 if(tmp7>0){
                     data[21]|=0x80;
                 }else{
-                    data[21]&=(byte)Convert.ToUInt32(-129);
+                    data[21]&=unchecked((byte)-129);
                 }
                 if(tmp8>0){
                     data[21]|=0x40;
                 }else{
-                    data[21]&=(byte)Convert.ToUInt32(-65);
+                    data[21]&=unchecked((byte)-65);
                 }
                 // Rotates byte 8 left by 1, so 0x80 becomes 0x01. Correct undoes it with a rotate
                 // left by 7.
@@ -261,24 +261,24 @@ namespace DorbeRia
                 if(tmp1>0){
                     data[1]|=0x08;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-9);
+                    data[1]&=unchecked((byte)-9);
                 }
                 if(tmp2>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 byte tmp3=(byte)((data[7]>>2)&0x01);
                 byte tmp4=(byte)((data[7]>>3)&0x01);
                 if(tmp3>0){
                     data[7]|=0x08;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-9);
+                    data[7]&=unchecked((byte)-9);
                 }
                 if(tmp4>0){
                     data[7]|=0x04;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-5);
+                    data[7]&=unchecked((byte)-5);
                 }
                 data[4]=(byte)(data[4]^0xFD);
                 data[2]=(byte)(data[2]^0x24);
@@ -292,12 +292,12 @@ namespace DorbeRia
                 if(tmp6>0){
                     data[2]|=0x40;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-65);
+                    data[2]&=unchecked((byte)-65);
                 }
                 if(tmp7>0){
                     data[2]|=0x02;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-3);
+                    data[2]&=unchecked((byte)-3);
                 }
                 data[3]=(byte)(data[3]^0xBA);
                 // Rotating left by 5 undoes Twist's rotate left by 3 on byte 0. It is the last
@@ -322,12 +322,12 @@ namespace DorbeRia
                 if(tmp2>0){
                     data[8]|=0x04;
                 }else{
-                    data[8]&=(byte)Convert.ToUInt32(-5);
+                    data[8]&=unchecked((byte)-5);
                 }
                 if(tmp3>0){
                     data[8]|=0x20;
                 }else{
-                    data[8]&=(byte)Convert.ToUInt32(-33);
+                    data[8]&=unchecked((byte)-33);
                 }
                 data[14]=(byte)(data[14]^0x94);
                 byte tmp4=(byte)((data[10]>>3)&0x01);
@@ -335,12 +335,12 @@ namespace DorbeRia
                 if(tmp4>0){
                     data[10]|=0x02;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-3);
+                    data[10]&=unchecked((byte)-3);
                 }
                 if(tmp5>0){
                     data[10]|=0x08;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-9);
+                    data[10]&=unchecked((byte)-9);
                 }
                 data[13]=(byte)(data[13]^0xDB);
                 byte tmp6=(byte)((data[14]>>6)&0x01);
@@ -348,12 +348,12 @@ namespace DorbeRia
                 if(tmp6>0){
                     data[14]|=0x02;
                 }else{
-                    data[14]&=(byte)Convert.ToUInt32(-3);
+                    data[14]&=unchecked((byte)-3);
                 }
                 if(tmp7>0){
                     data[14]|=0x40;
                 }else{
-                    data[14]&=(byte)Convert.ToUInt32(-65);
+                    data[14]&=unchecked((byte)-65);
                 }
             } else {
                 // Undoes the final swap of Twist first, so that byte 10 holds its own scrambled
@@ -373,24 +373,24 @@ namespace DorbeRia
                 if(tmp3>0){
                     data[21]|=0x80;
                 }else{
-                    data[21]&=(byte)Convert.ToUInt32(-129);
+                    data[21]&=unchecked((byte)-129);
                 }
                 if(tmp4>0){
                     data[21]|=0x40;
                 }else{
-                    data[21]&=(byte)Convert.ToUInt32(-65);
+                    data[21]&=unchecked((byte)-65);
                 }
                 byte tmp5=(byte)((data[1]>>1)&0x01);
                 byte tmp6=(byte)((data[1]>>3)&0x01);
                 if(tmp5>0){
                     data[1]|=0x08;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-9);
+                    data[1]&=unchecked((byte)-9);
                 }
                 if(tmp6>0){
                     data[1]|=0x02;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-3);
+                    data[1]&=unchecked((byte)-3);
                 }
                 data[31]=(byte)(data[31]^0x54);
                 byte tmp7=(byte)((data[24]>>5)&(0xFF));
@@ -401,12 +401,12 @@ namespace DorbeRia
                 if(tmp8>0){
                     data[10]|=0x80;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-129);
+                    data[10]&=unchecked((byte)-129);
                 }
                 if(tmp9>0){
                     data[10]|=0x10;
                 }else{
-                    data[10]&=(byte)Convert.ToUInt32(-17);
+                    data[10]&=unchecked((byte)-17);
                 }
                 data[7]=(byte)(data[7]^0xEC);
                 byte tmp10=(byte)((data[17]>>2)&0x01);
@@ -414,12 +414,12 @@ namespace DorbeRia
                 if(tmp10>0){
                     data[17]|=0x10;
                 }else{
-                    data[17]&=(byte)Convert.ToUInt32(-17);
+                    data[17]&=unchecked((byte)-17);
                 }
                 if(tmp11>0){
                     data[17]|=0x04;
                 }else{
-                    data[17]&=(byte)Convert.ToUInt32(-5);
+                    data[17]&=unchecked((byte)-5);
                 }
             }
         }

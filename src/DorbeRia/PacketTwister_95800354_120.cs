@@ -44,24 +44,24 @@ namespace DorbeRia
                 if(tmp3>0){
                     data[1]|=0x10;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-17);
+                    data[1]&=unchecked((byte)-17);
                 }
                 if(tmp4>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 byte tmp5=(byte)((data[2]>>3)&0x01);
                 byte tmp6=(byte)((data[2]>>3)&0x01);
                 if(tmp5>0){
                     data[2]|=0x08;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-9);
+                    data[2]&=unchecked((byte)-9);
                 }
                 if(tmp6>0){
                     data[2]|=0x08;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-9);
+                    data[2]&=unchecked((byte)-9);
                 }
                 // These three swaps run in this order, and Correct replays them in the opposite
                 // order. Swapping 1/3 twice around 0/2 leaves only the 0/2 swap in effect, but
@@ -82,12 +82,12 @@ namespace DorbeRia
                 if(tmp10>0){
                     data[1]|=0x40;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-65);
+                    data[1]&=unchecked((byte)-65);
                 }
                 if(tmp11>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 byte tmp12 = data[2];
                 data[2] = data[2];
@@ -100,12 +100,12 @@ namespace DorbeRia
                 if(tmp0>0){
                     data[7]|=0x20;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-33);
+                    data[7]&=unchecked((byte)-33);
                 }
                 if(tmp1>0){
                     data[7]|=0x02;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-3);
+                    data[7]&=unchecked((byte)-3);
                 }
                 byte tmp2 = data[2];
                 data[2] = data[0];
@@ -131,12 +131,12 @@ namespace DorbeRia
                 if(tmp0>0){
                     data[15]|=0x04;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-5);
+                    data[15]&=unchecked((byte)-5);
                 }
                 if(tmp1>0){
                     data[15]|=0x80;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-129);
+                    data[15]&=unchecked((byte)-129);
                 }
                 // Rotates byte 10 left by 2, so 0xC0 becomes 0x03. Correct rotates left by 6.
                 byte tmp2=(byte)((data[10]>>6)&(0xFF));
@@ -156,24 +156,24 @@ namespace DorbeRia
                 if(tmp5>0){
                     data[2]|=0x10;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-17);
+                    data[2]&=unchecked((byte)-17);
                 }
                 if(tmp6>0){
                     data[2]|=0x02;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-3);
+                    data[2]&=unchecked((byte)-3);
                 }
                 byte tmp7=(byte)((data[5]>>1)&0x01);
                 byte tmp8=(byte)((data[5]>>2)&0x01);
                 if(tmp7>0){
                     data[5]|=0x04;
                 }else{
-                    data[5]&=(byte)Convert.ToUInt32(-5);
+                    data[5]&=unchecked((byte)-5);
                 }
                 if(tmp8>0){
                     data[5]|=0x02;
                 }else{
-                    data[5]&=(byte)Convert.ToUInt32(-3);
+                    data[5]&=unchecked((byte)-3);
                 }
                 // Rotates byte 8 left by 1. Correct rotates left by 7.
                 byte tmp9=(byte)((data[8]>>7)&(0xFF));
@@ -190,12 +190,12 @@ namespace DorbeRia
                 if(tmp11>0){
                     data[13]|=0x10;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-17);
+                    data[13]&=unchecked((byte)-17);
                 }
                 if(tmp12>0){
                     data[13]|=0x08;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-9);
+                    data[13]&=unchecked((byte)-9);
                 }
             } else {
                 data[31]=(byte)(data[31]^0xF8);
@@ -208,24 +208,24 @@ namespace DorbeRia
                 if(tmp1>0){
                     data[15]|=0x80;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-129);
+                    data[15]&=unchecked((byte)-129);
                 }
                 if(tmp2>0){
                     data[15]|=0x04;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-5);
+                    data[15]&=unchecked((byte)-5);
                 }
                 byte tmp3=(byte)((data[13]>>7)&0x01);
                 byte tmp4=(byte)((data[13]>>2)&0x01);
                 if(tmp3>0){
                     data[13]|=0x04;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-5);
+                    data[13]&=unchecked((byte)-5);
                 }
                 if(tmp4>0){
                     data[13]|=0x80;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-129);
+                    data[13]&=unchecked((byte)-129);
                 }
                 byte tmp5 = data[3];
                 data[3] = data[27];
@@ -254,12 +254,12 @@ namespace DorbeRia
                 if(tmp1>0){
                     data[1]|=0x40;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-65);
+                    data[1]&=unchecked((byte)-65);
                 }
                 if(tmp2>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 byte tmp3 = data[3];
                 data[3] = data[1];
@@ -275,24 +275,24 @@ namespace DorbeRia
                 if(tmp6>0){
                     data[2]|=0x08;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-9);
+                    data[2]&=unchecked((byte)-9);
                 }
                 if(tmp7>0){
                     data[2]|=0x08;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-9);
+                    data[2]&=unchecked((byte)-9);
                 }
                 byte tmp8=(byte)((data[1]>>2)&0x01);
                 byte tmp9=(byte)((data[1]>>4)&0x01);
                 if(tmp8>0){
                     data[1]|=0x10;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-17);
+                    data[1]&=unchecked((byte)-17);
                 }
                 if(tmp9>0){
                     data[1]|=0x04;
                 }else{
-                    data[1]&=(byte)Convert.ToUInt32(-5);
+                    data[1]&=unchecked((byte)-5);
                 }
                 // Rotating left by 2 undoes Twist's rotate left by 6 on byte 0. The following swap
                 // then puts byte 2 back in place.
@@ -325,12 +325,12 @@ namespace DorbeRia
                 if(tmp4>0){
                     data[7]|=0x20;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-33);
+                    data[7]&=unchecked((byte)-33);
                 }
                 if(tmp5>0){
                     data[7]|=0x02;
                 }else{
-                    data[7]&=(byte)Convert.ToUInt32(-3);
+                    data[7]&=unchecked((byte)-3);
                 }
             } else if (length < 32) {
                 byte tmp0=(byte)((data[13]>>3)&0x01);
@@ -338,12 +338,12 @@ namespace DorbeRia
                 if(tmp0>0){
                     data[13]|=0x10;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-17);
+                    data[13]&=unchecked((byte)-17);
                 }
                 if(tmp1>0){
                     data[13]|=0x08;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-9);
+                    data[13]&=unchecked((byte)-9);
                 }
                 byte tmp2 = data[3];
                 data[3] = data[6];
@@ -357,24 +357,24 @@ namespace DorbeRia
                 if(tmp4>0){
                     data[5]|=0x04;
                 }else{
-                    data[5]&=(byte)Convert.ToUInt32(-5);
+                    data[5]&=unchecked((byte)-5);
                 }
                 if(tmp5>0){
                     data[5]|=0x02;
                 }else{
-                    data[5]&=(byte)Convert.ToUInt32(-3);
+                    data[5]&=unchecked((byte)-3);
                 }
                 byte tmp6=(byte)((data[2]>>1)&0x01);
                 byte tmp7=(byte)((data[2]>>4)&0x01);
                 if(tmp6>0){
                     data[2]|=0x10;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-17);
+                    data[2]&=unchecked((byte)-17);
                 }
                 if(tmp7>0){
                     data[2]|=0x02;
                 }else{
-                    data[2]&=(byte)Convert.ToUInt32(-3);
+                    data[2]&=unchecked((byte)-3);
                 }
                 // Removes the 0xFB XOR only after the bit exchange on byte 2 has been undone,
                 // because Twist applied the XOR before that exchange.
@@ -394,12 +394,12 @@ namespace DorbeRia
                 if(tmp11>0){
                     data[15]|=0x04;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-5);
+                    data[15]&=unchecked((byte)-5);
                 }
                 if(tmp12>0){
                     data[15]|=0x80;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-129);
+                    data[15]&=unchecked((byte)-129);
                 }
                 data[2]=(byte)(data[2]^0x8E);
             } else {
@@ -413,24 +413,24 @@ namespace DorbeRia
                 if(tmp1>0){
                     data[13]|=0x04;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-5);
+                    data[13]&=unchecked((byte)-5);
                 }
                 if(tmp2>0){
                     data[13]|=0x80;
                 }else{
-                    data[13]&=(byte)Convert.ToUInt32(-129);
+                    data[13]&=unchecked((byte)-129);
                 }
                 byte tmp3=(byte)((data[15]>>2)&0x01);
                 byte tmp4=(byte)((data[15]>>7)&0x01);
                 if(tmp3>0){
                     data[15]|=0x80;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-129);
+                    data[15]&=unchecked((byte)-129);
                 }
                 if(tmp4>0){
                     data[15]|=0x04;
                 }else{
-                    data[15]&=(byte)Convert.ToUInt32(-5);
+                    data[15]&=unchecked((byte)-5);
                 }
                 data[9]=(byte)(data[9]^0x9E);
                 byte tmp5 = data[14];

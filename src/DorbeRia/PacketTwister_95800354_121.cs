@@ -49,7 +49,7 @@ namespace DorbeRia
                 {
                     // Convert.ToByte on the inverted int mask gives the 8-bit clear mask for this
                     // bit.
-                    data[2] &= Convert.ToByte(~0x80);
+                    data[2] &= unchecked((byte)~0x80);
                 }
                 if (ad > 0)
                 {
@@ -57,7 +57,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x40);
+                    data[2] &= unchecked((byte)~0x40);
                 }
                 byte ae = data[2];
                 data[2] = data[1];
@@ -87,7 +87,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x04);
+                    data[3] &= unchecked((byte)~0x04);
                 }
                 if (aj > 0)
                 {
@@ -95,7 +95,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x02);
+                    data[3] &= unchecked((byte)~0x02);
                 }
                 return;
             }
@@ -119,7 +119,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x02);
+                    data[2] &= unchecked((byte)~0x02);
                 }
                 if (an > 0)
                 {
@@ -127,7 +127,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x10);
+                    data[2] &= unchecked((byte)~0x10);
                 }
                 byte ao = (byte)((data[7] >> 1) & 0x01);
                 byte ap = (byte)((data[7] >> 1) & 0x01);
@@ -137,7 +137,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 if (ap > 0)
                 {
@@ -145,7 +145,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 // Swaps bits 4 and 7 of data[7].
                 byte aq = (byte)((data[7] >> 4) & 0x01);
@@ -156,7 +156,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x80);
+                    data[7] &= unchecked((byte)~0x80);
                 }
                 if (ar > 0)
                 {
@@ -164,7 +164,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x10);
+                    data[7] &= unchecked((byte)~0x10);
                 }
                 // A XOR with a fixed byte is its own inverse, so Correct repeats it with the same
                 // constant.
@@ -177,7 +177,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x10);
+                    data[4] &= unchecked((byte)~0x10);
                 }
                 if (au > 0)
                 {
@@ -185,7 +185,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x02);
+                    data[4] &= unchecked((byte)~0x02);
                 }
                 return;
             }
@@ -216,7 +216,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[10] &= Convert.ToByte(~0x40);
+                    data[10] &= unchecked((byte)~0x40);
                 }
                 if (az > 0)
                 {
@@ -224,7 +224,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[10] &= Convert.ToByte(~0x20);
+                    data[10] &= unchecked((byte)~0x20);
                 }
                 return;
             }
@@ -260,7 +260,7 @@ namespace DorbeRia
             }
             else
             {
-                data[16] &= Convert.ToByte(~0x04);
+                data[16] &= unchecked((byte)~0x04);
             }
             if (bf > 0)
             {
@@ -268,7 +268,7 @@ namespace DorbeRia
             }
             else
             {
-                data[16] &= Convert.ToByte(~0x10);
+                data[16] &= unchecked((byte)~0x10);
             }
             byte bg =
                 (byte)((data[4] >> 2) & 0xff);
@@ -299,7 +299,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x04);
+                    data[3] &= unchecked((byte)~0x04);
                 }
                 if (bj > 0)
                 {
@@ -307,7 +307,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x02);
+                    data[3] &= unchecked((byte)~0x02);
                 }
                 // Rotates data[0] right by 3, the inverse of Twist's left rotate by 3. For
                 // example, 0x01 becomes 0x20.
@@ -333,7 +333,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x80);
+                    data[2] &= unchecked((byte)~0x80);
                 }
                 if (bp > 0)
                 {
@@ -341,7 +341,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x40);
+                    data[2] &= unchecked((byte)~0x40);
                 }
                 byte bq = data[0];
                 data[0] = data[2];
@@ -364,7 +364,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x10);
+                    data[4] &= unchecked((byte)~0x10);
                 }
                 if (bt > 0)
                 {
@@ -372,7 +372,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x02);
+                    data[4] &= unchecked((byte)~0x02);
                 }
                 data[1] = (byte)(data[1] ^ 0x81);
                 byte bu = (byte)((data[7] >> 4) & 0x01);
@@ -383,7 +383,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x80);
+                    data[7] &= unchecked((byte)~0x80);
                 }
                 if (bv > 0)
                 {
@@ -391,7 +391,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x10);
+                    data[7] &= unchecked((byte)~0x10);
                 }
                 byte bw = (byte)((data[7] >> 1) & 0x01);
                 byte bx = (byte)((data[7] >> 1) & 0x01);
@@ -401,7 +401,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 if (bx > 0)
                 {
@@ -409,7 +409,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 byte by = (byte)((data[2] >> 4) & 0x01);
                 byte bz = (byte)((data[2] >> 1) & 0x01);
@@ -419,7 +419,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x02);
+                    data[2] &= unchecked((byte)~0x02);
                 }
                 if (bz > 0)
                 {
@@ -427,7 +427,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x10);
+                    data[2] &= unchecked((byte)~0x10);
                 }
                 byte ca = data[2];
                 data[2] = data[5];
@@ -449,7 +449,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[10] &= Convert.ToByte(~0x40);
+                    data[10] &= unchecked((byte)~0x40);
                 }
                 if (cd > 0)
                 {
@@ -457,7 +457,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[10] &= Convert.ToByte(~0x20);
+                    data[10] &= unchecked((byte)~0x20);
                 }
                 byte ce = data[4];
                 data[4] = data[4];
@@ -491,7 +491,7 @@ namespace DorbeRia
             }
             else
             {
-                data[16] &= Convert.ToByte(~0x04);
+                data[16] &= unchecked((byte)~0x04);
             }
             if (ck > 0)
             {
@@ -499,7 +499,7 @@ namespace DorbeRia
             }
             else
             {
-                data[16] &= Convert.ToByte(~0x10);
+                data[16] &= unchecked((byte)~0x10);
             }
             data[30] = (byte)(data[30] ^ 0x57);
             byte cl =

@@ -38,7 +38,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x10);
+                    data[0] &= unchecked((byte)~0x10);
                 }
                 if (cq > 0)
                 {
@@ -46,7 +46,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x02);
+                    data[0] &= unchecked((byte)~0x02);
                 }
                 byte cr = (byte)((data[2] >> 2) & 0x01);
                 byte cs = (byte)((data[2] >> 5) & 0x01);
@@ -56,7 +56,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x20);
+                    data[2] &= unchecked((byte)~0x20);
                 }
                 if (cs > 0)
                 {
@@ -64,7 +64,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x04);
+                    data[2] &= unchecked((byte)~0x04);
                 }
                 // Rotates data[0] right by 1. For example, 0x01 becomes 0x80, and Correct undoes
                 // it with a left rotate by 1.
@@ -98,7 +98,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x08);
+                    data[3] &= unchecked((byte)~0x08);
                 }
                 if (cy > 0)
                 {
@@ -106,7 +106,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 // The bit swap on data[3] happens before this exchange, so Correct swaps the bytes
                 // back before it repeats the bit swap.
@@ -125,7 +125,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 if (dc > 0)
                 {
@@ -133,7 +133,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 // Swaps bits 1 and 2 of data[0]. Because a bit swap is its own inverse, it is also
                 // the first step of Correct.
@@ -145,7 +145,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x04);
+                    data[0] &= unchecked((byte)~0x04);
                 }
                 if (de > 0)
                 {
@@ -153,7 +153,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x02);
+                    data[0] &= unchecked((byte)~0x02);
                 }
                 return;
             }
@@ -176,7 +176,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x04);
+                    data[5] &= unchecked((byte)~0x04);
                 }
                 if (dh > 0)
                 {
@@ -184,7 +184,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x20);
+                    data[5] &= unchecked((byte)~0x20);
                 }
                 // Two chained exchanges move bytes among slots 1, 4 and 7. Correct must run them
                 // in reverse order, or the bytes land in the wrong slots.
@@ -202,7 +202,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x40);
+                    data[4] &= unchecked((byte)~0x40);
                 }
                 if (dl > 0)
                 {
@@ -210,7 +210,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x04);
+                    data[4] &= unchecked((byte)~0x04);
                 }
                 byte dm = (byte)((data[5] >> 6) & 0x01);
                 byte dn = (byte)((data[5] >> 2) & 0x01);
@@ -220,7 +220,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x04);
+                    data[5] &= unchecked((byte)~0x04);
                 }
                 if (dn > 0)
                 {
@@ -228,7 +228,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x40);
+                    data[5] &= unchecked((byte)~0x40);
                 }
                 byte @do =
                     (byte)((data[6] >> 6) & 0xff);
@@ -258,7 +258,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 if (dt > 0)
                 {
@@ -266,7 +266,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x08);
+                    data[7] &= unchecked((byte)~0x08);
                 }
                 return;
             }
@@ -292,7 +292,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x04);
+                    data[8] &= unchecked((byte)~0x04);
                 }
                 if (dx > 0)
                 {
@@ -300,7 +300,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x40);
+                    data[8] &= unchecked((byte)~0x40);
                 }
                 // Rotates data[2] left by 2 before it moves to slot 13. Correct swaps the bytes
                 // back first and then rotates right by 2.
@@ -323,7 +323,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x08);
+                    data[8] &= unchecked((byte)~0x08);
                 }
                 if (ec > 0)
                 {
@@ -331,7 +331,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x02);
+                    data[8] &= unchecked((byte)~0x02);
                 }
                 data[14] = (byte)(data[14] ^ 0xa4);
                 byte ed = data[1];
@@ -348,7 +348,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x08);
+                data[27] &= unchecked((byte)~0x08);
             }
             if (ef > 0)
             {
@@ -356,7 +356,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x10);
+                data[27] &= unchecked((byte)~0x10);
             }
             data[21] = (byte)(data[21] ^ 0xc5);
             byte eg = (byte)((data[15] >> 1) & 0x01);
@@ -367,7 +367,7 @@ namespace DorbeRia
             }
             else
             {
-                data[15] &= Convert.ToByte(~0x80);
+                data[15] &= unchecked((byte)~0x80);
             }
             if (eh > 0)
             {
@@ -375,7 +375,7 @@ namespace DorbeRia
             }
             else
             {
-                data[15] &= Convert.ToByte(~0x02);
+                data[15] &= unchecked((byte)~0x02);
             }
             // Swaps bits 4 and 5 after the earlier swap of bits 3 and 4 on the same byte. Together
             // they move three bits, so Correct must undo 4/5 before 3/4.
@@ -387,7 +387,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x20);
+                data[27] &= unchecked((byte)~0x20);
             }
             if (ej > 0)
             {
@@ -395,7 +395,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x10);
+                data[27] &= unchecked((byte)~0x10);
             }
             data[2] = (byte)(data[2] ^ 0x0b);
             byte ek = data[14];
@@ -433,7 +433,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x04);
+                    data[0] &= unchecked((byte)~0x04);
                 }
                 if (en > 0)
                 {
@@ -441,7 +441,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x02);
+                    data[0] &= unchecked((byte)~0x02);
                 }
                 byte eo = (byte)((data[3] >> 6) & 0x01);
                 byte ep = (byte)((data[3] >> 6) & 0x01);
@@ -451,7 +451,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 if (ep > 0)
                 {
@@ -459,7 +459,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 // First of two right rotates by 2 on data[1], which undo Twist's two left rotates
                 // by 2.
@@ -478,7 +478,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x08);
+                    data[3] &= unchecked((byte)~0x08);
                 }
                 if (et > 0)
                 {
@@ -486,7 +486,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[3] &= Convert.ToByte(~0x40);
+                    data[3] &= unchecked((byte)~0x40);
                 }
                 data[2] = (byte)(data[2] ^ 0x0a);
                 data[2] = (byte)(data[2] ^ 0x9a);
@@ -516,7 +516,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x20);
+                    data[2] &= unchecked((byte)~0x20);
                 }
                 if (ez > 0)
                 {
@@ -524,7 +524,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[2] &= Convert.ToByte(~0x04);
+                    data[2] &= unchecked((byte)~0x04);
                 }
                 byte fa = (byte)((data[0] >> 1) & 0x01);
                 byte fb = (byte)((data[0] >> 4) & 0x01);
@@ -534,7 +534,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x10);
+                    data[0] &= unchecked((byte)~0x10);
                 }
                 if (fb > 0)
                 {
@@ -542,7 +542,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[0] &= Convert.ToByte(~0x02);
+                    data[0] &= unchecked((byte)~0x02);
                 }
                 return;
             }
@@ -556,7 +556,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x02);
+                    data[7] &= unchecked((byte)~0x02);
                 }
                 if (fd > 0)
                 {
@@ -564,7 +564,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[7] &= Convert.ToByte(~0x08);
+                    data[7] &= unchecked((byte)~0x08);
                 }
                 data[7] = (byte)(data[7] ^ 0xed);
                 // Rotates data[5] right by 3 and then left by 2, undoing Twist's right 2 then left
@@ -592,7 +592,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x04);
+                    data[5] &= unchecked((byte)~0x04);
                 }
                 if (fj > 0)
                 {
@@ -600,7 +600,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x40);
+                    data[5] &= unchecked((byte)~0x40);
                 }
                 byte fk = (byte)((data[4] >> 2) & 0x01);
                 byte fl = (byte)((data[4] >> 6) & 0x01);
@@ -610,7 +610,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x40);
+                    data[4] &= unchecked((byte)~0x40);
                 }
                 if (fl > 0)
                 {
@@ -618,7 +618,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[4] &= Convert.ToByte(~0x04);
+                    data[4] &= unchecked((byte)~0x04);
                 }
                 // Undoes Twist's two chained exchanges among slots 1, 4 and 7 in reverse order.
                 byte fm = data[4];
@@ -635,7 +635,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x04);
+                    data[5] &= unchecked((byte)~0x04);
                 }
                 if (fp > 0)
                 {
@@ -643,7 +643,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[5] &= Convert.ToByte(~0x20);
+                    data[5] &= unchecked((byte)~0x20);
                 }
                 data[4] = (byte)(data[4] ^ 0xc1);
                 byte fq =
@@ -668,7 +668,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x08);
+                    data[8] &= unchecked((byte)~0x08);
                 }
                 if (ft > 0)
                 {
@@ -676,7 +676,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x02);
+                    data[8] &= unchecked((byte)~0x02);
                 }
                 byte fu = data[2];
                 data[2] = data[13];
@@ -696,7 +696,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x04);
+                    data[8] &= unchecked((byte)~0x04);
                 }
                 if (fy > 0)
                 {
@@ -704,7 +704,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    data[8] &= Convert.ToByte(~0x40);
+                    data[8] &= unchecked((byte)~0x40);
                 }
                 data[6] = (byte)(data[6] ^ 0xc9);
                 byte fz = data[4];
@@ -742,7 +742,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x20);
+                data[27] &= unchecked((byte)~0x20);
             }
             if (ge > 0)
             {
@@ -750,7 +750,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x10);
+                data[27] &= unchecked((byte)~0x10);
             }
             byte gf = (byte)((data[15] >> 1) & 0x01);
             byte gg = (byte)((data[15] >> 7) & 0x01);
@@ -760,7 +760,7 @@ namespace DorbeRia
             }
             else
             {
-                data[15] &= Convert.ToByte(~0x80);
+                data[15] &= unchecked((byte)~0x80);
             }
             if (gg > 0)
             {
@@ -768,7 +768,7 @@ namespace DorbeRia
             }
             else
             {
-                data[15] &= Convert.ToByte(~0x02);
+                data[15] &= unchecked((byte)~0x02);
             }
             data[21] = (byte)(data[21] ^ 0xc5);
             byte gh = (byte)((data[27] >> 4) & 0x01);
@@ -779,7 +779,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x08);
+                data[27] &= unchecked((byte)~0x08);
             }
             if (gi > 0)
             {
@@ -787,7 +787,7 @@ namespace DorbeRia
             }
             else
             {
-                data[27] &= Convert.ToByte(~0x10);
+                data[27] &= unchecked((byte)~0x10);
             }
         }
     }

@@ -36,12 +36,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[3] |= (1 << 2);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[3] &= unchecked((byte)~(1 << 2));
 
 				if (b1 > 0)
 					data[3] |= (1 << 6);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[3] &= unchecked((byte)~(1 << 6));
 
 				//Swap i with j
 				byte i2 = data[2];
@@ -65,12 +65,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[1] |= (1 << 1);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[1] &= unchecked((byte)~(1 << 1));
 
 				if (b3 > 0)
 					data[1] |= (1 << 2);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[1] &= unchecked((byte)~(1 << 2));
 
 				//RotateBitsR
 				byte r2 = (byte)((data[2] >> 4) & (255));
@@ -94,12 +94,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 
 				if (b5 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 
 				//Xor obfuscate
 				data[3] ^= 227;
@@ -126,12 +126,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				if (b1 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				//Swap i with j
 				byte i1 = data[3];
@@ -145,12 +145,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[0] |= (1 << 3);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+					data[0] &= unchecked((byte)~(1 << 3));
 
 				if (b3 > 0)
 					data[0] |= (1 << 3);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+					data[0] &= unchecked((byte)~(1 << 3));
 
 				//RotateBitsR
 				byte r0 = (byte)((data[2] >> 6) & (255));
@@ -252,12 +252,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 
 				if (b1 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 				
 				//RotateBitsL
 				byte r0 = (byte)((data[3] >> 1) & (255));
@@ -281,12 +281,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[1] |= (1 << 1);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[1] &= unchecked((byte)~(1 << 1));
 
 				if (b3 > 0)
 					data[1] |= (1 << 2);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[1] &= unchecked((byte)~(1 << 2));
 
 				//Swap i with j
 				byte i2 = data[3];
@@ -310,12 +310,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[3] |= (1 << 2);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[3] &= unchecked((byte)~(1 << 2));
 
 				if (b5 > 0)
 					data[3] |= (1 << 6);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[3] &= unchecked((byte)~(1 << 6));
 
 				//Swap i with j
 				byte i5 = data[0];
@@ -360,12 +360,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[0] |= (1 << 3);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+					data[0] &= unchecked((byte)~(1 << 3));
 
 				if (b1 > 0)
 					data[0] |= (1 << 3);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+					data[0] &= unchecked((byte)~(1 << 3));
 
 				//Swap i with j
 				byte i2 = data[3];
@@ -379,12 +379,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				if (b3 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				//Swap i with j
 				byte i4 = data[5];

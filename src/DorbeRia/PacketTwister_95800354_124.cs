@@ -27,12 +27,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[2] |= (1 << 1);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[2] &= unchecked((byte)~(1 << 1));
 
 				if (b1 > 0)
 					data[2] |= (1 << 6);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[2] &= unchecked((byte)~(1 << 6));
 
 				//Xor obfuscate
 				data[3] ^= 220;
@@ -44,12 +44,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[0] |= (1 << 7);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[0] &= unchecked((byte)~(1 << 7));
 
 				if (b3 > 0)
 					data[0] |= (1 << 1);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[0] &= unchecked((byte)~(1 << 1));
 
 				//Set k at j by destructing i
 				byte b4 = (byte)((data[3] >> 1) & 1);
@@ -58,12 +58,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[3] |= (1 << 7);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[3] &= unchecked((byte)~(1 << 7));
 
 				if (b5 > 0)
 					data[3] |= (1 << 1);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[3] &= unchecked((byte)~(1 << 1));
 
 				//RotateBitsL
 				byte r1 = (byte)((data[1] >> 4) & (255));
@@ -106,12 +106,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[2] |= (1 << 1);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[2] &= unchecked((byte)~(1 << 1));
 
 				if (b1 > 0)
 					data[2] |= (1 << 6);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[2] &= unchecked((byte)~(1 << 6));
 
 				//RotateBitsL
 				byte r1 = (byte)((data[5] >> 7) & (255));
@@ -125,12 +125,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				if (b3 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 
 				return;
 			}
@@ -158,12 +158,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[11] |= (1 << 2);
 				else
-					data[11] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[11] &= unchecked((byte)~(1 << 2));
 
 				if (b1 > 0)
 					data[11] |= (1 << 1);
 				else
-					data[11] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[11] &= unchecked((byte)~(1 << 1));
 
 				//Set k at i by destructing j
 				byte b2 = (byte)((data[12] >> 7) & 1);
@@ -172,12 +172,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[12] |= (1 << 6);
 				else
-					data[12] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[12] &= unchecked((byte)~(1 << 6));
 
 				if (b3 > 0)
 					data[12] |= (1 << 7);
 				else
-					data[12] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[12] &= unchecked((byte)~(1 << 7));
 
 				//RotateBitsL
 				byte r1 = (byte)((data[14] >> 6) & (255));
@@ -191,12 +191,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[1] |= (1 << 4);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[1] &= unchecked((byte)~(1 << 4));
 
 				if (b5 > 0)
 					data[1] |= (1 << 6);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[1] &= unchecked((byte)~(1 << 6));
 
 				//RotateBitsL
 				byte r2 = (byte)((data[4] >> 6) & (255));
@@ -213,12 +213,12 @@ namespace DorbeRia
 			if (b > 0)
 				data[24] |= (1 << 3);
 			else
-				data[24] &= (byte)Convert.ToUInt32(~(1 << 3));
+				data[24] &= unchecked((byte)~(1 << 3));
 
 			if (b7 > 0)
 				data[24] |= (1 << 7);
 			else
-				data[24] &= (byte)Convert.ToUInt32(~(1 << 7));
+				data[24] &= unchecked((byte)~(1 << 7));
 
 			//RotateBitsL
 			byte r = (byte)((data[9] >> 6) & (255));
@@ -245,12 +245,12 @@ namespace DorbeRia
 			if (b8 > 0)
 				data[0] |= (1 << 2);
 			else
-				data[0] &= (byte)Convert.ToUInt32(~(1 << 2));
+				data[0] &= unchecked((byte)~(1 << 2));
 
 			if (b9 > 0)
 				data[0] |= (1 << 3);
 			else
-				data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+				data[0] &= unchecked((byte)~(1 << 3));
 
 			//RotateBitsL
 			byte r5 = (byte)((data[20] >> 7) & (255));
@@ -318,12 +318,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[3] |= (1 << 7);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[3] &= unchecked((byte)~(1 << 7));
 
 				if (b1 > 0)
 					data[3] |= (1 << 1);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[3] &= unchecked((byte)~(1 << 1));
 
 				//Set k at j by destructing i
 				byte b2 = (byte)((data[0] >> 1) & 1);
@@ -332,12 +332,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[0] |= (1 << 7);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[0] &= unchecked((byte)~(1 << 7));
 
 				if (b3 > 0)
 					data[0] |= (1 << 1);
 				else
-					data[0] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[0] &= unchecked((byte)~(1 << 1));
 
 				//Xor Deobfuscate
 				data[3] ^= 220;
@@ -349,12 +349,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[2] |= (1 << 1);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[2] &= unchecked((byte)~(1 << 1));
 
 				if (b5 > 0)
 					data[2] |= (1 << 6);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[2] &= unchecked((byte)~(1 << 6));
 
 				//RotateBitsR
 				byte r3 = (byte)((data[0] >> 2) & (255));
@@ -373,12 +373,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[3] |= (1 << 5);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 5));
+					data[3] &= unchecked((byte)~(1 << 5));
 
 				if (b1 > 0)
 					data[3] |= (1 << 4);
 				else
-					data[3] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[3] &= unchecked((byte)~(1 << 4));
 
 				//RotateBitsR
 				byte r0 = (byte)((data[5] >> 1) & (255));
@@ -392,12 +392,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[2] |= (1 << 1);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[2] &= unchecked((byte)~(1 << 1));
 
 				if (b3 > 0)
 					data[2] |= (1 << 6);
 				else
-					data[2] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[2] &= unchecked((byte)~(1 << 6));
 
 				//RotateBitsR
 				byte r1 = (byte)((data[4] >> 5) & (255));
@@ -424,12 +424,12 @@ namespace DorbeRia
 				if (b0 > 0)
 					data[1] |= (1 << 4);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 4));
+					data[1] &= unchecked((byte)~(1 << 4));
 
 				if (b1 > 0)
 					data[1] |= (1 << 6);
 				else
-					data[1] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[1] &= unchecked((byte)~(1 << 6));
 
 				//RotateBitsR
 				byte r1 = (byte)((data[14] >> 2) & (255));
@@ -443,12 +443,12 @@ namespace DorbeRia
 				if (b2 > 0)
 					data[12] |= (1 << 6);
 				else
-					data[12] &= (byte)Convert.ToUInt32(~(1 << 6));
+					data[12] &= unchecked((byte)~(1 << 6));
 
 				if (b3 > 0)
 					data[12] |= (1 << 7);
 				else
-					data[12] &= (byte)Convert.ToUInt32(~(1 << 7));
+					data[12] &= unchecked((byte)~(1 << 7));
 
 				//Set k at j by destructing i
 				byte b4 = (byte)((data[11] >> 1) & 1);
@@ -457,12 +457,12 @@ namespace DorbeRia
 				if (b4 > 0)
 					data[11] |= (1 << 2);
 				else
-					data[11] &= (byte)Convert.ToUInt32(~(1 << 2));
+					data[11] &= unchecked((byte)~(1 << 2));
 
 				if (b5 > 0)
 					data[11] |= (1 << 1);
 				else
-					data[11] &= (byte)Convert.ToUInt32(~(1 << 1));
+					data[11] &= unchecked((byte)~(1 << 1));
 
 				//Xor Deobfuscate
 				data[4] ^= 122;
@@ -511,12 +511,12 @@ namespace DorbeRia
 			if (b > 0)
 				data[0] |= (1 << 2);
 			else
-				data[0] &= (byte)Convert.ToUInt32(~(1 << 2));
+				data[0] &= unchecked((byte)~(1 << 2));
 
 			if (b6 > 0)
 				data[0] |= (1 << 3);
 			else
-				data[0] &= (byte)Convert.ToUInt32(~(1 << 3));
+				data[0] &= unchecked((byte)~(1 << 3));
 
 			//Xor Deobfuscate
 			data[5] ^= 226;
@@ -543,12 +543,12 @@ namespace DorbeRia
 			if (b7 > 0)
 				data[24] |= (1 << 3);
 			else
-				data[24] &= (byte)Convert.ToUInt32(~(1 << 3));
+				data[24] &= unchecked((byte)~(1 << 3));
 
 			if (b8 > 0)
 				data[24] |= (1 << 7);
 			else
-				data[24] &= (byte)Convert.ToUInt32(~(1 << 7));
+				data[24] &= unchecked((byte)~(1 << 7));
 		}
 	}
 }

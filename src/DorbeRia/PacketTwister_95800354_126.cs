@@ -42,7 +42,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 				if (num2 > 0)
 				{
@@ -50,7 +50,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				int num3 = (int)(data[0] >> 7 & 1);
 				int num4 = (int)(data[0] >> 7 & 1);
@@ -60,7 +60,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				if (num4 > 0)
 				{
@@ -68,7 +68,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				// XOR with a fixed mask is its own inverse. Correct applies the same mask, but
 				// only after undoing the later swap and rotation, because those move this byte to
@@ -106,7 +106,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				if (num9 > 0)
 				{
@@ -114,7 +114,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-17);
+					data[6] &= unchecked((byte)-17);
 				}
 				int num10 = data[5];
 				data[5] = (byte)(num10 ^ 98);
@@ -128,7 +128,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				if (num13 > 0)
 				{
@@ -136,7 +136,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				}
 				int num14 = (int)(data[4] >> 3 & 1);
 				int num15 = (int)(data[4] >> 4 & 1);
@@ -146,7 +146,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				}
 				if (num15 > 0)
 				{
@@ -154,7 +154,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-9);
+					data[4] &= unchecked((byte)-9);
 				}
 				int num16 = (int)(data[3] >> 7 & 1);
 				int num17 = (int)(data[3] >> 7 & 1);
@@ -164,7 +164,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (num17 > 0)
 				{
@@ -172,7 +172,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				// Exchanges data[1] and data[7] after data[1] has already had bits 4 and 5
 				// exchanged. The following 4/6 exchange then acts on the byte that came from index
@@ -188,7 +188,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				if (num20 > 0)
 				{
@@ -196,7 +196,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				}
 				int num21 = (int)(data[6] >> 4 & 1);
 				int num22 = (int)(data[6] >> 3 & 1);
@@ -206,7 +206,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-9);
+					data[6] &= unchecked((byte)-9);
 				}
 				if (num22 > 0)
 				{
@@ -214,7 +214,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-17);
+					data[6] &= unchecked((byte)-17);
 				}
 				int num23 = (int)(data[2] >> 1 & 1);
 				int num24 = (int)(data[2] >> 2 & 1);
@@ -224,7 +224,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				}
 				if (num24 > 0)
 				{
@@ -232,7 +232,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				// The mask on data[4] is applied last, so Correct removes it first.
 				int num25 = data[4];
@@ -254,7 +254,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-5);
+					data[8] &= unchecked((byte)-5);
 				}
 				if (num28 > 0)
 				{
@@ -262,7 +262,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				// Rotates left by three bits. For example, 0x20 becomes 0x01 and 0x01 becomes
 				// 0x08. Correct applies a left rotation by five, which equals a right rotation by
@@ -285,7 +285,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-9);
+					data[10] &= unchecked((byte)-9);
 				}
 				if (num33 > 0)
 				{
@@ -293,7 +293,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-3);
+					data[10] &= unchecked((byte)-3);
 				}
 				// This swap moves the already rotated data[14] into index 1. Correct swaps back
 				// before undoing the rotation at index 14.
@@ -308,7 +308,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-9);
+					data[12] &= unchecked((byte)-9);
 				}
 				if (num35 > 0)
 				{
@@ -316,7 +316,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-9);
+					data[12] &= unchecked((byte)-9);
 				}
 				// data[8] receives four bit exchanges in this tier. Together they are not
 				// self-inverse, so Correct replays them in exactly the reverse order.
@@ -328,7 +328,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-9);
+					data[8] &= unchecked((byte)-9);
 				}
 				if (num37 > 0)
 				{
@@ -336,7 +336,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-3);
+					data[8] &= unchecked((byte)-3);
 				}
 				int num38 = data[0];
 				data[0] = (byte)(num38 ^ 32);
@@ -348,7 +348,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-5);
+					data[8] &= unchecked((byte)-5);
 				}
 				if (num40 > 0)
 				{
@@ -356,7 +356,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				int num41 = (int)(data[8] >> 3 & 1);
 				int num42 = (int)(data[8] >> 5 & 1);
@@ -366,7 +366,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				if (num42 > 0)
 				{
@@ -374,7 +374,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-9);
+					data[8] &= unchecked((byte)-9);
 				}
 				return;
 			}
@@ -403,7 +403,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[13] &= (byte)Convert.ToUInt32(-9);
+				data[13] &= unchecked((byte)-9);
 			}
 			if (num48 > 0)
 			{
@@ -411,7 +411,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[13] &= (byte)Convert.ToUInt32(-3);
+				data[13] &= unchecked((byte)-3);
 			}
 			// The 1/3 bit exchange is applied to data[13] before it moves to index 10. Correct
 			// swaps back first and then exchanges the bits at index 13.
@@ -435,7 +435,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (num54 > 0)
 			{
@@ -443,7 +443,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-129);
+				data[3] &= unchecked((byte)-129);
 			}
 			int num55 = (int)(data[12] >> 3 & 1);
 			int num56 = (int)(data[12] >> 3 & 1);
@@ -453,7 +453,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[12] &= (byte)Convert.ToUInt32(-9);
+				data[12] &= unchecked((byte)-9);
 			}
 			if (num56 > 0)
 			{
@@ -461,7 +461,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[12] &= (byte)Convert.ToUInt32(-9);
+				data[12] &= unchecked((byte)-9);
 			}
 			int num57 = (int)(data[3] >> 7 & 1);
 			int num58 = (int)(data[3] >> 5 & 1);
@@ -471,7 +471,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (num58 > 0)
 			{
@@ -479,7 +479,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-129);
+				data[3] &= unchecked((byte)-129);
 			}
 			// The final swap of 18 and 19 acts on the byte placed at 18 by the earlier 18/21 swap,
 			// so it must be undone first.
@@ -521,7 +521,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				if (num4 > 0)
 				{
@@ -529,7 +529,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[0] &= (byte)Convert.ToUInt32(-129);
+					data[0] &= unchecked((byte)-129);
 				}
 				int num5 = (int)(data[2] >> 4 & 1);
 				int num6 = (int)(data[2] >> 6 & 1);
@@ -539,7 +539,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-65);
+					data[2] &= unchecked((byte)-65);
 				}
 				if (num6 > 0)
 				{
@@ -547,7 +547,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-17);
+					data[2] &= unchecked((byte)-17);
 				}
 				return;
 			}
@@ -565,7 +565,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-5);
+					data[2] &= unchecked((byte)-5);
 				}
 				if (num9 > 0)
 				{
@@ -573,7 +573,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[2] &= (byte)Convert.ToUInt32(-3);
+					data[2] &= unchecked((byte)-3);
 				}
 				int num10 = (int)(data[6] >> 4 & 1);
 				int num11 = (int)(data[6] >> 3 & 1);
@@ -583,7 +583,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-9);
+					data[6] &= unchecked((byte)-9);
 				}
 				if (num11 > 0)
 				{
@@ -591,7 +591,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-17);
+					data[6] &= unchecked((byte)-17);
 				}
 				int num12 = (int)(data[1] >> 4 & 1);
 				int num13 = (int)(data[1] >> 6 & 1);
@@ -601,7 +601,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-65);
+					data[1] &= unchecked((byte)-65);
 				}
 				if (num13 > 0)
 				{
@@ -609,7 +609,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				}
 				int num14 = data[1];
 				data[1] = data[7];
@@ -622,7 +622,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				if (num16 > 0)
 				{
@@ -630,7 +630,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-129);
+					data[3] &= unchecked((byte)-129);
 				}
 				int num17 = (int)(data[4] >> 3 & 1);
 				int num18 = (int)(data[4] >> 4 & 1);
@@ -640,7 +640,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-17);
+					data[4] &= unchecked((byte)-17);
 				}
 				if (num18 > 0)
 				{
@@ -648,7 +648,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[4] &= (byte)Convert.ToUInt32(-9);
+					data[4] &= unchecked((byte)-9);
 				}
 				int num19 = (int)(data[1] >> 4 & 1);
 				int num20 = (int)(data[1] >> 5 & 1);
@@ -658,7 +658,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-33);
+					data[1] &= unchecked((byte)-33);
 				}
 				if (num20 > 0)
 				{
@@ -666,7 +666,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[1] &= (byte)Convert.ToUInt32(-17);
+					data[1] &= unchecked((byte)-17);
 				}
 				int num21 = data[0];
 				data[0] = (byte)(num21 ^ 44);
@@ -680,7 +680,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-5);
+					data[6] &= unchecked((byte)-5);
 				}
 				if (num24 > 0)
 				{
@@ -688,7 +688,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[6] &= (byte)Convert.ToUInt32(-17);
+					data[6] &= unchecked((byte)-17);
 				}
 				int num25 = data[4];
 				data[4] = data[3];
@@ -710,7 +710,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				if (num28 > 0)
 				{
@@ -718,7 +718,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-9);
+					data[8] &= unchecked((byte)-9);
 				}
 				int num29 = (int)(data[8] >> 5 & 1);
 				int num30 = (int)(data[8] >> 2 & 1);
@@ -728,7 +728,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-5);
+					data[8] &= unchecked((byte)-5);
 				}
 				if (num30 > 0)
 				{
@@ -736,7 +736,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				int num31 = data[0];
 				data[0] = (byte)(num31 ^ 32);
@@ -748,7 +748,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-9);
+					data[8] &= unchecked((byte)-9);
 				}
 				if (num33 > 0)
 				{
@@ -756,7 +756,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-3);
+					data[8] &= unchecked((byte)-3);
 				}
 				int num34 = (int)(data[12] >> 3 & 1);
 				int num35 = (int)(data[12] >> 3 & 1);
@@ -766,7 +766,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-9);
+					data[12] &= unchecked((byte)-9);
 				}
 				if (num35 > 0)
 				{
@@ -774,7 +774,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[12] &= (byte)Convert.ToUInt32(-9);
+					data[12] &= unchecked((byte)-9);
 				}
 				byte b2 = data[14];
 				data[14] = data[1];
@@ -787,7 +787,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-9);
+					data[10] &= unchecked((byte)-9);
 				}
 				if (num37 > 0)
 				{
@@ -795,7 +795,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[10] &= (byte)Convert.ToUInt32(-3);
+					data[10] &= unchecked((byte)-3);
 				}
 				int num38 = data[10];
 				data[10] = (byte)(num38 ^ 221);
@@ -816,7 +816,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-5);
+					data[8] &= unchecked((byte)-5);
 				}
 				if (num42 > 0)
 				{
@@ -824,7 +824,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[8] &= (byte)Convert.ToUInt32(-33);
+					data[8] &= unchecked((byte)-33);
 				}
 				int num43 = data[4];
 				data[4] = (byte)(num43 ^ 41);
@@ -841,7 +841,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (num45 > 0)
 			{
@@ -849,7 +849,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-129);
+				data[3] &= unchecked((byte)-129);
 			}
 			int num46 = (int)(data[12] >> 3 & 1);
 			int num47 = (int)(data[12] >> 3 & 1);
@@ -859,7 +859,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[12] &= (byte)Convert.ToUInt32(-9);
+				data[12] &= unchecked((byte)-9);
 			}
 			if (num47 > 0)
 			{
@@ -867,7 +867,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[12] &= (byte)Convert.ToUInt32(-9);
+				data[12] &= unchecked((byte)-9);
 			}
 			int num48 = (int)(data[3] >> 7 & 1);
 			int num49 = (int)(data[3] >> 5 & 1);
@@ -877,7 +877,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-33);
+				data[3] &= unchecked((byte)-33);
 			}
 			if (num49 > 0)
 			{
@@ -885,7 +885,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[3] &= (byte)Convert.ToUInt32(-129);
+				data[3] &= unchecked((byte)-129);
 			}
 			int num50 = data[21];
 			data[21] = (byte)(num50 ^ 202);
@@ -906,7 +906,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[13] &= (byte)Convert.ToUInt32(-9);
+				data[13] &= unchecked((byte)-9);
 			}
 			if (num55 > 0)
 			{
@@ -914,7 +914,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[13] &= (byte)Convert.ToUInt32(-3);
+				data[13] &= unchecked((byte)-3);
 			}
 			int num56 = data[21];
 			data[21] = data[18];

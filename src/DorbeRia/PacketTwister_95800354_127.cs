@@ -39,7 +39,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if (num2 > 0)
 				{
@@ -47,7 +47,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				// Exchanges bits 1 and 6 of data[3]. Both bits are read before writing, so
 				// applying the exchange twice restores the byte.
@@ -59,7 +59,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				}
 				if (num4 > 0)
 				{
@@ -67,7 +67,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				return;
 			}
@@ -81,7 +81,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				if (num6 > 0)
 				{
@@ -89,7 +89,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-33);
+					data[3] &= unchecked((byte)-33);
 				}
 				int num7 = (int)(data[5] >> 1 & 1);
 				int num8 = (int)(data[5] >> 2 & 1);
@@ -99,7 +99,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				if (num8 > 0)
 				{
@@ -107,7 +107,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-3);
+					data[5] &= unchecked((byte)-3);
 				}
 				// The XOR at index 7 is applied before data[4] and data[7] are swapped. Correct
 				// swaps them back first and then applies the 0x51 mask to index 7.
@@ -139,7 +139,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-3);
+					data[5] &= unchecked((byte)-3);
 				}
 				if (num13 > 0)
 				{
@@ -147,7 +147,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				}
 				// Rotates data[6] left by three. For example, 0x20 becomes 0x01. Correct rotates
 				// left by five to restore it.
@@ -200,7 +200,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[21] &= (byte)Convert.ToUInt32(-3);
+				data[21] &= unchecked((byte)-3);
 			}
 			if (num24 > 0)
 			{
@@ -208,7 +208,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[21] &= (byte)Convert.ToUInt32(-5);
+				data[21] &= unchecked((byte)-5);
 			}
 			int num25 = data[29];
 			data[29] = data[6];
@@ -235,7 +235,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-3);
+					data[3] &= unchecked((byte)-3);
 				}
 				if (num2 > 0)
 				{
@@ -243,7 +243,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				int num3 = (int)(data[3] >> 3 & 1);
 				int num4 = (int)(data[3] >> 3 & 1);
@@ -253,7 +253,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				if (num4 > 0)
 				{
@@ -261,7 +261,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-9);
+					data[3] &= unchecked((byte)-9);
 				}
 				int num5 = data[1];
 				data[1] = data[0];
@@ -282,7 +282,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-3);
+					data[5] &= unchecked((byte)-3);
 				}
 				if (num8 > 0)
 				{
@@ -290,7 +290,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-9);
+					data[5] &= unchecked((byte)-9);
 				}
 				int num9 = data[7];
 				data[7] = data[3];
@@ -318,7 +318,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-5);
+					data[5] &= unchecked((byte)-5);
 				}
 				if (num16 > 0)
 				{
@@ -326,7 +326,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[5] &= (byte)Convert.ToUInt32(-3);
+					data[5] &= unchecked((byte)-3);
 				}
 				int num17 = (int)(data[3] >> 5 & 1);
 				int num18 = (int)(data[3] >> 6 & 1);
@@ -336,7 +336,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-65);
+					data[3] &= unchecked((byte)-65);
 				}
 				if (num18 > 0)
 				{
@@ -344,7 +344,7 @@ namespace DorbeRia
 				}
 				else
 				{
-					data[3] &= (byte)Convert.ToUInt32(-33);
+					data[3] &= unchecked((byte)-33);
 				}
 				return;
 			}
@@ -376,7 +376,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[21] &= (byte)Convert.ToUInt32(-3);
+				data[21] &= unchecked((byte)-3);
 			}
 			if (num25 > 0)
 			{
@@ -384,7 +384,7 @@ namespace DorbeRia
 			}
 			else
 			{
-				data[21] &= (byte)Convert.ToUInt32(-5);
+				data[21] &= unchecked((byte)-5);
 			}
 			int num26 = data[31];
 			data[31] = data[14];
