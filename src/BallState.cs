@@ -1,0 +1,4 @@
+public enum BallState
+{
+	eWait, eBeAttack, eSwing, eWin
+}

@@ -1,0 +1,4 @@
+public enum GameState
+{
+	Starting, Readying, WillEnterReady, Playing, Win, Settlement
+}

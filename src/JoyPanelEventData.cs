@@ -1,0 +1,7 @@
+/// <summary>
+/// A joystick event: "pointDown", "pointMove" or "pointUp".
+/// </summary>
+public class JoyPanelEventData
+{
+	public string strType;
+}
