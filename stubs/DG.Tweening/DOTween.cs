@@ -106,11 +106,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		public static Tweener DOScale(this Transform target, float endValue, float duration)
-		{
-			return DOScale(target, Vector3.one * endValue, duration);
-		}
-
 		/// <summary>Kills the tweens on the target, sequences holding one of them included.</summary>
 		public static int DOKill(this Component target, bool complete = false)
 		{

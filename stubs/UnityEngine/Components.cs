@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component
 	{
@@ -13,18 +13,11 @@ namespace UnityEngine
 		public float drag;
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
 			if (isKinematic) return;
-			switch (mode)
-			{
-			case ForceMode.Impulse: velocity += force / mass; break;
-			case ForceMode.VelocityChange: velocity += force; break;
-			case ForceMode.Acceleration: velocity += force * Time.deltaTime; break;
-			default: velocity += force * Time.deltaTime / mass; break;
-			}
+			velocity += mode == ForceMode.Impulse ? force / mass : force * Time.deltaTime / mass;
 		}
 
 		public void WakeUp() { }
@@ -40,7 +33,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public bool enabled = true;
 		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 	}
 
@@ -63,7 +55,6 @@ namespace UnityEngine
 			gameObject = other;
 			contacts = points.Select(p => new ContactPoint { point = p }).ToArray();
 		}
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public class ParticleSystem : Component
@@ -121,7 +112,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public string clip { get; private set; }
-		public bool isPlaying { get { return clip != null; } }
 		public bool Play(string animation, PlayMode mode = PlayMode.StopSameLayer)
 		{
 			clip = animation;
@@ -161,7 +151,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material[] materials = new Material[0];
 		public Material material
 		{

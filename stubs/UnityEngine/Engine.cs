@@ -260,17 +260,6 @@ namespace UnityEngine
 				if (co.owner == this && co.name == methodName) co.done = true;
 		}
 
-		public void StopCoroutine(Coroutine routine)
-		{
-			if (routine != null) routine.done = true;
-		}
-
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Engine.coroutines)
-				if (co.owner == this) co.done = true;
-		}
-
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -31,21 +31,11 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null); }
 
 		/// <summary>
-		/// Clones a GameObject's whole hierarchy, or a component's object, keeping the local transform
-		/// under the new parent.
+		/// Clones a GameObject's whole hierarchy, keeping the local transform under the new parent.
 		/// </summary>
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
-			if (original is GameObject go)
-				return (T)(Object)go.Clone(parent);
-			if (original is Component c)
-			{
-				GameObject clone = c.gameObject.Clone(parent);
-				return (T)(Object)clone.GetComponents<Component>()[Array.IndexOf(c.gameObject.GetComponents<Component>(), c)];
-			}
-			var copy = (T)original.MemberwiseClone();
-			copy.name = original.name + "(Clone)";
-			return copy;
+			return (T)(Object)((GameObject)(Object)original).Clone(parent);
 		}
 
 		public static void Destroy(Object obj, float t = 0f)
@@ -259,12 +249,9 @@ namespace UnityEngine
 				if (gameObject != null && gameObject.live && awoken) Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 	}
 
-	public enum Space { World, Self }
-
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal List<Transform> children = new List<Transform>();
 		internal Transform parentInternal;
@@ -279,9 +266,6 @@ namespace UnityEngine
 		}
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position, scale = lossyScale;
@@ -317,11 +301,8 @@ namespace UnityEngine
 			get { return parentInternal == null ? localRotation : parentInternal.rotation * localRotation; }
 			set { localRotation = parentInternal == null ? value : Quaternion.Inverse(parentInternal.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 

@@ -13,7 +13,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float)Engine.now; } }
 		public static int frameCount { get; internal set; }
 	}
 
@@ -80,7 +79,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Data.ints[key] = value; Save(); }
 		public static void SetFloat(string key, float value) { Data.floats[key] = value; Save(); }
 		public static void SetString(string key, string value) { Data.strings[key] = value; Save(); }
-		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
 
 		public static void DeleteAll()
 		{
@@ -92,7 +90,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly byte[] _bytes;
-		public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text)) { }
 		internal TextAsset(byte[] bytes) { _bytes = bytes; }
 		public byte[] bytes { get { return _bytes; } }
 		public string text { get { return Encoding.UTF8.GetString(_bytes); } }
