@@ -11,9 +11,10 @@ using Random = UnityEngine.Random;
 /// </summary>
 public static class Program
 {
-	/// <summary>Reports a trigger contact to both colliders and to the bodies that carry them.</summary>
+	/// <summary>Reports a contact of two active colliders to both and to the bodies that carry them.</summary>
 	public static void Trigger(string message, Collider a, Collider b)
 	{
+		if (!a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) return;
 		foreach (var pair in new[] { (a, b), (b, a) })
 		{
 			pair.Item1.SendMessage(message, pair.Item2);

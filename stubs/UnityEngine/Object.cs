@@ -118,9 +118,10 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		/// <summary>Calls the method of that name, whatever its visibility, on every component.</summary>
+		/// <summary>Calls the method of that name, whatever its visibility, on every component of an active object.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
+			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
 				Engine.Call(c, methodName, value);
 		}
