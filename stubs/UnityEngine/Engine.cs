@@ -167,18 +167,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message method if the component has one; what it throws is logged.</summary>
-		internal static object Call(Component c, string name, object arg = null)
+		internal static void Call(Component c, string name, object arg = null)
 		{
 			MethodInfo m = FindMethod(c.GetType(), name);
-			if (m == null) return null;
+			if (m == null) return;
 			try
 			{
-				return m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg });
+				m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg });
 			}
 			catch (TargetInvocationException e)
 			{
 				Report(e.InnerException);
-				return null;
 			}
 		}
 
