@@ -36,6 +36,18 @@ public static class Program
 		return ball.ball.transform.Find(path).GetComponent<Collider>();
 	}
 
+	public static Collider Body(Ball ball)
+	{
+		return Part(ball, "Ball_Model/Ball_body/ColliderExt/body");
+	}
+
+	/// <summary>The ball leaves the map, then falls into the sea.</summary>
+	public static void PushOff(Ball ball)
+	{
+		Trigger("OnTriggerExit", Part(ball, "Exit"), ball.ballController.mapBox.GetComponent<Collider>());
+		Trigger("OnTriggerEnter", Body(ball), ball.ballController.transform.Find("OceanDie").GetComponent<Collider>());
+	}
+
 	public static bool Until(Func<bool> done, float seconds = 10f)
 	{
 		for (int i = 0; i * Engine.frameTime < seconds; i++)
@@ -53,7 +65,7 @@ public static class Program
 		return Until(() =>
 		{
 			if (victim.lastCollisionBall == attacker.gameObject) return true;
-			Trigger("OnTriggerStay", Part(attacker, "Ball_Model/Ball_body/ColliderExt/HuiBangArea"), Part(victim, "Ball_Model/Ball_body/ColliderExt/body"));
+			Trigger("OnTriggerStay", Part(attacker, "Ball_Model/Ball_body/ColliderExt/HuiBangArea"), Body(victim));
 			return false;
 		});
 	}
@@ -104,8 +116,8 @@ public static class Program
 		GameObject drop = GameObject.Find("chelunYin(Clone)");
 		Check(drop != null, "drop");
 		Collider food = drop.transform.Find("food").GetComponent<Collider>();
-		Trigger("OnTriggerExit", Part(victim, "Ball_Model/Ball_body/ColliderExt/body"), food);
-		Trigger("OnTriggerEnter", Part(player, "Ball_Model/Ball_body/ColliderExt/body"), food);
+		Trigger("OnTriggerExit", Body(victim), food);
+		Trigger("OnTriggerEnter", Body(player), food);
 		Engine.RunFrames(1);
 		Console.WriteLine("   drop eaten: stacks " + hud.text + ", food score " + player._foodScore + ", drop gone " + (drop == null));
 		Check(SwingUntilHit(ais[1], player), "AI swing");
@@ -116,8 +128,7 @@ public static class Program
 		foreach (AIBall ai in ais)
 		{
 			Check(SwingUntilHit(player, ai), "swing at " + ai.ballInfoItem.Name);
-			Trigger("OnTriggerExit", Part(ai, "Exit"), balls.mapBox.GetComponent<Collider>());
-			Trigger("OnTriggerEnter", Part(ai, "Ball_Model/Ball_body/ColliderExt/body"), loop.ballController.transform.Find("OceanDie").GetComponent<Collider>());
+			PushOff(ai);
 			Engine.RunSeconds(0.5f);
 			Console.WriteLine("   " + ai.ballInfoItem.Name + " pushed off: \"" + notif.text + "\", player score " + player.scoreNumber + ", size " + player.transform.localScale.x.ToString("F2") + ", " + balls.balls.Count + " left");
 		}

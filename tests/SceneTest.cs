@@ -44,14 +44,9 @@ public abstract class SceneTest
 		Assert.True(Program.Until(() => loop.gameState == GameState.Playing));
 	}
 
-	protected static Collider Body(Ball ball) { return Program.Part(ball, "Ball_Model/Ball_body/ColliderExt/body"); }
+	protected static Collider Body(Ball ball) { return Program.Body(ball); }
 
-	/// <summary>The ball leaves the map, then falls into the sea.</summary>
-	protected void PushOff(Ball ball)
-	{
-		Program.Trigger("OnTriggerExit", Program.Part(ball, "Exit"), balls.mapBox.GetComponent<Collider>());
-		Program.Trigger("OnTriggerEnter", Body(ball), balls.transform.Find("OceanDie").GetComponent<Collider>());
-	}
+	protected static void PushOff(Ball ball) { Program.PushOff(ball); }
 
 	protected static string HudText()
 	{
