@@ -183,7 +183,7 @@ public class Ball : MonoBehaviour
 			for(int i=0;i<_FoodList.Count;i++){
 				if(_FoodList[i]){
 					_FoodList[i].transform.SetParent(null, true);
-					_FoodList[i].transform.Find("food").gameObject.SetActive(true);
+					_FoodList[i].transform.Find("food").gameObject.SetActive(_FoodList[i].transform.Find("food").GetComponent<food>()._ball);
 				}
 				
 			}

@@ -32,7 +32,7 @@ public class UIManager : MonoBehaviour
 		{
 			MainLoop main = MainLoop.Instance;
 			resultText.text = "Rank " + main.GetRank() + "\nKills " + main.GetKillNum();
-			if (!main.Win())
+			if (!main.Win() && main.GetKillerName() != null)
 			{
 				resultText.text += "\nKnocked out by " + main.GetKillerName();
 			}

@@ -85,12 +85,18 @@ public class CombatTests : SceneTest
 	[Fact]
 	public void DropThatLeavesTheMapIsGone()
 	{
-		Assert.True(Program.SwingUntilHit(player, ais[0]));
-		Engine.RunSeconds(0.6f);
-		GameObject drop = GameObject.Find("chelunYin(Clone)");
-		Program.Trigger("OnTriggerExit", drop.transform.Find("food").GetComponent<Collider>(), balls.mapBox.GetComponent<Collider>());
-		Engine.RunFrame();
-		Assert.True(drop == null);
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.True(Program.SwingUntilHit(player, ais[0]));
+			Engine.RunSeconds(0.6f);
+			GameObject drop = GameObject.Find("chelunYin(Clone)");
+			Transform food = drop.transform.Find("food");
+			Assert.Equal(i < 2, food.gameObject.activeSelf);
+			Program.Trigger("OnTriggerExit", food.GetComponent<Collider>(), balls.mapBox.GetComponent<Collider>());
+			Engine.RunFrame();
+			Assert.Equal(i < 2, drop == null);
+		}
+		Assert.Empty(Engine.exceptions);
 	}
 
 	[Fact]

@@ -50,5 +50,15 @@ public class RoundTests : SceneTest
 		Assert.Equal(ais[0].ballInfoItem.Name, loop.GetKillerName());
 		Assert.Equal(4, loop.GetRank());
 		Assert.Contains("Knocked out by " + ais[0].ballInfoItem.Name, UIManager.Instance.resultText.text);
+
+		UIManager.Instance.hasContinue = true;
+		BallController old = balls;
+		Assert.True(Program.Until(() => loop.gameState == GameState.Starting && loop.ballController != old));
+		Refresh();
+		Play();
+		PushOff(player);
+		Assert.True(Program.Until(() => loop.gameState == GameState.Settlement));
+		Assert.Null(loop.GetKillerName());
+		Assert.Equal("Rank 4\nKills 0", UIManager.Instance.resultText.text);
 	}
 }
