@@ -241,6 +241,7 @@ public class AIBall : Ball
                     if (target != null) {
                         targetPos = target.transform.position;
                         chooseFoods.RemoveAt(tIdx);
+                        canSwitchTargetCheck = false;
                         return;
                     }
                     chooseStrategy();
