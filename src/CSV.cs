@@ -143,9 +143,9 @@ public class CSV : TextLoader {
 			return 0;
 		}
 
-		// No format provider is passed, so the decimal and group separators follow the device's
-		// current culture.
-		double value = double.Parse(m_ArrayData[row][col], NumberStyles.Number);
+		// The invariant culture is passed, so the decimal and group separators do not depend on the
+		// device's current culture.
+		double value = double.Parse(m_ArrayData[row][col], NumberStyles.Number, CultureInfo.InvariantCulture);
 		
 		return (float)(value);
 	}
