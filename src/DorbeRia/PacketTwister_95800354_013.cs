@@ -224,12 +224,13 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Mirror of Twist, with each step inverted and the order reversed. Unlike Twist, it does
-		/// not clamp length to data.Length, so a length larger than the buffer can select a branch
-		/// whose indices lie past the end of the array.
+		/// Mirror of Twist, with each step inverted and the order reversed. Like Twist, it clamps
+		/// length to data.Length, so a length larger than the buffer selects the same branch
+		/// that Twist chose.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4) {
 				return;
 			}
