@@ -196,8 +196,9 @@ namespace DorbeRia {
         /// by n is undone by a rotation left by 8 - n.
         /// </summary>
         public override void Correct(byte[] data, int length) {
-            // The bucket is chosen from length as given, so the caller must pass the same length
-            // that picked the Twist bucket.
+            // The bucket is chosen from length clamped to the array, as in Twist, so the caller
+            // must pass the same length that picked the Twist bucket.
+            length = Math.Min(data.Length, length);
             if (length < 4) return;
 
             if (length < 8) {
