@@ -380,11 +380,12 @@ namespace DorbeRia {
         }
         /// <summary>
         /// Restores a buffer scrambled by Twist. It applies the inverse steps in exactly the
-        /// reverse order. The length passed in must fall in the same bracket Twist used. data must
-        /// hold at least that many bytes, because length is used here as given.
+        /// reverse order. The length passed in must fall in the same bracket Twist used. Like Twist,
+        /// length is first clamped to data.Length, so both sides pick the same bracket.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4) { return; }
             if (length < 8) {
                 // Undoes the final XOR of Twist. XOR with the same mask is its own inverse.
