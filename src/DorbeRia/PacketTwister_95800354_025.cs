@@ -16,6 +16,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             // Packets under 4 bytes are left untouched, so they travel unscrambled.
             if (length < 4)
             {
