@@ -238,6 +238,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Mathf.Min(data.Length, length);
 			if (length < 4) {
 				return;
 			}
