@@ -261,6 +261,7 @@ namespace DorbeRia
         /// Steps run in reverse order, and rotations by n are undone by rotations by 8 − n.
         /// </summary>
         public override void Correct(byte[] data, int length) {
+            length = Math.Min(data.Length, length);
             if (length < 4) {
                 return;
             }
