@@ -258,12 +258,13 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Each step of Twist is mirrored here in reverse order. Length is not clamped in this
-		/// method, so the caller must pass the value that puts the buffer in the same size band
+		/// Each step of Twist is mirrored here in reverse order. Length is clamped to the array
+		/// length as in Twist, so the same length puts the buffer in the same size band
 		/// Twist used. Otherwise the wrong inverse runs.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;
