@@ -303,11 +303,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// This is the inverse of Twist, step by step in reverse order. Length is used as passed,
-		/// so it must fall in the same size band that Twist saw.
+		/// This is the inverse of Twist, step by step in reverse order. Length is clamped as in
+		/// Twist, so it falls in the same size band that Twist saw.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;
