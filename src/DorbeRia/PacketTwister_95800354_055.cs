@@ -341,12 +341,13 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Restores bytes scrambled by Twist, in place. Unlike Twist, the band is chosen from
-		/// length as passed, without clamping. The caller must pass the same length used for Twist,
+		/// Restores bytes scrambled by Twist, in place. Like Twist, the band is chosen from
+		/// length after clamping to data.Length. The caller must pass the same length used for Twist,
 		/// or the wrong band's steps will run.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			// The same 4-byte threshold as Twist, so short messages come back unchanged.
 			if (length < 4)
 			{
