@@ -330,6 +330,7 @@ namespace DorbeRia
         {
             // Both sides must use the same length, or a different band is chosen and the bytes are
             // not restored.
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;
