@@ -12,7 +12,7 @@ namespace DorbeRia
 
         public override void Twist(byte[] data, int length)
         {
-            // Caps length at the array size. Correct does not cap.
+            // Caps length at the array size. Correct caps it the same way.
             length = Math.Min(data.Length, length);
             if (length < 4)
             {
@@ -185,10 +185,11 @@ namespace DorbeRia
         }
 
         /// <summary>
-        /// Inverts Twist bucket by bucket in reverse order. Length is not capped here.
+        /// Inverts Twist bucket by bucket in reverse order. Length is capped at the array size, as in Twist.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;
