@@ -371,6 +371,8 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
+
 			// It keeps the same 4-byte floor as Twist, so short packets pass through unchanged in
 			// both directions.
 			if(length < 4)
