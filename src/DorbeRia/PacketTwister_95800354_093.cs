@@ -258,9 +258,10 @@ namespace DorbeRia
         
         /// <summary>
         /// Restores a buffer scrambled by Twist with the same length, running its steps backwards.
-        /// Unlike Twist, it does not clamp length to data.Length.
+        /// Like Twist, it clamps length to data.Length.
         /// </summary>
         public override void Correct(byte[] data, int length){
+        	length = System.Math.Min(data.Length, length);
         	if( length < 4 ){ return; }
 
         	if( length < 8 ){
