@@ -233,10 +233,12 @@ namespace DorbeRia
         }
         /// <summary>
         /// Inverse of Twist: each size class reverses Twist's steps in reverse order. The class is
-        /// chosen from length without clamping it to data.Length.
+        /// chosen from length clamped to data.Length, as in Twist.
         /// </summary>
         public override void Correct(System.Byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
+
             // tiny packets
             if ( length < 4 )
             {
