@@ -259,11 +259,13 @@ namespace DorbeRia
             data[9] = temp2;
         }
         /// <summary>
-        /// Inverse of Twist: steps run in reverse order. The class is chosen from length as passed,
-        /// without clamping.
+        /// Inverse of Twist: steps run in reverse order. The class is chosen from length clamped
+        /// to the buffer, as in Twist.
         /// </summary>
         public override void Correct(System.Byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
+
             // tiny packets
             if ( length < 4 )
             {
