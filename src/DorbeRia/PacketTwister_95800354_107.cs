@@ -328,11 +328,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Inverse of Twist. Runs the mirrored steps for the branch selected by the unclamped
-		/// length.
+		/// Inverse of Twist. Runs the mirrored steps for the branch selected by the length
+		/// clamped to the array size.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length >= 4)
 			{
 				if (length < 8)
