@@ -266,6 +266,8 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min (data.Length, length);
+
 			if (length < 4)
 				return;
 
