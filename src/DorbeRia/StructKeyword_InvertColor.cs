@@ -80,6 +80,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;
@@ -249,6 +250,7 @@ namespace DorbeRia
         }
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;
