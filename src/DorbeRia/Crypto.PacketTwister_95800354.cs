@@ -166,6 +166,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			// The branch is picked from length alone, so this must get the same length Twist got
 			// or it will run a different branch and leave the bytes scrambled.
 			if (length < 4)

@@ -166,10 +166,11 @@ namespace DorbeRia
 
 		/// <summary>
 		/// Restores bytes scrambled by Twist with the same length by replaying the inverse steps in
-		/// reverse order. Unlike Twist, it does not clamp length to the array size.
+		/// reverse order. Like Twist, it clamps length to the array size.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

@@ -230,6 +230,7 @@ namespace DorbeRia {
 
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;
@@ -690,6 +691,7 @@ namespace DorbeRia {
 
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

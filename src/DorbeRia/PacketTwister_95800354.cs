@@ -232,6 +232,7 @@ namespace DorbeRia
         }
         public override void Correct(byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
             if (length < 4)
             {
                 return ;
@@ -667,6 +668,7 @@ namespace DorbeRia
         }
         public override void Correct(byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
             if (length < 4)
             {
                 return ;

@@ -241,8 +241,7 @@ namespace DorbeRia
 		public override void Correct( byte[] data, int length ) 
 		{
 			
-			// Unlike Twist, the length here is not clamped to data.Length. A length larger than
-			// the array can choose a branch that indexes past its end.
+			length = Math.Min( data.Length, length );
 			if( length < 4 ){
 				return;
 			}

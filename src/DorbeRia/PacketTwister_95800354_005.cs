@@ -254,11 +254,12 @@ namespace DorbeRia
 		}
 		
 		/// <summary>
-		/// This reverses Twist in opposite step order. Like the other scheme, it does not clamp
+		/// This reverses Twist in opposite step order. Like Twist, it clamps
 		/// length to data.Length before choosing a branch.
 		/// </summary>
 		public override void Correct( byte[] data, int length ) 
 		{
+			length = Math.Min( data.Length, length );
 			if( length < 4 ){
 				return;
 			}

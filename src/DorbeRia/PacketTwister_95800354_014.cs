@@ -146,11 +146,11 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Correct does not clamp length to data.Length the way Twist does, so the caller's length
-		/// needs to fit within the buffer.
+		/// Correct clamps length to data.Length the way Twist does.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4) {
 				return;
 			}

@@ -311,11 +311,11 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Unlike Twist, this method does not cap length at data.Length. A length larger than the
-		/// buffer can select a branch that indexes past the end of the array.
+		/// Like Twist, this method caps length at data.Length.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length >= 4)
 			{
 				if (length < 8)

@@ -240,11 +240,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Applies the steps of Twist in reverse order with inverse rotations. Like the other
-		/// Correct method, it does not cap length at data.Length.
+		/// Applies the steps of Twist in reverse order with inverse rotations. Like Twist,
+		/// it caps length at data.Length.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length >= 4)
 			{
 				if (length < 8)

@@ -274,10 +274,11 @@ namespace DorbeRia
 		/// <summary>
 		/// Reverses Twist by applying each tier's steps in the opposite order. XORs and bit-pair
 		/// swaps are their own inverses, and each rotation is replaced by its complement to 8. The
-		/// length here is not clamped to data.Length the way it is in Twist.
+		/// length here is clamped to data.Length the way it is in Twist.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

@@ -249,10 +249,11 @@ namespace DorbeRia
 
 		/// <summary>
 		/// Applies the inverse of each Twist tier in reverse order. Rotations by n become rotations
-		/// by 8 - n. Length is used as passed, so callers must give the value Twist was given.
+		/// by 8 - n. Length is clamped as in Twist, so callers must give the value Twist was given.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

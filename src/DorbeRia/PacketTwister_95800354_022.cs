@@ -239,6 +239,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             // The bucket depends on length alone, so passing a length other than the one used for
             // Twist picks the wrong sequence.
             if (length < 4) return;

@@ -15,6 +15,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             // Packets shorter than 4 bytes pass through unchanged.
             if (length < 4)
             {

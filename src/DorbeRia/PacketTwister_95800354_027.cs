@@ -342,7 +342,8 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
-			// The length is not clamped here the way it is in Twist, so the caller must pass the
+			length = Math.Min(data.Length, length);
+			// The length is clamped here the way it is in Twist, so the caller must pass the
 			// same length Twist chose. Otherwise a different tier is reversed and the bytes come
 			// back wrong.
 			if(length < 4)

@@ -274,10 +274,11 @@ namespace DorbeRia
 
 		/// <summary>
 		/// Reverses Twist for the same tier, running each step's inverse from last to first. The
-		/// length is not clamped here, so the caller must pass the length that Twist used.
+		/// length is clamped as in Twist, so the caller must pass the length that Twist used.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if(length < 4)
 			{
 				return;

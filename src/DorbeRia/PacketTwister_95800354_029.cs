@@ -179,6 +179,7 @@ namespace DorbeRia
 		}
 		
 		public override void Correct( byte[] data, int length ){
+			length=System.Math.Min( data.Length, length );
 			if(length<4){return;}
 			if(length<8){
 				byte foobare23c424b217d=(byte)(data[3]>>3&1);

@@ -147,6 +147,7 @@ namespace DorbeRia
 		}
 		
 		public override void Correct( byte[] data, int length ){
+			length=System.Math.Min( data.Length, length );
 			if(length<4){return;}
 			if(length<8){
 				byte foobareb33e04a59fd=(byte)(data[3]>>2&1);

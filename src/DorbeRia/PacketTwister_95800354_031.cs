@@ -182,8 +182,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
-            // Unlike Twist, length is not clamped here. It must not exceed data.Length, or the
-            // deeper branches can index past the array.
+            length = System.Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

@@ -145,10 +145,11 @@ namespace DorbeRia
 
         /// <summary>
         /// Reverses Twist for the same length, since a length in another bucket runs the wrong
-        /// inverse. length is not clamped here, so it must not exceed data.Length.
+        /// inverse. length is clamped to data.Length, as in Twist.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
             // Packets shorter than 4 bytes were never scrambled and come back unchanged.
             if (length < 4)
             {

@@ -270,6 +270,7 @@ namespace DorbeRia {
         //       corrected packet data by this correct function
         public override void Correct(byte[] data, int length)
         {
+            length = System.Math.Min(data.Length, length);
             // start packet twister generated code (do not edit or remove this comment block)
             if (length < 4)
             {

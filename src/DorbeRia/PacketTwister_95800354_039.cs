@@ -203,6 +203,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4) return;
 
             // Each band below lists the matching Twist steps from last to first, each replaced by

@@ -224,6 +224,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             // The same under-four-byte cutoff as Twist, so short packets stay unchanged in both
             // directions.
             if (length < 4) return;

@@ -180,6 +180,7 @@ namespace DorbeRia
 
 		public override void Correct (byte[] data, int length)
 		{
+			length = Math.Min (data.Length, length);
 			if (length < 4) {
 				return;
 			}

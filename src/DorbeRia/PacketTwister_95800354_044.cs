@@ -234,11 +234,12 @@ namespace DorbeRia {
         }
         /// <summary>
         /// This is the inverse of Twist. Each band replays that band's steps backwards, and XORs
-        /// and swaps are their own inverses. The band is chosen from length as passed, with no
-        /// clamp to data.Length. It must therefore receive the same length that Twist used, or a
+        /// and swaps are their own inverses. The band is chosen from length clamped to
+        /// data.Length, as in Twist. It must therefore receive the same length that Twist used, or a
         /// different band is undone.
         /// </summary>
         public override void Correct(byte[] data, int length) {
+            length = Math.Min(data.Length, length);
             if (length < 4) return;
             if (length < 8) {
                 // This undoes the final XOR first, because it was the last step of the 4–7 band in

@@ -254,6 +254,7 @@ namespace DorbeRia
         /// and bit exchanges are repeated as they are.
         /// </summary>
         public override void Correct(byte[] data, int length) {
+            length = Math.Min(data.Length, length);
             if (length < 4) {
                 return;
             }

@@ -352,6 +352,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

@@ -320,6 +320,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             // The band must be chosen from the same length that Twist used.
             if (length < 4)
             {

@@ -155,6 +155,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             bool flag = length < 4;
             if (!flag)
             {

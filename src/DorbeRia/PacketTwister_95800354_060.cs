@@ -21,8 +21,8 @@ namespace DorbeRia
         public override void Twist(byte[] data, int length)
         {
             // Clamping to data.Length keeps an oversized length from choosing a bucket whose
-            // indices run past the array. Correct does not clamp, so the receiver must pass the
-            // same effective length.
+            // indices run past the array. Correct clamps the same way, so the receiver must pass
+            // the same length.
             length = Math.Min(data.Length, length);
             if (length < (int)4) {
                 return;
@@ -277,11 +277,12 @@ namespace DorbeRia
 
         /// <summary>
         /// Undoes Twist by running its steps backwards with inverted rotations. XORs, swaps and bit
-        /// exchanges are self-inverse. Length is not clamped here: it must equal the effective
-        /// length Twist used and must not exceed data.Length.
+        /// exchanges are self-inverse. Length is clamped as in Twist: it must equal the
+        /// length Twist was given.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < (int)4) {
                 return;
             }

@@ -19,7 +19,7 @@ namespace DorbeRia
         public override void Twist(byte[] data, int length)
         {
             // Clamping to data.Length keeps the bucket choice within the array bounds. Correct
-            // does not clamp, so both sides must agree on the length.
+            // clamps the same way, so both sides must agree on the length.
             length = Math.Min(data.Length, length);
             if (length < (int)4) {
                 return;
@@ -336,11 +336,12 @@ namespace DorbeRia
 
         /// <summary>
         /// Undoes Twist in the exact reverse order. Rotations are inverted, and XORs, swaps and bit
-        /// exchanges are repeated as they are. Length is not clamped: it must equal the effective
-        /// length from Twist and must not exceed data.Length.
+        /// exchanges are repeated as they are. Length is clamped as in Twist: it must equal the
+        /// length given to Twist.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < (int)4) {
                 return;
             }

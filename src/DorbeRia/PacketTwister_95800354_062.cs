@@ -18,7 +18,7 @@ namespace DorbeRia
         public override void Twist(byte[] data, int length)
         {
             // Capping length here keeps short arrays from being indexed past their end. Correct
-            // has no such cap, so both sides have to be passed a length the array can hold.
+            // caps it the same way.
             length = Math.Min(data.Length, length);
             if (length < 4)
             {
@@ -204,11 +204,12 @@ namespace DorbeRia
         }
 
         /// <summary>
-        /// Applies the inverse of every Twist step in reverse order. Unlike Twist, length is not
-        /// capped to data.Length, so a length larger than the buffer can index past its end.
+        /// Applies the inverse of every Twist step in reverse order. Like Twist, length is
+        /// capped to data.Length.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

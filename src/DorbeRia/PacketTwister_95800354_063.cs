@@ -12,8 +12,8 @@ namespace DorbeRia
 
         public override void Twist(byte[] data, int length)
         {
-            // Caps length at the array size before the bucket is picked. Correct does not cap, so
-            // callers need to pass a length within bounds.
+            // Caps length at the array size before the bucket is picked. Correct caps it the same
+            // way.
             length = Math.Min(data.Length, length);
             if (length < 4)
             {
@@ -180,10 +180,11 @@ namespace DorbeRia
 
         /// <summary>
         /// Inverts Twist. Each rotation left by n is undone by a rotation left by 8−n, and every
-        /// step runs in reverse order. Length is not capped here.
+        /// step runs in reverse order. Length is capped as in Twist.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

@@ -284,11 +284,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Reverses Twist for the band chosen by length. Unlike Twist it does not clamp length to
-		/// data.Length, so length must not exceed the buffer size.
+		/// Reverses Twist for the band chosen by length. Like Twist it clamps length to
+		/// data.Length.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

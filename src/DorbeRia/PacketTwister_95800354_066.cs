@@ -274,11 +274,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Reverses Twist for the band chosen by length. It does not clamp to data.Length, so
-		/// callers must pass a length within the buffer.
+		/// Reverses Twist for the band chosen by length. It clamps to data.Length, as Twist
+		/// does.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+            length = Math.Min(data.Length, length);
             if (length < 4)
             {
                 return;

@@ -172,10 +172,11 @@ namespace DorbeRia {
 
 		/// <summary>
 		/// Restores a packet scrambled by Twist. It picks the band from the same length and replays
-		/// that band's steps in reverse. Here the length is not clamped to the array size, so it
-		/// must not exceed data.Length.
+		/// that band's steps in reverse. Here too the length is clamped to the array
+		/// size.
 		/// </summary>
 		public override void Correct(byte[] data, int length) {
+			length = Math.Min(data.Length, length);
 			if(length < 4) { return; }
 			if(length < 8) {
 				// The swap of data[1] and data[2] is undone before the rotation, because Twist

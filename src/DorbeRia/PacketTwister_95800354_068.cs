@@ -189,10 +189,10 @@ namespace DorbeRia {
 
 		/// <summary>
 		/// Undoes Twist using the same length bands, with each band's steps in reverse order. The
-		/// length is not clamped to the array here, so callers must pass a value no larger than
-		/// data.Length.
+		/// length is clamped to the array here too.
 		/// </summary>
 		public override void Correct(byte[] data, int length) {
+			length = Math.Min(data.Length, length);
 			if(length < 4) { return; }
 			if(length < 8) {
 				var _vr3188 = (byte)(data[1]);

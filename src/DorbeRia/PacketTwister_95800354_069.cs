@@ -176,12 +176,12 @@ namespace DorbeRia
         }
 
         /// <summary>
-        /// Restores a packet that the matching Twist scrambled. Unlike Twist, it does not clamp
-        /// length to data.Length, so the caller must pass a length no greater than the array's
-        /// length.
+        /// Restores a packet that the matching Twist scrambled. Like Twist, it clamps
+        /// length to data.Length.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Mathf.Min(data.Length, length);
             if (length < 4) return; // Need at least 4 bytes for shifts
 
             // Steps run in the opposite order from Twist. Each rotation left by n is undone by a

@@ -136,10 +136,11 @@ namespace DorbeRia
 
         /// <summary>
         /// Restores a packet scrambled by the matching Twist by running that band's steps in
-        /// reverse. Length is not clamped here, so it must not exceed data.Length.
+        /// reverse. Length is clamped to data.Length, as in Twist.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Mathf.Min(data.Length, length);
             if (length < 4) return; // Need at least 4 bytes for shifts
 
             // This undoes band 4-7: first the bit swap on byte 3, then the XOR, then the byte

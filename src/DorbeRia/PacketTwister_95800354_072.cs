@@ -14,8 +14,7 @@ namespace DorbeRia
 		public override void Twist(byte[] data, int length)
 		{
 			// Clamps to the array size, so an oversized length cannot select a branch whose fixed
-			// indices exceed the buffer. Correct does not clamp, so callers should pass a length
-			// no larger than data.Length.
+			// indices exceed the buffer. Correct clamps the same way.
 			length = System.Math.Min(data.Length, length);
 			bool flag = length < 4;
 			if (!flag)
@@ -169,11 +168,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Applies the inverse steps of Twist in reverse order. It assumes data holds at least
-		/// length bytes, because length is not clamped here.
+		/// Applies the inverse steps of Twist in reverse order. Like Twist, it
+		/// clamps length to data.Length.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			bool flag = length < 4;
 			if (!flag)
 			{

@@ -241,11 +241,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Runs Twist's steps backwards, inverting each one. The length is used unclamped, so it
-		/// must already fit within data.
+		/// Runs Twist's steps backwards, inverting each one. The length is clamped to data, as
+		/// in Twist.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			bool flag = length < 4;
 			if (!flag)
 			{

@@ -13,7 +13,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Twist(byte[] data, int length)
 		{
-			// Clamps length to data.Length before choosing a branch. Correct performs no clamp, so
+			// Clamps length to data.Length before choosing a branch. Correct clamps the same way, so
 			// the caller must keep the two lengths consistent.
 			length = System.Math.Min(data.Length, length);
 			bool flag = length < 4;
@@ -241,11 +241,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Undoes Twist step by step in reverse order. It indexes data directly using the unclamped
-		/// length.
+		/// Undoes Twist step by step in reverse order. It clamps length to data.Length, as
+		/// Twist does.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = System.Math.Min(data.Length, length);
 			bool flag = length < 4;
 			if (!flag)
 			{

@@ -200,11 +200,12 @@ namespace DorbeRia
         }
 
         /// <summary>
-        /// Reverses Twist step by step. Unlike Twist, it does not clamp length to data.Length, so
-        /// the caller must pass the same length Twist used, no larger than the buffer.
+        /// Reverses Twist step by step. Like Twist, it clamps length to data.Length, so
+        /// the caller must pass the same length Twist used.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
                 return;
 

@@ -249,11 +249,12 @@ namespace DorbeRia
         }
 
         /// <summary>
-        /// Reverses Twist. Unlike Twist, length is not clamped to data.Length, so it must be the
-        /// same length Twist received, and the buffer must hold at least that many bytes.
+        /// Reverses Twist. Like Twist, length is clamped to data.Length, so it must be the
+        /// same length Twist received.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             if (length < 4)
                 return;
 

@@ -166,10 +166,10 @@ namespace DorbeRia {
 			}
 		}
 		/// <summary>
-		/// Correct does not clamp length to the array size the way Twist does, so it picks its band
-		/// from the length exactly as given.
+		/// Correct clamps length to the array size the way Twist does, so it picks the same band.
 		/// </summary>
 		public override void Correct(byte[] data, int length) {
+			length = System.Math.Min(data.Length, length);
 			if((length < 4) == true) return;
 			if((length < 8) == true) {
 				// Swapping two bits is its own inverse, so each bit swap in Correct is a copy of

@@ -178,10 +178,10 @@ namespace DorbeRia {
 			}
 		}
 		/// <summary>
-		/// Correct is not clamped to data.Length here either, so the caller must pass a length no
-		/// larger than the buffer.
+		/// Correct clamps length to data.Length here too.
 		/// </summary>
 		public override void Correct(byte[] data, int length) {
+			length = System.Math.Min(data.Length, length);
 			if((length < 4) == true) return;
 			if((length < 8) == true) {
 				var temp1 = data[3];

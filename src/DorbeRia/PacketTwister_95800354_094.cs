@@ -186,9 +186,10 @@ namespace DorbeRia
         
         /// <summary>
         /// Restores data scrambled by Twist with the same length, running its steps in reverse.
-        /// Length is not clamped to the buffer here.
+        /// Length is clamped to the buffer here too.
         /// </summary>
         public override void Correct(byte[] data, int length){
+        	length = System.Math.Min(data.Length, length);
         	if( length < 4 ){ return; }
 
         	if( length < 8 ){

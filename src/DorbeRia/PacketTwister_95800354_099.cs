@@ -241,6 +241,7 @@ namespace DorbeRia
 
         public override void Correct(byte[] data, int length)
         {
+            length = Math.Min(data.Length, length);
             //Data length < 4
             if (length < 4)
             {

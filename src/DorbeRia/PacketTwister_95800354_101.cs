@@ -301,12 +301,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Reverses Twist step by step, last step first. The length is not clamped here, so the
-		/// value passed in selects the band directly. It must be the same length Twist effectively
-		/// used, or a different band is reversed.
+		/// Reverses Twist step by step, last step first. The length is clamped as in Twist. It
+		/// must be the same length Twist was given, or a different band is reversed.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = (int)Math.Min((long)data.Length, (long)length);
 			if (length < 4)
 			{
 				return;

@@ -238,11 +238,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Applies Twist's steps in reverse. As in the first variant, the length is not clamped, so
-		/// it must match the length Twist effectively used.
+		/// Applies Twist's steps in reverse. As in the first variant, the length is clamped, so
+		/// it must match the length Twist was given.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = (int)Math.Min((long)data.Length, (long)length);
 			if (length < 4)
 			{
 				return;

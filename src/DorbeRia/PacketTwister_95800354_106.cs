@@ -204,11 +204,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Restores what Twist scrambled. Length is not clamped here, so callers must pass the same
-		/// effective length Twist used, or a different branch runs.
+		/// Restores what Twist scrambled. Length is clamped as in Twist, so callers must pass the
+		/// same length Twist was given, or a different branch runs.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length >= 4)
 			{
 				if (length < 8)

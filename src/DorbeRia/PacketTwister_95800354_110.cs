@@ -261,8 +261,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
-			// Unlike Twist, this method does not clamp length to data.Length, so callers must pass
-			// a length no larger than the buffer.
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

@@ -219,11 +219,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Reverses Twist for the same length band. It must be given the same length, because it
-		/// does not clamp to data.Length.
+		/// Reverses Twist for the same length band. It must be given the same length, and
+		/// clamps it to data.Length as Twist does.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 			{
 				return;

@@ -271,11 +271,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Restores data scrambled by Twist with the same length. length is used without clamping,
-		/// so it must not exceed data.Length and must select the same branch that Twist used.
+		/// Restores data scrambled by Twist with the same length. length is clamped as in Twist,
+		/// so it selects the same branch that Twist used.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			bool longEnough = length >= 4;
 			if (longEnough)
 			{

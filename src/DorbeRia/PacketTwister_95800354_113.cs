@@ -176,11 +176,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// This is the inverse of Twist for the same length. length is not clamped here, so it has
-		/// to be within data.Length.
+		/// This is the inverse of Twist for the same length. length is clamped to data.Length, as
+		/// in Twist.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			bool longEnough = length >= 4;
 			if (longEnough)
 			{

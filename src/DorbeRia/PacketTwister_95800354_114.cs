@@ -205,11 +205,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// This is the inverse of Twist for the same length. It relies on length not exceeding
-		/// data.Length, because there is no clamp here.
+		/// This is the inverse of Twist for the same length. length is clamped to data.Length, as
+		/// in Twist.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			bool longEnough = length >= 4;
 			if (longEnough)
 			{

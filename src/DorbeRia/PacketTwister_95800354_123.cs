@@ -235,8 +235,7 @@ namespace DorbeRia
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
-			// Unlike Twist, this method does not clamp length to data.Length, so the caller must
-			// pass a length within the array.
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 				return;
 

@@ -278,12 +278,12 @@ namespace DorbeRia
 		}
 
 		/// <summary>
-		/// Correct chooses its branch from length alone and does not clamp it. A length beyond
-		/// data.Length, or one different from the one given to Twist, leaves the packet
-		/// unrecovered.
+		/// Correct chooses its branch from length clamped to data.Length, as Twist does. A length
+		/// different from the one given to Twist leaves the packet unrecovered.
 		/// </summary>
 		public override void Correct(byte[] data, int length)
 		{
+			length = Math.Min(data.Length, length);
 			if (length < 4)
 				return;
 

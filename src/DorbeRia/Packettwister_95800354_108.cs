@@ -254,11 +254,12 @@ namespace DorbeRia
 
         /// <summary>
         /// Inverse of Twist. It runs each bracket's steps backwards. length must select the same
-        /// bracket Twist used, or the bytes come out scrambled differently. Unlike Twist, length is
-        /// not clamped to data.Length here.
+        /// bracket Twist used, or the bytes come out scrambled differently. Like Twist, length is
+        /// clamped to data.Length here.
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+                        length = Math.Min(data.Length, length);
                         if (length < 4) { return; } 
 		                    if (length < 8)
                     {

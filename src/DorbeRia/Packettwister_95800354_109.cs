@@ -208,6 +208,7 @@ namespace DorbeRia
         /// </summary>
         public override void Correct(byte[] data, int length)
         {
+                        length = Math.Min(data.Length, length);
                         if (length < 4) { return; } 
 		                    if (length < 8)
                     {
