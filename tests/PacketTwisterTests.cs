@@ -29,6 +29,11 @@ public class PacketTwisterTests
 					Assert.True(packet.SequenceEqual(data), type.Name + " did not give back a packet of " + length);
 				}
 			}
+			byte[] whole = { 9, 8, 7, 6, 5, 4, 3, 2, 1, 0 };
+			byte[] stated = (byte[])whole.Clone();
+			twister.Twist(stated, 40);
+			twister.Correct(stated, 40);
+			Assert.True(whole.SequenceEqual(stated), type.Name + " did not give back a packet shorter than its stated length");
 			byte[] small = { 1, 2, 3 };
 			twister.Twist(small, small.Length);
 			twister.Correct(small, small.Length);
