@@ -60,12 +60,20 @@ public class AiTests : SceneTest
 	public void AiWalksToItsPointThenPicksAnother()
 	{
 		ai.chooseTargets.Clear();
+		ai.followFoodRate = 1;
+		ai.chooseFoods.Add(new GameObject("drop"));
+		ai.chooseFoods.Add(new GameObject("drop"));
+		ai.chooseFoods[0].transform.position = new Vector3(-4, 0, 0);
+		ai.chooseFoods[1].transform.position = new Vector3(0, 0, -4);
 		ai.targetPos = new Vector3(2, 0, 0);
 		Engine.RunFrame();
 		Assert.True(ai.transform.position.x > 0);
 		Assert.Equal(90f, ai.transform.eulerAngles.y, 1);
 		Assert.True(Program.Until(() => ai.targetPos != new Vector3(2, 0, 0), 3f));
 		Assert.True((ai.transform.position - new Vector3(2, 0, 0)).magnitude < 0.5f);
+		Engine.RunFrames(2);
+		Assert.Single(ai.chooseFoods);
+		Assert.NotEqual(ai.chooseFoods[0].transform.position, ai.targetPos);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using Xunit;
 
@@ -38,6 +39,10 @@ public class ConfigTests : SceneTest
 		Assert.Equal(6, csv.getCount());
 		Assert.Equal(2, csv.getInt(2, "id"));
 		Assert.Equal(3.5f, csv.getFloat(2, "speed"));
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try { Assert.Equal(3.5f, csv.getFloat(2, "speed")); }
+		finally { CultureInfo.CurrentCulture = culture; }
 		Assert.Equal("3.5", csv.getString(2, 1));
 		Assert.Equal(string.Empty, csv.getString(2, "nothing"));
 		Assert.Equal(0, csv.getInt(99, "id"));
