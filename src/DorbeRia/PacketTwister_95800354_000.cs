@@ -22,7 +22,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -5));
+                        data[3] = (byte) (data[3] & unchecked((uint)-5));
                     }
                     if (num3 > 0)
                     {
@@ -30,7 +30,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)-3));
                     }
                     data[0] = (byte) (data[0] ^ 0x6a);
                     byte num4 = (byte) ((data[0] >> 1) & 1);
@@ -41,7 +41,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -9));
+                        data[0] = (byte) (data[0] & unchecked((uint)-9));
                     }
                     if (num5 > 0)
                     {
@@ -49,7 +49,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -3));
+                        data[0] = (byte) (data[0] & unchecked((uint)-3));
                     }
                     byte num6 = (byte) ((data[1] >> 6) & 1);
                     byte num7 = (byte) ((data[1] >> 4) & 1);
@@ -59,7 +59,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & unchecked((uint)(int) -17));
+                        data[1] = (byte) (data[1] & unchecked((uint)-17));
                     }
                     if (num7 > 0)
                     {
@@ -67,7 +67,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & unchecked((uint)(int) -65));
+                        data[1] = (byte) (data[1] & unchecked((uint)-65));
                     }
                     data[2] = (byte) (data[2] ^ 0xfe);
                 }
@@ -88,7 +88,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                     if (num11 > 0)
                     {
@@ -96,7 +96,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -17));
+                        data[5] = (byte) (data[5] & unchecked((uint)-17));
                     }
                     byte num12 = (byte) ((data[7] >> 5) & 0xff);
                     data[7] = (byte) ((data[7] << 3) & 0xff);
@@ -115,7 +115,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -5));
+                        data[0] = (byte) (data[0] & unchecked((uint)-5));
                     }
                     if (num16 > 0)
                     {
@@ -123,7 +123,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -65));
+                        data[0] = (byte) (data[0] & unchecked((uint)-65));
                     }
                     byte num17 = (byte) ((data[0] >> 5) & 0xff);
                     data[0] = (byte) ((data[0] << 3) & 0xff);
@@ -142,7 +142,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & unchecked((uint)(int) -33));
+                        data[8] = (byte) (data[8] & unchecked((uint)-33));
                     }
                     if (num21 > 0)
                     {
@@ -150,7 +150,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & unchecked((uint)(int) -3));
+                        data[8] = (byte) (data[8] & unchecked((uint)-3));
                     }
                     byte num22 = (byte) ((data[14] >> 1) & 1);
                     byte num23 = (byte) ((data[14] >> 5) & 1);
@@ -160,7 +160,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & unchecked((uint)(int) -33));
+                        data[14] = (byte) (data[14] & unchecked((uint)-33));
                     }
                     if (num23 > 0)
                     {
@@ -168,7 +168,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & unchecked((uint)(int) -3));
+                        data[14] = (byte) (data[14] & unchecked((uint)-3));
                     }
                     byte num24 = (byte) ((data[3] >> 3) & 0xff);
                     data[3] = (byte) ((data[3] << 5) & 0xff);
@@ -181,7 +181,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -65));
+                        data[2] = (byte) (data[2] & unchecked((uint)-65));
                     }
                     if (num26 > 0)
                     {
@@ -189,7 +189,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -9));
+                        data[2] = (byte) (data[2] & unchecked((uint)-9));
                     }
                     byte num27 = (byte) ((data[6] >> 1) & 1);
                     byte num28 = (byte) ((data[6] >> 3) & 1);
@@ -199,7 +199,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)-9));
                     }
                     if (num28 > 0)
                     {
@@ -207,7 +207,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -3));
+                        data[6] = (byte) (data[6] & unchecked((uint)-3));
                     }
                     data[15] = (byte) (data[15] ^ 0xdf);
                     data[0] = (byte) (data[0] ^ 0xbb);
@@ -246,7 +246,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & unchecked((uint)(int) -17));
+                        data[1] = (byte) (data[1] & unchecked((uint)-17));
                     }
                     if (num2 > 0)
                     {
@@ -254,7 +254,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[1] = (byte) (data[1] & unchecked((uint)(int) -65));
+                        data[1] = (byte) (data[1] & unchecked((uint)-65));
                     }
                     byte num3 = (byte) ((data[0] >> 1) & 1);
                     byte num4 = (byte) ((data[0] >> 3) & 1);
@@ -264,7 +264,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -9));
+                        data[0] = (byte) (data[0] & unchecked((uint)-9));
                     }
                     if (num4 > 0)
                     {
@@ -272,7 +272,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -3));
+                        data[0] = (byte) (data[0] & unchecked((uint)-3));
                     }
                     data[0] = (byte) (data[0] ^ 0x6a);
                     byte num5 = (byte) ((data[3] >> 1) & 1);
@@ -283,7 +283,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -5));
+                        data[3] = (byte) (data[3] & unchecked((uint)-5));
                     }
                     if (num6 > 0)
                     {
@@ -291,7 +291,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)-3));
                     }
                     byte num7 = (byte) ((data[2] >> 6) & 0xff);
                     data[2] = (byte) ((data[2] << 2) & 0xff);
@@ -310,7 +310,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -5));
+                        data[0] = (byte) (data[0] & unchecked((uint)-5));
                     }
                     if (num10 > 0)
                     {
@@ -318,7 +318,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[0] = (byte) (data[0] & unchecked((uint)(int) -65));
+                        data[0] = (byte) (data[0] & unchecked((uint)-65));
                     }
                     byte num11 = (byte) ((data[4] >> 4) & 0xff);
                     data[4] = (byte) ((data[4] << 4) & 0xff);
@@ -337,7 +337,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                     if (num15 > 0)
                     {
@@ -345,7 +345,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -17));
+                        data[5] = (byte) (data[5] & unchecked((uint)-17));
                     }
                     byte num16 = (byte) ((data[5] >> 6) & 0xff);
                     data[5] = (byte) ((data[5] << 2) & 0xff);
@@ -369,7 +369,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)-9));
                     }
                     if (num19 > 0)
                     {
@@ -377,7 +377,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -3));
+                        data[6] = (byte) (data[6] & unchecked((uint)-3));
                     }
                     byte num20 = (byte) ((data[2] >> 3) & 1);
                     byte num21 = (byte) ((data[2] >> 6) & 1);
@@ -387,7 +387,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -65));
+                        data[2] = (byte) (data[2] & unchecked((uint)-65));
                     }
                     if (num21 > 0)
                     {
@@ -395,7 +395,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -9));
+                        data[2] = (byte) (data[2] & unchecked((uint)-9));
                     }
                     byte num22 = (byte) ((data[3] >> 5) & 0xff);
                     data[3] = (byte) ((data[3] << 3) & 0xff);
@@ -408,7 +408,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & unchecked((uint)(int) -33));
+                        data[14] = (byte) (data[14] & unchecked((uint)-33));
                     }
                     if (num24 > 0)
                     {
@@ -416,7 +416,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[14] = (byte) (data[14] & unchecked((uint)(int) -3));
+                        data[14] = (byte) (data[14] & unchecked((uint)-3));
                     }
                     byte num25 = (byte) ((data[8] >> 1) & 1);
                     byte num26 = (byte) ((data[8] >> 5) & 1);
@@ -426,7 +426,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & unchecked((uint)(int) -33));
+                        data[8] = (byte) (data[8] & unchecked((uint)-33));
                     }
                     if (num26 > 0)
                     {
@@ -434,7 +434,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[8] = (byte) (data[8] & unchecked((uint)(int) -3));
+                        data[8] = (byte) (data[8] & unchecked((uint)-3));
                     }
                     byte num27 = (byte) ((data[8] >> 6) & 0xff);
                     data[8] = (byte) ((data[8] << 2) & 0xff);

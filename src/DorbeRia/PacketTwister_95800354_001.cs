@@ -22,7 +22,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)-9));
                     }
                     if (num3 > 0)
                     {
@@ -30,7 +30,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)-3));
                     }
                     byte num4 = (byte) ((data[2] >> 4) & 1);
                     byte num5 = (byte) ((data[2] >> 2) & 1);
@@ -40,7 +40,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -5));
+                        data[2] = (byte) (data[2] & unchecked((uint)-5));
                     }
                     if (num5 > 0)
                     {
@@ -48,7 +48,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -17));
+                        data[2] = (byte) (data[2] & unchecked((uint)-17));
                     }
                     data[1] = (byte) (data[1] ^ 0xd5);
                     byte num6 = (byte) ((data[3] >> 2) & 0xff);
@@ -81,7 +81,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -5));
+                        data[5] = (byte) (data[5] & unchecked((uint)-5));
                     }
                     if (num13 > 0)
                     {
@@ -89,7 +89,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                     data[2] = (byte) (data[2] ^ 0xca);
                     byte num14 = data[1];
@@ -113,7 +113,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & unchecked((uint)(int) -129));
+                        data[4] = (byte) (data[4] & unchecked((uint)-129));
                     }
                     if (num19 > 0)
                     {
@@ -121,7 +121,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & unchecked((uint)(int) -5));
+                        data[4] = (byte) (data[4] & unchecked((uint)-5));
                     }
                     byte num20 = (byte) ((data[0] >> 3) & 0xff);
                     data[0] = (byte) ((data[0] << 5) & 0xff);
@@ -141,7 +141,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -65));
+                        data[3] = (byte) (data[3] & unchecked((uint)-65));
                     }
                     if (num23 > 0)
                     {
@@ -149,7 +149,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)-9));
                     }
                     byte num24 = (byte) ((data[5] >> 5) & 1);
                     byte num25 = (byte) ((data[5] >> 6) & 1);
@@ -159,7 +159,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                     if (num25 > 0)
                     {
@@ -167,7 +167,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -33));
+                        data[5] = (byte) (data[5] & unchecked((uint)-33));
                     }
                     byte num26 = data[8];
                     data[8] = data[11];
@@ -200,7 +200,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & unchecked((uint)(int) -17));
+                        data[16] = (byte) (data[16] & unchecked((uint)-17));
                     }
                     if (num32 > 0)
                     {
@@ -208,7 +208,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & unchecked((uint)(int) -5));
+                        data[16] = (byte) (data[16] & unchecked((uint)-5));
                     }
                     byte num33 = (byte) ((data[5] >> 2) & 0xff);
                     data[5] = (byte) ((data[5] << 6) & 0xff);
@@ -221,7 +221,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)-9));
                     }
                     if (num35 > 0)
                     {
@@ -229,7 +229,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -17));
+                        data[6] = (byte) (data[6] & unchecked((uint)-17));
                     }
                     byte num36 = (byte) ((data[25] >> 7) & 0xff);
                     data[25] = (byte) ((data[25] << 1) & 0xff);
@@ -275,7 +275,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -5));
+                        data[2] = (byte) (data[2] & unchecked((uint)-5));
                     }
                     if (num6 > 0)
                     {
@@ -283,7 +283,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[2] = (byte) (data[2] & unchecked((uint)(int) -17));
+                        data[2] = (byte) (data[2] & unchecked((uint)-17));
                     }
                     byte num7 = (byte) ((data[3] >> 1) & 1);
                     byte num8 = (byte) ((data[3] >> 3) & 1);
@@ -293,7 +293,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)-9));
                     }
                     if (num8 > 0)
                     {
@@ -301,7 +301,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -3));
+                        data[3] = (byte) (data[3] & unchecked((uint)-3));
                     }
                     byte num9 = (byte) ((data[0] >> 7) & 0xff);
                     data[0] = (byte) ((data[0] << 1) & 0xff);
@@ -320,7 +320,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & unchecked((uint)(int) -129));
+                        data[4] = (byte) (data[4] & unchecked((uint)-129));
                     }
                     if (num12 > 0)
                     {
@@ -328,7 +328,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[4] = (byte) (data[4] & unchecked((uint)(int) -5));
+                        data[4] = (byte) (data[4] & unchecked((uint)-5));
                     }
                     byte num13 = (byte) ((data[3] >> 2) & 0xff);
                     data[3] = (byte) ((data[3] << 6) & 0xff);
@@ -358,7 +358,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -5));
+                        data[5] = (byte) (data[5] & unchecked((uint)-5));
                     }
                     if (num20 > 0)
                     {
@@ -366,7 +366,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                 }
                 else if (length < 0x20)
@@ -391,7 +391,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -65));
+                        data[5] = (byte) (data[5] & unchecked((uint)-65));
                     }
                     if (num25 > 0)
                     {
@@ -399,7 +399,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[5] = (byte) (data[5] & unchecked((uint)(int) -33));
+                        data[5] = (byte) (data[5] & unchecked((uint)-33));
                     }
                     byte num26 = (byte) ((data[3] >> 3) & 1);
                     byte num27 = (byte) ((data[3] >> 6) & 1);
@@ -409,7 +409,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -65));
+                        data[3] = (byte) (data[3] & unchecked((uint)-65));
                     }
                     if (num27 > 0)
                     {
@@ -417,7 +417,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[3] = (byte) (data[3] & unchecked((uint)(int) -9));
+                        data[3] = (byte) (data[3] & unchecked((uint)-9));
                     }
                     byte num28 = data[9];
                     data[9] = data[10];
@@ -444,7 +444,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -9));
+                        data[6] = (byte) (data[6] & unchecked((uint)-9));
                     }
                     if (num25 > 0)
                     {
@@ -452,7 +452,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[6] = (byte) (data[6] & unchecked((uint)(int) -17));
+                        data[6] = (byte) (data[6] & unchecked((uint)-17));
                     }
                     byte num26 = (byte) ((data[5] >> 6) & 0xff);
                     data[5] = (byte) ((data[5] << 2) & 0xff);
@@ -465,7 +465,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & unchecked((uint)(int) -17));
+                        data[16] = (byte) (data[16] & unchecked((uint)-17));
                     }
                     if (num28 > 0)
                     {
@@ -473,7 +473,7 @@ namespace DorbeRia
                     }
                     else
                     {
-                        data[16] = (byte) (data[16] & unchecked((uint)(int) -5));
+                        data[16] = (byte) (data[16] & unchecked((uint)-5));
                     }
                     byte num29 = (byte) ((data[17] >> 2) & 0xff);
                     data[17] = (byte) ((data[17] << 6) & 0xff);

@@ -99,7 +99,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[1] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[1] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement11 > 0)
         		{
@@ -107,7 +107,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[1] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[1] &= (byte)(~0x40 & 0xFF);
         		}
         		// This swaps bits 3 and 6 of data[10].
         		byte complement3 = (byte)(data[10] >> 3 & 0x0001);
@@ -118,7 +118,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[10] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[10] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement5 > 0)
         		{
@@ -126,7 +126,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[10] &= System.Convert.ToByte(~0x08 & 0xFF);
+        			data[10] &= (byte)(~0x08 & 0xFF);
         		}
         		// This swaps bits 2 and 5 of data[14].
         		byte complement20 = (byte)(data[14] >> 5 & 0x0001);
@@ -137,7 +137,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[14] &= System.Convert.ToByte(~0x04 & 0xFF);
+        			data[14] &= (byte)(~0x04 & 0xFF);
         		}
         		if (complement34 > 0)
         		{
@@ -145,7 +145,7 @@ namespace DorbeRia
             	}
         		else
         		{
-        			data[14] &= System.Convert.ToByte(~0x20 & 0xFF);
+        			data[14] &= (byte)(~0x20 & 0xFF);
         		}
             	// data[2] is rotated left by 3 here and by 1 again below, a total of 4. Correct
             	// inverts this as a rotation by 7 followed by one by 5, in reverse order.
@@ -177,7 +177,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[22] &= System.Convert.ToByte(~0x04 & 0xFF);
+        		data[22] &= (byte)(~0x04 & 0xFF);
         	}
         	if (complement50 > 0)
         	{
@@ -185,7 +185,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[22] &= System.Convert.ToByte(~0x40 & 0xFF);
+        		data[22] &= (byte)(~0x40 & 0xFF);
         	}
         	// Rotating by 4 swaps the two nibbles, so the same operation also undoes it. For
         	// example, 0xA5 becomes 0x5A.
@@ -298,7 +298,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[14] &= System.Convert.ToByte(~0x04 & 0xFF);
+        			data[14] &= (byte)(~0x04 & 0xFF);
         		}
         		if (complement15 > 0)
         		{
@@ -306,7 +306,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[14] &= System.Convert.ToByte(~0x20 & 0xFF);
+        			data[14] &= (byte)(~0x20 & 0xFF);
         		}
         		byte complement17 = (byte)(data[10] >> 3 & 0x0001);
         		byte complement57 = (byte)(data[10] >> 6 & 0x0001);
@@ -316,7 +316,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[10] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[10] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement57 > 0)
         		{
@@ -324,7 +324,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[10] &= System.Convert.ToByte(~0x08 & 0xFF);
+        			data[10] &= (byte)(~0x08 & 0xFF);
         		}
         		byte complement69 = (byte)(data[1] >> 6 & 0x0001);
         		byte complement26 = (byte)(data[1] >> 6 & 0x0001);
@@ -334,7 +334,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[1] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[1] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement26 > 0)
         		{
@@ -342,7 +342,7 @@ namespace DorbeRia
             }
         		else
         		{
-        			data[1] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[1] &= (byte)(~0x40 & 0xFF);
         		}
             	return;
             }
@@ -368,7 +368,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[22] &= System.Convert.ToByte(~0x04 & 0xFF);
+        		data[22] &= (byte)(~0x04 & 0xFF);
         	}
         	if (complement74 > 0)
         	{
@@ -376,7 +376,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[22] &= System.Convert.ToByte(~0x40 & 0xFF);
+        		data[22] &= (byte)(~0x40 & 0xFF);
         	}
         }
     }

@@ -35,7 +35,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[2] &= System.Convert.ToByte(~0x10 & 0xFF);
+            		data[2] &= (byte)(~0x10 & 0xFF);
             	}
             	if (complement31 > 0)
             	{
@@ -43,7 +43,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[2] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[2] &= (byte)(~0x02 & 0xFF);
             	}
             	// A left rotation by 6 here is inverted in Correct by a left rotation by 2.
             	byte retVal44 = (byte)(data[3] >> 2 & 0xFF);
@@ -76,7 +76,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[3] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[3] &= (byte)(~0x02 & 0xFF);
             	}
             	if (complement50 > 0)
             	{
@@ -84,7 +84,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[3] &= System.Convert.ToByte(~0x10 & 0xFF);
+            		data[3] &= (byte)(~0x10 & 0xFF);
             	}
             	byte retVal34 = (byte)(data[3] >> 1 & 0xFF);
             	data[3] = (byte)(data[3] << 7 & 0xFF);
@@ -110,7 +110,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[4] &= System.Convert.ToByte(~0x04 & 0xFF);
+            		data[4] &= (byte)(~0x04 & 0xFF);
             	}
             	if (complement32 > 0)
             	{
@@ -118,7 +118,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[4] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[4] &= (byte)(~0x02 & 0xFF);
             	}
             	// A left rotation by 7 is undone by one by 1. For example, 0x01 becomes 0x80 and
             	// then goes back to 0x01.
@@ -141,7 +141,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[6] &= System.Convert.ToByte(~0x02 & 0xFF);
+        			data[6] &= (byte)(~0x02 & 0xFF);
         		}
         		if (complement66 > 0)
         		{
@@ -149,7 +149,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[6] &= System.Convert.ToByte(~0x04 & 0xFF);
+        			data[6] &= (byte)(~0x04 & 0xFF);
         		}
             	// data[0] and data[15] are swapped before data[0] is rotated. Correct rotates
             	// data[0] first and then swaps the bytes back.
@@ -174,7 +174,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[7] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[7] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement78 > 0)
         		{
@@ -182,7 +182,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[7] &= System.Convert.ToByte(~0x10 & 0xFF);
+        			data[7] &= (byte)(~0x10 & 0xFF);
         		}
             	return;
             }
@@ -196,7 +196,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[13] &= System.Convert.ToByte(~0x20 & 0xFF);
+        		data[13] &= (byte)(~0x20 & 0xFF);
         	}
         	if (complement23 > 0)
         	{
@@ -204,7 +204,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[13] &= System.Convert.ToByte(~0x02 & 0xFF);
+        		data[13] &= (byte)(~0x02 & 0xFF);
         	}
         	// This swaps bits 4 and 7 of data[0].
         	byte complement74 = (byte)(data[0] >> 7 & 0x0001);
@@ -215,7 +215,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[0] &= System.Convert.ToByte(~0x10 & 0xFF);
+        		data[0] &= (byte)(~0x10 & 0xFF);
         	}
         	if (complement19 > 0)
         	{
@@ -223,7 +223,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[0] &= System.Convert.ToByte(~0x80 & 0xFF);
+        		data[0] &= (byte)(~0x80 & 0xFF);
         	}
         	byte temporary8 = data[11];
         	data[11] = data[16];
@@ -238,7 +238,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[8] &= System.Convert.ToByte(~0x04 & 0xFF);
+        		data[8] &= (byte)(~0x04 & 0xFF);
         	}
         	if (complement24 > 0)
         	{
@@ -246,7 +246,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[8] &= System.Convert.ToByte(~0x08 & 0xFF);
+        		data[8] &= (byte)(~0x08 & 0xFF);
         	}
         	byte temporary75 = data[14];
         	data[14] = data[23];
@@ -295,7 +295,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[2] &= System.Convert.ToByte(~0x10 & 0xFF);
+            		data[2] &= (byte)(~0x10 & 0xFF);
             	}
             	if (complement74 > 0)
             	{
@@ -303,7 +303,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[2] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[2] &= (byte)(~0x02 & 0xFF);
             	}
             	data[1] = (byte)(data[1] ^ 74);
             	return;
@@ -324,7 +324,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[4] &= System.Convert.ToByte(~0x04 & 0xFF);
+            		data[4] &= (byte)(~0x04 & 0xFF);
             	}
             	if (complement4 > 0)
             	{
@@ -332,7 +332,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[4] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[4] &= (byte)(~0x02 & 0xFF);
             	}
             	byte temporary4 = data[6];
             	data[6] = data[5];
@@ -357,7 +357,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[3] &= System.Convert.ToByte(~0x02 & 0xFF);
+            		data[3] &= (byte)(~0x02 & 0xFF);
             	}
             	if (complement31 > 0)
             	{
@@ -365,7 +365,7 @@ namespace DorbeRia
                 }
             	else
             	{
-            		data[3] &= System.Convert.ToByte(~0x10 & 0xFF);
+            		data[3] &= (byte)(~0x10 & 0xFF);
             	}
             	byte retVal42 = (byte)(data[5] >> 6 & 0xFF);
             	data[5] = (byte)(data[5] << 2 & 0xFF);
@@ -389,7 +389,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[7] &= System.Convert.ToByte(~0x40 & 0xFF);
+        			data[7] &= (byte)(~0x40 & 0xFF);
         		}
         		if (complement73 > 0)
         		{
@@ -397,7 +397,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[7] &= System.Convert.ToByte(~0x10 & 0xFF);
+        			data[7] &= (byte)(~0x10 & 0xFF);
         		}
             	// A left rotation by 5 inverts Twist's rotation by 3. The rotation of data[0] by 7
             	// inverts Twist's rotation by 1, and it must happen before data[0] and data[15]
@@ -422,7 +422,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[6] &= System.Convert.ToByte(~0x02 & 0xFF);
+        			data[6] &= (byte)(~0x02 & 0xFF);
         		}
         		if (complement21 > 0)
         		{
@@ -430,7 +430,7 @@ namespace DorbeRia
                 }
         		else
         		{
-        			data[6] &= System.Convert.ToByte(~0x04 & 0xFF);
+        			data[6] &= (byte)(~0x04 & 0xFF);
         		}
             	return;
             }
@@ -459,7 +459,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[8] &= System.Convert.ToByte(~0x04 & 0xFF);
+        		data[8] &= (byte)(~0x04 & 0xFF);
         	}
         	if (complement64 > 0)
         	{
@@ -467,7 +467,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[8] &= System.Convert.ToByte(~0x08 & 0xFF);
+        		data[8] &= (byte)(~0x08 & 0xFF);
         	}
         	data[26] = (byte)(data[26] ^ 5);
         	byte temporary8 = data[11];
@@ -483,7 +483,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[0] &= System.Convert.ToByte(~0x10 & 0xFF);
+        		data[0] &= (byte)(~0x10 & 0xFF);
         	}
         	if (complement36 > 0)
         	{
@@ -491,7 +491,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[0] &= System.Convert.ToByte(~0x80 & 0xFF);
+        		data[0] &= (byte)(~0x80 & 0xFF);
         	}
         	byte complement85 = (byte)(data[13] >> 1 & 0x0001);
         	byte complement20 = (byte)(data[13] >> 5 & 0x0001);
@@ -501,7 +501,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[13] &= System.Convert.ToByte(~0x20 & 0xFF);
+        		data[13] &= (byte)(~0x20 & 0xFF);
         	}
         	if (complement20 > 0)
         	{
@@ -509,7 +509,7 @@ namespace DorbeRia
             }
         	else
         	{
-        		data[13] &= System.Convert.ToByte(~0x02 & 0xFF);
+        		data[13] &= (byte)(~0x02 & 0xFF);
         	}
         }
     }

@@ -42,13 +42,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -79,13 +79,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x20;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[3] &= (byte)(~0x20 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x20;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[3] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -153,13 +153,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[5] |= 0x80;
                     } else {
-                        data[5] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[5] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[5] |= 0x20;
                     } else {
-                        data[5] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[5] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -180,13 +180,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[7] |= 0x02;
                     } else {
-                        data[7] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[7] &= (byte)(~0x02 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[7] |= 0x08;
                     } else {
-                        data[7] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[7] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -245,13 +245,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[13] |= 0x80;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[13] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[13] |= 0x20;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[13] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -325,13 +325,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[18] |= 0x80;
                     } else {
-                        data[18] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[18] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[18] |= 0x40;
                     } else {
-                        data[18] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[18] &= (byte)(~0x40 & 0xFF);
                     }
 
                 }
@@ -345,13 +345,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[16] |= 0x04;
                     } else {
-                        data[16] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[16] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[16] |= 0x02;
                     } else {
-                        data[16] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[16] &= (byte)(~0x02 & 0xFF);
                     }
 
                 }
@@ -397,13 +397,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x20;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[3] &= (byte)(~0x20 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x20;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[3] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -436,13 +436,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -471,13 +471,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[7] |= 0x02;
                     } else {
-                        data[7] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[7] &= (byte)(~0x02 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[7] |= 0x08;
                     } else {
-                        data[7] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[7] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -498,13 +498,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[5] |= 0x80;
                     } else {
-                        data[5] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[5] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[5] |= 0x20;
                     } else {
-                        data[5] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[5] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -593,13 +593,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[13] |= 0x80;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[13] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[13] |= 0x20;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[13] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -661,13 +661,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[16] |= 0x04;
                     } else {
-                        data[16] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[16] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[16] |= 0x02;
                     } else {
-                        data[16] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[16] &= (byte)(~0x02 & 0xFF);
                     }
 
                 }
@@ -680,13 +680,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[18] |= 0x80;
                     } else {
-                        data[18] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[18] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[18] |= 0x40;
                     } else {
-                        data[18] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[18] &= (byte)(~0x40 & 0xFF);
                     }
 
                 }

@@ -43,13 +43,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x04;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[1] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -81,13 +81,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x40;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[1] &= (byte)(~0x40 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -100,13 +100,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x08;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[1] &= (byte)(~0x08 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -137,13 +137,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x10;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x10 & 0xFF);
+                        data[3] &= (byte)(~0x10 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x08;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[3] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -220,13 +220,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[13] |= 0x08;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[13] &= (byte)(~0x08 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[13] |= 0x02;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[13] &= (byte)(~0x02 & 0xFF);
                     }
 
                 }
@@ -242,13 +242,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[8] |= 0x10;
                     } else {
-                        data[8] &= (byte)Convert.ToUInt32(~0x10 & 0xFF);
+                        data[8] &= (byte)(~0x10 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[8] |= 0x80;
                     } else {
-                        data[8] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[8] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -270,13 +270,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x04;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[3] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x08;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[3] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -289,13 +289,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x40;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[1] &= (byte)(~0x40 & 0xFF);
                     }
 
                 }
@@ -324,13 +324,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[21] |= 0x80;
                     } else {
-                        data[21] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[21] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[21] |= 0x20;
                     } else {
-                        data[21] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[21] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -350,13 +350,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[27] |= 0x02;
                     } else {
-                        data[27] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[27] &= (byte)(~0x02 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[27] |= 0x80;
                     } else {
-                        data[27] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[27] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -383,13 +383,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x08;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[1] &= (byte)(~0x08 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -402,13 +402,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x40;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[1] &= (byte)(~0x40 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -436,13 +436,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x04;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[1] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x20;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[1] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }
@@ -519,13 +519,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x10;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x10 & 0xFF);
+                        data[3] &= (byte)(~0x10 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x08;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[3] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -563,13 +563,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[1] |= 0x80;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[1] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[1] |= 0x40;
                     } else {
-                        data[1] &= (byte)Convert.ToUInt32(~0x40 & 0xFF);
+                        data[1] &= (byte)(~0x40 & 0xFF);
                     }
 
                 }
@@ -582,13 +582,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[3] |= 0x04;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x04 & 0xFF);
+                        data[3] &= (byte)(~0x04 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[3] |= 0x08;
                     } else {
-                        data[3] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[3] &= (byte)(~0x08 & 0xFF);
                     }
 
                 }
@@ -609,13 +609,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[8] |= 0x10;
                     } else {
-                        data[8] &= (byte)Convert.ToUInt32(~0x10 & 0xFF);
+                        data[8] &= (byte)(~0x10 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[8] |= 0x80;
                     } else {
-                        data[8] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[8] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -628,13 +628,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[13] |= 0x08;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x08 & 0xFF);
+                        data[13] &= (byte)(~0x08 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[13] |= 0x02;
                     } else {
-                        data[13] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[13] &= (byte)(~0x02 & 0xFF);
                     }
 
                 }
@@ -657,13 +657,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[27] |= 0x02;
                     } else {
-                        data[27] &= (byte)Convert.ToUInt32(~0x02 & 0xFF);
+                        data[27] &= (byte)(~0x02 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[27] |= 0x80;
                     } else {
-                        data[27] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[27] &= (byte)(~0x80 & 0xFF);
                     }
 
                 }
@@ -683,13 +683,13 @@ namespace DorbeRia {
                     if (k > 0) {
                         data[21] |= 0x80;
                     } else {
-                        data[21] &= (byte)Convert.ToUInt32(~0x80 & 0xFF);
+                        data[21] &= (byte)(~0x80 & 0xFF);
                     }
 
                     if (kk > 0) {
                         data[21] |= 0x20;
                     } else {
-                        data[21] &= (byte)Convert.ToUInt32(~0x20 & 0xFF);
+                        data[21] &= (byte)(~0x20 & 0xFF);
                     }
 
                 }

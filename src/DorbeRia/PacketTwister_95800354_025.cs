@@ -33,8 +33,8 @@ namespace DorbeRia
                 // Both bits are read before either is written. Each branch then copies one saved
                 // bit into the other's position, which swaps bits 5 and 1. Reading one bit after
                 // writing the other would copy a bit instead of swapping it.
-                byte t5 = (byte)(Convert.ToUInt32(data[3]) >> 5 & 1);
-                byte t6 = (byte)(Convert.ToUInt32(data[3]) >> 1 & 1);
+                byte t5 = (byte)(data[3] >> 5 & 1);
+                byte t6 = (byte)(data[3] >> 1 & 1);
                 if (t5 > 0)
                 {
                     data[3] |= 2;
@@ -61,8 +61,8 @@ namespace DorbeRia
                 data[0] = t8;
                 // This swaps bits 2 and 3 of data[3]. A swap of two bits is its own inverse, so
                 // Correct repeats the same swap that Twist applied.
-                byte t9 = (byte)(Convert.ToUInt32(data[3]) >> 2 & 1);
-                byte t10 = (byte)(Convert.ToUInt32(data[3]) >> 3 & 1);
+                byte t9 = (byte)(data[3] >> 2 & 1);
+                byte t10 = (byte)(data[3] >> 3 & 1);
                 if (t9 > 0)
                 {
                     data[3] |= 8;
@@ -86,8 +86,8 @@ namespace DorbeRia
                 // This swaps bits 5 and 3. It is undone only because data[3] still holds the same
                 // value Twist produced at this point, so it must stay between the XOR 6 on data[2]
                 // and the XOR 132 on data[3].
-                byte t12 = (byte)(Convert.ToUInt32(data[3]) >> 5 & 1);
-                byte t13 = (byte)(Convert.ToUInt32(data[3]) >> 3 & 1);
+                byte t12 = (byte)(data[3] >> 5 & 1);
+                byte t13 = (byte)(data[3] >> 3 & 1);
                 if (t12 > 0)
                 {
                     data[3] |= 8;
@@ -116,8 +116,8 @@ namespace DorbeRia
                 byte t16 = (byte)((int)(data[2]) ^ 226);
                 data[2] = t16;
                 // Both values read the same bit, so bit 5 of data[0] ends up with its own value.
-                byte t17 = (byte)(Convert.ToUInt32(data[0]) >> 5 & 1);
-                byte t18 = (byte)(Convert.ToUInt32(data[0]) >> 5 & 1);
+                byte t17 = (byte)(data[0] >> 5 & 1);
+                byte t18 = (byte)(data[0] >> 5 & 1);
                 if (t17 > 0)
                 {
                     data[0] |= 32;
@@ -181,8 +181,8 @@ namespace DorbeRia
                     data[1] = (byte)((data[1] | t27) & 0xff);
                     // This swaps bits 6 and 3 of data[1]. It is the first step of Twist, so it
                     // runs last here.
-                    byte t28 = (byte)(Convert.ToUInt32(data[1]) >> 6 & 1);
-                    byte t29 = (byte)(Convert.ToUInt32(data[1]) >> 3 & 1);
+                    byte t28 = (byte)(data[1] >> 6 & 1);
+                    byte t29 = (byte)(data[1] >> 3 & 1);
                     if (t28 > 0)
                     {
                         data[1] |= 8;
@@ -209,8 +209,8 @@ namespace DorbeRia
                     {
                         // This swaps bits 5 and 7 of data[4]. It is self-inverse and reverses
                         // Twist's last step.
-                        byte t30 = (byte)(Convert.ToUInt32(data[4]) >> 5 & 1);
-                        byte t31 = (byte)(Convert.ToUInt32(data[4]) >> 7 & 1);
+                        byte t30 = (byte)(data[4] >> 5 & 1);
+                        byte t31 = (byte)(data[4] >> 7 & 1);
                         if (t30 > 0)
                         {
                             data[4] |= 128;
@@ -252,8 +252,8 @@ namespace DorbeRia
                         data[26] = t36;
                         // This swaps bits 4 and 7 of data[20]. It must come before the rotate
                         // below, because in Twist the rotate came first.
-                        byte t37 = (byte)(Convert.ToUInt32(data[20]) >> 4 & 1);
-                        byte t38 = (byte)(Convert.ToUInt32(data[20]) >> 7 & 1);
+                        byte t37 = (byte)(data[20] >> 4 & 1);
+                        byte t38 = (byte)(data[20] >> 7 & 1);
                         if (t37 > 0)
                         {
                             data[20] |= 128;
@@ -277,8 +277,8 @@ namespace DorbeRia
                         data[20] = (byte)((data[20] << 6 & (byte)0xff));
                         data[20] = (byte)((data[20] | t39) & 0xff);
                         // This swaps bits 6 and 5 of data[17], which is self-inverse.
-                        byte t40 = (byte)(Convert.ToUInt32(data[17]) >> 6 & 1);
-                        byte t41 = (byte)(Convert.ToUInt32(data[17]) >> 5 & 1);
+                        byte t40 = (byte)(data[17] >> 6 & 1);
+                        byte t41 = (byte)(data[17] >> 5 & 1);
                         if (t40 > 0)
                         {
                             data[17] |= 32;
@@ -330,8 +330,8 @@ namespace DorbeRia
                 byte t2 = (byte)((data[1] >> 1 & (byte)0xff));
                 data[1] = (byte)((data[1] << 7 & (byte)0xff));
                 data[1] = (byte)((data[1] | t2) & 0xff);
-                byte t4 = (byte)(Convert.ToUInt32(data[0]) >> 5 & 1);
-                byte t5 = (byte)(Convert.ToUInt32(data[0]) >> 5 & 1);
+                byte t4 = (byte)(data[0] >> 5 & 1);
+                byte t5 = (byte)(data[0] >> 5 & 1);
                 if (t4 > 0)
                 {
                     data[0] |= 32;
@@ -362,8 +362,8 @@ namespace DorbeRia
                 byte t8 = (byte)((int)(data[3]) ^ 132);
                 data[3] = t8;
                 // Swaps bits 5 and 3. Both bits are sampled before either is written.
-                byte t9 = (byte)(Convert.ToUInt32(data[3]) >> 5 & 1);
-                byte t10 = (byte)(Convert.ToUInt32(data[3]) >> 3 & 1);
+                byte t9 = (byte)(data[3] >> 5 & 1);
+                byte t10 = (byte)(data[3] >> 3 & 1);
                 if (t9 > 0)
                 {
                     data[3] |= 8;
@@ -384,8 +384,8 @@ namespace DorbeRia
 
                 byte t11 = (byte)((int)(data[2]) ^ 6);
                 data[2] = t11;
-                byte t12 = (byte)(Convert.ToUInt32(data[3]) >> 2 & 1);
-                byte t13 = (byte)(Convert.ToUInt32(data[3]) >> 3 & 1);
+                byte t12 = (byte)(data[3] >> 2 & 1);
+                byte t13 = (byte)(data[3] >> 3 & 1);
                 if (t12 > 0)
                 {
                     data[3] |= 8;
@@ -412,8 +412,8 @@ namespace DorbeRia
                 data[2] = t15;
                 // Swaps bits 5 and 1 before the final XOR. Correct therefore XORs first and swaps
                 // second.
-                byte t16 = (byte)(Convert.ToUInt32(data[3]) >> 5 & 1);
-                byte t17 = (byte)(Convert.ToUInt32(data[3]) >> 1 & 1);
+                byte t16 = (byte)(data[3] >> 5 & 1);
+                byte t17 = (byte)(data[3] >> 1 & 1);
                 if (t16 > 0)
                 {
                     data[3] |= 2;
@@ -440,8 +440,8 @@ namespace DorbeRia
                 // Lengths 8 to 15 work on bytes 0 to 7 only.
                 if (length < 16)
                 {
-                    byte t19 = (byte)(Convert.ToUInt32(data[1]) >> 6 & 1);
-                    byte t20 = (byte)(Convert.ToUInt32(data[1]) >> 3 & 1);
+                    byte t19 = (byte)(data[1] >> 6 & 1);
+                    byte t20 = (byte)(data[1] >> 3 & 1);
                     if (t19 > 0)
                     {
                         data[1] |= 8;
@@ -504,8 +504,8 @@ namespace DorbeRia
                         byte t31 = (data[14]);
                         data[14] = (data[7]);
                         data[7] = t31;
-                        byte t32 = (byte)(Convert.ToUInt32(data[4]) >> 5 & 1);
-                        byte t33 = (byte)(Convert.ToUInt32(data[4]) >> 7 & 1);
+                        byte t32 = (byte)(data[4] >> 5 & 1);
+                        byte t33 = (byte)(data[4] >> 7 & 1);
                         if (t32 > 0)
                         {
                             data[4] |= 128;
@@ -530,8 +530,8 @@ namespace DorbeRia
                         byte t34 = (data[1]);
                         data[1] = (data[4]);
                         data[4] = t34;
-                        byte t35 = (byte)(Convert.ToUInt32(data[17]) >> 6 & 1);
-                        byte t36 = (byte)(Convert.ToUInt32(data[17]) >> 5 & 1);
+                        byte t35 = (byte)(data[17] >> 6 & 1);
+                        byte t36 = (byte)(data[17] >> 5 & 1);
                         if (t35 > 0)
                         {
                             data[17] |= 32;
@@ -555,8 +555,8 @@ namespace DorbeRia
                         byte t37 = (byte)((data[20] >> 6 & (byte)0xff));
                         data[20] = (byte)((data[20] << 2 & (byte)0xff));
                         data[20] = (byte)((data[20] | t37) & 0xff);
-                        byte t38 = (byte)(Convert.ToUInt32(data[20]) >> 4 & 1);
-                        byte t39 = (byte)(Convert.ToUInt32(data[20]) >> 7 & 1);
+                        byte t38 = (byte)(data[20] >> 4 & 1);
+                        byte t39 = (byte)(data[20] >> 7 & 1);
                         if (t38 > 0)
                         {
                             data[20] |= 128;

@@ -40,8 +40,8 @@ namespace DorbeRia
                 data[2] = (data[0]);
                 data[0] = t11;
                 // Both values read bit 4, so the bit keeps its own value.
-                byte t12 = (byte)(Convert.ToUInt32(data[3]) >> 4 & 1);
-                byte t13 = (byte)(Convert.ToUInt32(data[3]) >> 4 & 1);
+                byte t12 = (byte)(data[3] >> 4 & 1);
+                byte t13 = (byte)(data[3] >> 4 & 1);
                 if (t12 > 0)
                 {
                     data[3] |= 16;
@@ -62,8 +62,8 @@ namespace DorbeRia
 
                 // This swaps bits 7 and 1 of data[1]. It has to come before the XOR 144, because
                 // Twist XORed first and swapped after.
-                byte t14 = (byte)(Convert.ToUInt32(data[1]) >> 7 & 1);
-                byte t15 = (byte)(Convert.ToUInt32(data[1]) >> 1 & 1);
+                byte t14 = (byte)(data[1] >> 7 & 1);
+                byte t15 = (byte)(data[1] >> 1 & 1);
                 if (t14 > 0)
                 {
                     data[1] |= 2;
@@ -107,8 +107,8 @@ namespace DorbeRia
                     data[2] = t20;
                     // This swaps bits 6 and 2 of data[3] while data[3] still holds the value it
                     // had after Twist's exchange with data[1].
-                    byte t21 = (byte)(Convert.ToUInt32(data[3]) >> 6 & 1);
-                    byte t22 = (byte)(Convert.ToUInt32(data[3]) >> 2 & 1);
+                    byte t21 = (byte)(data[3] >> 6 & 1);
+                    byte t22 = (byte)(data[3] >> 2 & 1);
                     if (t21 > 0)
                     {
                         data[3] |= 4;
@@ -144,8 +144,8 @@ namespace DorbeRia
                     byte t27 = (byte)((int)(data[5]) ^ 103);
                     data[5] = t27;
                     // This swaps bits 4 and 7 of data[2] and is self-inverse.
-                    byte t28 = (byte)(Convert.ToUInt32(data[2]) >> 4 & 1);
-                    byte t29 = (byte)(Convert.ToUInt32(data[2]) >> 7 & 1);
+                    byte t28 = (byte)(data[2] >> 4 & 1);
+                    byte t29 = (byte)(data[2] >> 7 & 1);
                     if (t28 > 0)
                     {
                         data[2] |= 128;
@@ -171,8 +171,8 @@ namespace DorbeRia
                     data[3] = t30;
                     // This swaps bits 3 and 2 of data[6] before removing Twist's first XORs, which
                     // are applied last here.
-                    byte t31 = (byte)(Convert.ToUInt32(data[6]) >> 3 & 1);
-                    byte t32 = (byte)(Convert.ToUInt32(data[6]) >> 2 & 1);
+                    byte t31 = (byte)(data[6] >> 3 & 1);
+                    byte t32 = (byte)(data[6] >> 2 & 1);
                     if (t31 > 0)
                     {
                         data[6] |= 4;
@@ -212,8 +212,8 @@ namespace DorbeRia
                         data[14] = (data[8]);
                         data[8] = t37;
                         // This swaps bits 3 and 2 of data[2] and is self-inverse.
-                        byte t38 = (byte)(Convert.ToUInt32(data[2]) >> 3 & 1);
-                        byte t39 = (byte)(Convert.ToUInt32(data[2]) >> 2 & 1);
+                        byte t38 = (byte)(data[2] >> 3 & 1);
+                        byte t39 = (byte)(data[2] >> 2 & 1);
                         if (t38 > 0)
                         {
                             data[2] |= 4;
@@ -295,8 +295,8 @@ namespace DorbeRia
                 data[1] = t8;
                 // Both bits of data[1] are read before writing, so bits 7 and 1 are swapped rather
                 // than one being copied over the other.
-                byte t9 = (byte)(Convert.ToUInt32(data[1]) >> 7 & 1);
-                byte t10 = (byte)(Convert.ToUInt32(data[1]) >> 1 & 1);
+                byte t9 = (byte)(data[1] >> 7 & 1);
+                byte t10 = (byte)(data[1] >> 1 & 1);
                 if (t9 > 0)
                 {
                     data[1] |= 2;
@@ -315,8 +315,8 @@ namespace DorbeRia
                     data[1] &= unchecked((byte)-129);
                 }
 
-                byte t11 = (byte)(Convert.ToUInt32(data[3]) >> 4 & 1);
-                byte t12 = (byte)(Convert.ToUInt32(data[3]) >> 4 & 1);
+                byte t11 = (byte)(data[3] >> 4 & 1);
+                byte t12 = (byte)(data[3] >> 4 & 1);
                 if (t11 > 0)
                 {
                     data[3] |= 16;
@@ -359,8 +359,8 @@ namespace DorbeRia
                     data[6] = t17;
                     byte t18 = (byte)((int)(data[3]) ^ 125);
                     data[3] = t18;
-                    byte t19 = (byte)(Convert.ToUInt32(data[6]) >> 3 & 1);
-                    byte t20 = (byte)(Convert.ToUInt32(data[6]) >> 2 & 1);
+                    byte t19 = (byte)(data[6] >> 3 & 1);
+                    byte t20 = (byte)(data[6] >> 2 & 1);
                     if (t19 > 0)
                     {
                         data[6] |= 4;
@@ -382,8 +382,8 @@ namespace DorbeRia
                     byte t21 = (data[5]);
                     data[5] = (data[3]);
                     data[3] = t21;
-                    byte t22 = (byte)(Convert.ToUInt32(data[2]) >> 4 & 1);
-                    byte t23 = (byte)(Convert.ToUInt32(data[2]) >> 7 & 1);
+                    byte t22 = (byte)(data[2] >> 4 & 1);
+                    byte t23 = (byte)(data[2] >> 7 & 1);
                     if (t22 > 0)
                     {
                         data[2] |= 128;
@@ -414,8 +414,8 @@ namespace DorbeRia
                     byte t28 = (data[4]);
                     data[4] = (data[1]);
                     data[1] = t28;
-                    byte t29 = (byte)(Convert.ToUInt32(data[3]) >> 6 & 1);
-                    byte t30 = (byte)(Convert.ToUInt32(data[3]) >> 2 & 1);
+                    byte t29 = (byte)(data[3] >> 6 & 1);
+                    byte t30 = (byte)(data[3] >> 2 & 1);
                     if (t29 > 0)
                     {
                         data[3] |= 4;
@@ -444,8 +444,8 @@ namespace DorbeRia
                         byte t32 = (data[5]);
                         data[5] = (data[1]);
                         data[1] = t32;
-                        byte t33 = (byte)(Convert.ToUInt32(data[2]) >> 3 & 1);
-                        byte t34 = (byte)(Convert.ToUInt32(data[2]) >> 2 & 1);
+                        byte t33 = (byte)(data[2] >> 3 & 1);
+                        byte t34 = (byte)(data[2] >> 2 & 1);
                         if (t33 > 0)
                         {
                             data[2] |= 4;

@@ -37,7 +37,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[0] &= 0xbf;
                 }
 
                 if (t_db019c51 > 0x00)
@@ -46,7 +46,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[0] &= 0xbf;
                 }
 
                 byte t_eb841b60 = data[1];
@@ -72,7 +72,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[7] &= 0xbf;
                 }
 
                 if (t_34c9882b > 0x00)
@@ -81,7 +81,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[7] &= 0xfd;
                 }
 
                 byte t_1114950d = (byte)(data[6] >> 7 & 0xff);
@@ -113,7 +113,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[2] &= 0xfd;
                 }
 
                 if (t_b7be8516 > 0x00)
@@ -122,7 +122,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[2] &= 0xfb;
                 }
 
                 data[5] = (byte)(data[5] ^ 0x67);
@@ -147,7 +147,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[11] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[11] &= 0xfb;
                 }
 
                 if (t_6c34aca9 > 0x00)
@@ -156,7 +156,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[11] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[11] &= 0xfd;
                 }
             }
             else
@@ -170,7 +170,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[30] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[30] &= 0xdf;
                 }
 
                 if (t_1a83fdb3 > 0x00)
@@ -179,7 +179,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[30] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[30] &= 0xbf;
                 }
 
                 byte t_4ffee7d1 = data[17];
@@ -206,7 +206,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[26] &= unchecked((byte)System.Convert.ToUInt32(0x7f));
+                    data[26] &= 0x7f;
                 }
 
                 if (t_5e8b8687 > 0x00)
@@ -215,7 +215,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[26] &= unchecked((byte)System.Convert.ToUInt32(0xef));
+                    data[26] &= 0xef;
                 }
 
                 byte t_36026461 = (byte)(data[18] >> 1 & 0x01);
@@ -226,7 +226,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[18] &= unchecked((byte)System.Convert.ToUInt32(0xf7));
+                    data[18] &= 0xf7;
                 }
 
                 if (t_489b171b > 0x00)
@@ -235,7 +235,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[18] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[18] &= 0xfd;
                 }
 
                 byte t_8ddd2f24 = (byte)(data[16] >> 6 & 0x01);
@@ -246,7 +246,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[16] &= 0xbf;
                 }
 
                 if (t_18ffec20 > 0x00)
@@ -255,7 +255,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[16] &= 0xbf;
                 }
             }
             // end packet twister generated code
@@ -299,7 +299,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[0] &= 0xbf;
                 }
 
                 if (t_e55d4e55 > 0x00)
@@ -308,7 +308,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[0] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[0] &= 0xbf;
                 }
             }
             else if (length < 16)
@@ -323,7 +323,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[2] &= 0xfd;
                 }
 
                 if (t_301ffb8a > 0x00)
@@ -332,7 +332,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[2] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[2] &= 0xfb;
                 }
 
                 byte t_995d2991 = data[7];
@@ -364,7 +364,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[7] &= 0xbf;
                 }
 
                 if (t_9157e8fa > 0x00)
@@ -373,7 +373,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[7] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[7] &= 0xfd;
                 }
             }
             else if (length < 32)
@@ -387,7 +387,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[11] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[11] &= 0xfb;
                 }
 
                 if (t_f5621aed > 0x00)
@@ -396,7 +396,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[11] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[11] &= 0xfd;
                 }
 
                 byte t_8015c576 = data[4];
@@ -420,7 +420,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[16] &= 0xbf;
                 }
 
                 if (t_e27f7f98 > 0x00)
@@ -429,7 +429,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[16] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[16] &= 0xbf;
                 }
 
                 byte t_7a5010c0 = (byte)(data[18] >> 1 & 0x01);
@@ -440,7 +440,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[18] &= unchecked((byte)System.Convert.ToUInt32(0xf7));
+                    data[18] &= 0xf7;
                 }
 
                 if (t_99072a3b > 0x00)
@@ -449,7 +449,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[18] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[18] &= 0xfd;
                 }
 
                 byte t_e8611f75 = (byte)(data[26] >> 4 & 0x01);
@@ -460,7 +460,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[26] &= unchecked((byte)System.Convert.ToUInt32(0x7f));
+                    data[26] &= 0x7f;
                 }
 
                 if (t_c9625205 > 0x00)
@@ -469,7 +469,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[26] &= unchecked((byte)System.Convert.ToUInt32(0xef));
+                    data[26] &= 0xef;
                 }
 
                 byte t_8dda2ee8 = (byte)(data[28] >> 3 & 0xff);
@@ -496,7 +496,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[30] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[30] &= 0xdf;
                 }
 
                 if (t_08ca179b > 0x00)
@@ -505,7 +505,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[30] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[30] &= 0xbf;
                 }
             }
             // end packet twister generated code

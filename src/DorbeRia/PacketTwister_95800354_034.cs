@@ -44,7 +44,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[3] &= 0xfb;
                 }
 
                 if (t_b579e522 > 0x00)
@@ -53,7 +53,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)System.Convert.ToUInt32(0xf7));
+                    data[3] &= 0xf7;
                 }
 
                 data[0] = (byte)(data[0] ^ 0x98);
@@ -81,7 +81,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[15] &= 0xdf;
                 }
 
                 if (t_ddd971b4 > 0x00)
@@ -90,7 +90,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= unchecked((byte)System.Convert.ToUInt32(0x7f));
+                    data[15] &= 0x7f;
                 }
 
                 data[13] = (byte)(data[13] ^ 0xfe);
@@ -110,7 +110,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[13] &= 0xfd;
                 }
 
                 if (t_02403e54 > 0x00)
@@ -119,7 +119,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[13] &= 0xbf;
                 }
 
                 byte t_fb1991ab = data[9];
@@ -146,7 +146,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[9] &= 0xbf;
                 }
 
                 if (t_225eabef > 0x00)
@@ -155,7 +155,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[9] &= 0xdf;
                 }
 
                 byte t_df0f7356 = (byte)(data[31] >> 6 & 0xff);
@@ -169,7 +169,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[25] &= unchecked((byte)System.Convert.ToUInt32(0xef));
+                    data[25] &= 0xef;
                 }
 
                 if (t_84870bd9 > 0x00)
@@ -178,7 +178,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[25] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[25] &= 0xbf;
                 }
 
                 byte t_c78c53c5 = data[31];
@@ -219,7 +219,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)System.Convert.ToUInt32(0xfb));
+                    data[3] &= 0xfb;
                 }
 
                 if (t_8c711bd5 > 0x00)
@@ -228,7 +228,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[3] &= unchecked((byte)System.Convert.ToUInt32(0xf7));
+                    data[3] &= 0xf7;
                 }
 
                 byte t_6d2ee8d6 = data[0];
@@ -274,7 +274,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= unchecked((byte)System.Convert.ToUInt32(0xfd));
+                    data[13] &= 0xfd;
                 }
 
                 if (t_e0ab712b > 0x00)
@@ -283,7 +283,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[13] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[13] &= 0xbf;
                 }
 
                 byte t_00328d2f = data[15];
@@ -303,7 +303,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[15] &= 0xdf;
                 }
 
                 if (t_be0878af > 0x00)
@@ -312,7 +312,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[15] &= unchecked((byte)System.Convert.ToUInt32(0x7f));
+                    data[15] &= 0x7f;
                 }
             }
             else
@@ -332,7 +332,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[25] &= unchecked((byte)System.Convert.ToUInt32(0xef));
+                    data[25] &= 0xef;
                 }
 
                 if (t_cfd60d43 > 0x00)
@@ -341,7 +341,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[25] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[25] &= 0xbf;
                 }
 
                 byte t_f137f0c9 = (byte)(data[31] >> 2 & 0xff);
@@ -355,7 +355,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= unchecked((byte)System.Convert.ToUInt32(0xbf));
+                    data[9] &= 0xbf;
                 }
 
                 if (t_012a6fa4 > 0x00)
@@ -364,7 +364,7 @@ namespace DorbeRia {
                 }
                 else
                 {
-                    data[9] &= unchecked((byte)System.Convert.ToUInt32(0xdf));
+                    data[9] &= 0xdf;
                 }
             }
             // end packet twister generated code

@@ -47,7 +47,7 @@ namespace DorbeRia
 				} else {
 					data [3] &= unchecked((byte)(uint)-17);
 				}
-				int tmp12 = (Convert.ToInt32 (data [0]) >> 2) & 0xFF; data [0] = (byte)((Convert.ToInt32 (data [0]) << 6) & 0xFF); data [0] = (byte)((Convert.ToInt32 (data [0]) | tmp12) & 0xFF);
+				int tmp12 = (data [0] >> 2) & 0xFF; data [0] = (byte)((data [0] << 6) & 0xFF); data [0] = (byte)((data [0] | tmp12) & 0xFF);
 				return;
 			}
 
@@ -79,7 +79,7 @@ namespace DorbeRia
 				byte tmp19 = data [4];
 				data [4] = data [2];
 				data [2] = tmp19;
-				int tmp20 = (Convert.ToInt32 (data [4]) >> 6) & 0xFF; data [4] = (byte)((Convert.ToInt32 (data [4]) << 2) & 0xFF); data [4] = (byte)((Convert.ToInt32 (data [4]) | tmp20) & 0xFF);
+				int tmp20 = (data [4] >> 6) & 0xFF; data [4] = (byte)((data [4] << 2) & 0xFF); data [4] = (byte)((data [4] | tmp20) & 0xFF);
 				byte tmp22 = data [1];
 				data [1] = data [3];
 				data [3] = tmp22;
@@ -99,7 +99,7 @@ namespace DorbeRia
 			}
 
 			if (length < 32) {
-				int tmp25 = (Convert.ToInt32 (data [6]) >> 2) & 0xFF; data [6] = (byte)((Convert.ToInt32 (data [6]) << 6) & 0xFF); data [6] = (byte)((Convert.ToInt32 (data [6]) | tmp25) & 0xFF);
+				int tmp25 = (data [6] >> 2) & 0xFF; data [6] = (byte)((data [6] << 6) & 0xFF); data [6] = (byte)((data [6] | tmp25) & 0xFF);
 				byte tmp26 = (byte)((data[5]>>7) & 1);
 				byte tmp27 = (byte)((data[5]>>4) & 1);
 				if (tmp26 > 0) {
@@ -138,7 +138,7 @@ namespace DorbeRia
 			}
 				
 			data [18] ^= 186;
-			int tmp35 = (Convert.ToInt32 (data [25]) >> 6) & 0xFF; data [25] = (byte)((Convert.ToInt32 (data [25]) << 2) & 0xFF); data [25] = (byte)((Convert.ToInt32 (data [25]) | tmp35) & 0xFF);
+			int tmp35 = (data [25] >> 6) & 0xFF; data [25] = (byte)((data [25] << 2) & 0xFF); data [25] = (byte)((data [25] | tmp35) & 0xFF);
 			byte tmp37 = data [14];
 			data [14] = data [13];
 			data [13] = tmp37;
@@ -169,7 +169,7 @@ namespace DorbeRia
 			} else {
 				data [3] &= unchecked((byte)(uint)-9);
 			}
-			int tmp47 = (Convert.ToInt32 (data [26]) >> 7) & 0xFF; data [26] = (byte)((Convert.ToInt32 (data [26]) << 1) & 0xFF); data [26] = (byte)((Convert.ToInt32 (data [26]) | tmp47) & 0xFF);
+			int tmp47 = (data [26] >> 7) & 0xFF; data [26] = (byte)((data [26] << 1) & 0xFF); data [26] = (byte)((data [26] | tmp47) & 0xFF);
 			data [23] ^= 183;
 			data [22] ^= 213;
 			data [10] ^= 153;
@@ -186,7 +186,7 @@ namespace DorbeRia
 			}
 
 			if (length < 8) {
-				int tmp_51 = (Convert.ToInt32 (data [0]) >> 6) & 0xFF; data [0] = (byte)((Convert.ToInt32 (data [0]) << 2) & 0xFF); data [0] = (byte)((Convert.ToInt32 (data [0]) | tmp_51) & 0xFF);
+				int tmp_51 = (data [0] >> 6) & 0xFF; data [0] = (byte)((data [0] << 2) & 0xFF); data [0] = (byte)((data [0] | tmp_51) & 0xFF);
 				byte tmp52 = (byte)((data[3]>>4)&1);
 				byte tmp53 = (byte)((data[3]>>4)&1);
 				if (tmp52 > 0) {
@@ -233,7 +233,7 @@ namespace DorbeRia
 				byte tmp59 = data [1];
 				data [1] = data [3];
 				data [3] = tmp59;
-				int tmp60 = (Convert.ToInt32 (data [4]) >> 2) & 0xFF; data [4] = (byte)((Convert.ToInt32 (data [4]) << 6) & 0xFF); data [4] = (byte)((Convert.ToInt32 (data [4]) | tmp60) & 0xFF);
+				int tmp60 = (data [4] >> 2) & 0xFF; data [4] = (byte)((data [4] << 6) & 0xFF); data [4] = (byte)((data [4] | tmp60) & 0xFF);
 				byte tmp61 = data [4];
 				data [4] = data [2];
 				data [2] = tmp61;
@@ -299,7 +299,7 @@ namespace DorbeRia
 				} else {
 					data [5] &= unchecked((byte)(uint)-129);
 				}
-				int tmp73 = (Convert.ToInt32 (data [6]) >> 6) & 0xFF; data [6] = (byte)((Convert.ToInt32 (data [6]) << 2) & 0xFF); data [6] = (byte)((Convert.ToInt32 (data [6]) | tmp73) & 0xFF);
+				int tmp73 = (data [6] >> 6) & 0xFF; data [6] = (byte)((data [6] << 2) & 0xFF); data [6] = (byte)((data [6] | tmp73) & 0xFF);
 				return;
 			}
 
@@ -309,7 +309,7 @@ namespace DorbeRia
 			data [10] ^= 153;
 			data [22] ^= 213;
 			data [23] ^= 183;
-			int tmp78 = (Convert.ToInt32 (data [26]) >> 1) & 0xFF; data [26] = (byte)((Convert.ToInt32 (data [26]) << 7) & 0xFF); data [26] = (byte)((Convert.ToInt32 (data [26]) | tmp78) & 0xFF);
+			int tmp78 = (data [26] >> 1) & 0xFF; data [26] = (byte)((data [26] << 7) & 0xFF); data [26] = (byte)((data [26] | tmp78) & 0xFF);
 			byte tmp79 = (byte)((data[3]>>3)&1);
 			byte tmp80 = (byte)((data[3]>>6)&1);
 			if (tmp79 > 0) {
@@ -340,7 +340,7 @@ namespace DorbeRia
 			byte tmp86 = data [14];
 			data [14] = data [13];
 			data [13] = tmp86;
-			int tmp89 = (Convert.ToInt32 (data [25]) >> 2) & 0xFF; data [25] = (byte)((Convert.ToInt32 (data [25]) << 6) & 0xFF); data [25] = (byte)((Convert.ToInt32 (data [25]) | tmp89) & 0xFF);
+			int tmp89 = (data [25] >> 2) & 0xFF; data [25] = (byte)((data [25] << 6) & 0xFF); data [25] = (byte)((data [25] | tmp89) & 0xFF);
 			data [18] ^= 186;
 		}
     }

@@ -47,7 +47,7 @@ namespace DorbeRia
                 }
                 else
                 {
-                    // Convert.ToByte on the inverted int mask gives the 8-bit clear mask for this
+                    // The unchecked cast of the inverted int mask gives the 8-bit clear mask for this
                     // bit.
                     data[2] &= unchecked((byte)~0x80);
                 }
